@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AreaCreater : MonoBehaviour {
+
+    public Transform minPoint;
+    public Transform maxPoint;
+}

@@ -1,0 +1,7 @@
+using SolvoVik.Utilities;
+using UnityEngine;
+
+public class KddiHelper : MonoBehaviour
+{
+ 
+}

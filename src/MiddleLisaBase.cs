@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MiddleLisaBase : MonoBehaviour {
+
+    public Transform NormalPos, MemoryPos;
+
+}

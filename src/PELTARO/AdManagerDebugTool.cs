@@ -1,0 +1,24 @@
+using UnityEngine;
+
+namespace PELTARO
+{
+    public static class AdManagerDebugTool
+    {
+        static string LogPrefix = "PELTARO.AdManager :";
+        static bool s_Debug = false;
+        
+        public static void Init()
+        {
+        }
+        public static void OnAdFinish(string adtype)
+        {
+
+        }
+
+        public static void OnAdStart(string adtype)
+        {
+
+        }
+
+    }
+}

@@ -1,0 +1,12 @@
+using Newtonsoft.Json.Linq;
+
+
+namespace PELTARO
+{
+    public class IAPDeal
+    {
+        public string TransactionID;
+
+        public string PayItem;
+    }
+}

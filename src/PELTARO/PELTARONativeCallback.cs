@@ -1,0 +1,10 @@
+using System;
+
+namespace PELTARO
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    public class PELTARONativeCallback : Attribute
+    {
+
+    }
+}

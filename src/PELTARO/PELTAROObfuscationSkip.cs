@@ -1,0 +1,17 @@
+using Beebyte.Obfuscator;
+using Newtonsoft.Json;
+
+namespace PELTARO
+{
+    [PELTAROObfuscationSkip]
+    public class PELTAROObfuscationSkip : SkipAttribute
+    {
+
+    }
+
+    [PELTAROObfuscationSkip]
+    public class PELTAROObfuscationSkipRename : SkipRenameAttribute
+    {
+
+    }
+}

@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class UIStarScanStatusText : MonoBehaviour {
+
+	public string[] stringKeys;
+	public GameObject textObject;
+
+	private Sequence sequence;
+
+	private Text changeTxt;
+
+	void Awake () 
+	{
+		changeTxt = textObject.GetComponent<Text>();
+	}
+
+	public void ResetText()
+	{
+		changeTxt.color = Color.white;
+		changeTxt.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[0]);
+	}
+
+	public void effectBad()
+	{
+		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[1]);
+
+		sequence = DOTween.Sequence();
+
+		sequence.AppendInterval(0.4f);
+		sequence.Append(changeTxt.DOText(TextKey, 0.3f));
+	}
+
+	public void effectGood()
+	{
+		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[2]);
+
+		sequence = DOTween.Sequence();
+
+
+		sequence.Append(changeTxt.DOText(TextKey, 0.3f));
+	}
+
+	public void effectBest()
+	{
+		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[3]);
+
+		sequence = DOTween.Sequence();
+
+		sequence.Append(changeTxt.DOText(TextKey, 0.3f));
+	}
+
+}
