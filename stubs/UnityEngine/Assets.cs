@@ -1,0 +1,210 @@
+// Stand-in for Unity's assets (Sprite, Texture, AudioClip, Material, Font, TextAsset, GUISkin) and Resources.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        public virtual int width { get; set; } = 1;
+        public virtual int height { get; set; } = 1;
+    }
+
+    public class Texture2D : Texture
+    {
+        private static Texture2D white;
+        internal Texture2D() { }
+
+        public Texture2D(int width, int height)
+        {
+            this.width = width;
+            this.height = height;
+        }
+
+        public static Texture2D whiteTexture => white ?? (white = new Texture2D(4, 4) { name = "UnityWhite" });
+    }
+
+    public class RenderTexture : Texture
+    {
+    }
+
+    public class WebCamTexture : Texture
+    {
+        public int videoRotationAngle { get; set; }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture { get; private set; }
+        public Rect rect { get; private set; }
+        public Vector2 pivot { get; private set; }
+        public Bounds bounds => new Bounds(Vector3.zero, new Vector3(rect.width / 100f, rect.height / 100f, 0f));
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+        {
+            return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture != null ? texture.name : "" };
+        }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length { get; set; } = 1f;
+    }
+
+    public class Material : Object
+    {
+        internal Material() { }
+        public Color color { get; set; } = Color.white;
+        public Texture mainTexture { get; set; }
+    }
+
+    public class Font : Object
+    {
+    }
+
+    public class TextAsset : Object
+    {
+        private readonly byte[] data;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) => data = Encoding.UTF8.GetBytes(text ?? "");
+        internal TextAsset(byte[] bytes) => data = bytes;
+
+        public string text
+        {
+            get
+            {
+                int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
+                return Encoding.UTF8.GetString(data, skip, data.Length - skip);
+            }
+        }
+
+        public byte[] bytes => data;
+        public override string ToString() => text;
+    }
+
+    public class GUISkin : ScriptableObject
+    {
+    }
+
+    // Loads from <AppContext.BaseDirectory>/Resources: text files for TextAsset and ScriptableObject (JSON),
+    // blank prefab templates for GameObject, blank instances for other assets.
+    public static class Resources
+    {
+        private static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
+        internal static void Clear() => loaded.Clear();
+
+        private static string FindFile(string path)
+        {
+            string basePath = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+            foreach (string ext in new[] { ".json", ".txt", ".bytes" })
+            {
+                if (File.Exists(basePath + ext))
+                {
+                    return basePath + ext;
+                }
+            }
+            return null;
+        }
+
+        public static Object Load(string path) => Load(path, typeof(TextAsset));
+        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (path == null)
+            {
+                return null;
+            }
+            var key = (path, systemTypeInstance);
+            if (loaded.TryGetValue(key, out Object cached) && Object.IsAlive(cached))
+            {
+                return cached;
+            }
+            Object asset = Create(path, systemTypeInstance);
+            if (asset != null)
+            {
+                loaded[key] = asset;
+            }
+            return asset;
+        }
+
+        private static Object Create(string path, Type type)
+        {
+            string assetName = Path.GetFileName(path);
+            if (type == typeof(TextAsset) || type == typeof(Object))
+            {
+                string file = FindFile(path);
+                return file == null ? null : new TextAsset(File.ReadAllBytes(file)) { name = assetName };
+            }
+            if (type == typeof(GameObject))
+            {
+                return GameObject.CreateBlankTemplate(assetName);
+            }
+            if (typeof(ScriptableObject).IsAssignableFrom(type) && type != typeof(GUISkin))
+            {
+                string file = FindFile(path);
+                if (file == null)
+                {
+                    return null;
+                }
+                var so = (ScriptableObject)Activator.CreateInstance(type, true);
+                JsonConvert.PopulateObject(File.ReadAllText(file), so, new JsonSerializerSettings { ContractResolver = new UnityFieldsResolver() });
+                so.name = assetName;
+                return so;
+            }
+            Object blank = Placeholders.BlankAsset(type);
+            if (blank != null)
+            {
+                blank.name = assetName;
+            }
+            return blank;
+        }
+
+        // Json.NET sees the fields Unity serializes ([SerializeField] private ones too), besides public members.
+        private sealed class UnityFieldsResolver : DefaultContractResolver
+        {
+            protected override List<MemberInfo> GetSerializableMembers(Type objectType)
+            {
+                List<MemberInfo> members = base.GetSerializableMembers(objectType);
+                foreach (FieldInfo f in Placeholders.SerializedFields(objectType))
+                {
+                    if (!members.Contains(f))
+                    {
+                        members.Add(f);
+                    }
+                }
+                return members;
+            }
+
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                JsonProperty p = base.CreateProperty(member, memberSerialization);
+                if (member is FieldInfo)
+                {
+                    p.Readable = p.Writable = true;
+                }
+                return p;
+            }
+        }
+
+        public static T[] LoadAll<T>(string path) where T : Object => new T[0];
+
+        public static void UnloadAsset(Object assetToUnload)
+        {
+            foreach (var kv in new List<KeyValuePair<(string, Type), Object>>(loaded))
+            {
+                if (ReferenceEquals(kv.Value, assetToUnload))
+                {
+                    loaded.Remove(kv.Key);
+                }
+            }
+        }
+
+        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
+    }
+}
