@@ -2,7 +2,6 @@ using SolvoVik.Utilities;
 using UnityEngine;
 using UnityEngine.Rendering;
 using DG.Tweening;
-using TSUtilities.GameCore.SpaceResident;
 
 public class PetController : TSBaseBehaviour
 {

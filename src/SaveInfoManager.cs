@@ -5,7 +5,6 @@ using TypeSafe;
 using UnityEngine;
 using SolvoVik.Utilities;
 using SolvoVik.Utilities.Save;
-using SolvoVik.Utilities.Encrypt;
 using SolvoVik.Utilities.Localization;
 
 public class SaveInfoManager : Singleton<SaveInfoManager>
@@ -735,7 +734,7 @@ public class SaveInfoManager : Singleton<SaveInfoManager>
         }
     }
 
-    public void UpdateProduct(EnumProduct product, bool isEquip)
+    public void UpdateProduct(EnumProduct product, bool isEquip = true)
     {
         if (CheckProduct(product))
         {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using TSGame.DataInfo;
 using SolvoVik.Utilities;
 using SolvoVik.Utilities.UGUI;
 using SolvoVik.Utilities.Extensions;

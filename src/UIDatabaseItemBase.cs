@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using TSGame.DataInfo;
 using SolvoVik.Utilities;
 using SolvoVik.Utilities.Extensions;
 using SolvoVik.Utilities.UGUI;

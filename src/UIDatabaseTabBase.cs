@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using TSGame.DataInfo;
 using SolvoVik.Utilities;
 
 // 分類TAB

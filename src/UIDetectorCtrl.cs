@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using TSGame.DataInfo;
 using SolvoVik.Utilities;
 
 // 偵測到星球的用

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using TSGame.DataInfo;
 
 // Detector已解鎖
 public class UIDetectorLockCtrl : MonoBehaviour

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using SolvoVik.Utilities;
 using SolvoVik.Utilities.MultiPlatform;
-using SolvoVik.HybridProtocol;
 using DG.Tweening;
 using System;
 

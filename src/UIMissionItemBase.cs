@@ -1,5 +1,5 @@
 using DG.Tweening;
-using TeamSignal.Utilities;
+using SolvoVik.Utilities;
 using System;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using TeamSignal.Utilities;
+using SolvoVik.Utilities;
 using System;
 
 /// <summary>

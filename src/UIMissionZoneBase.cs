@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using TeamSignal.Utilities;
-using TeamSignal.Utilities.ObjectPools;
+using SolvoVik.Utilities;
+using SolvoVik.Utilities.ObjectPools;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using System;
 using TypeSafe;
-using TeamSignal.Utilities;
+using SolvoVik.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using TeamSignal.Utilities;
-using TeamSignal.Utilities.MultiPlatform;
+using SolvoVik.Utilities;
+using SolvoVik.Utilities.MultiPlatform;
 using UnityEngine;
 using UnityEngine.UI;
 

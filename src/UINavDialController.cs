@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using TeamSignal.Utilities;
+using SolvoVik.Utilities;
 
 /// <summary>
 /// UIの航宙方位分/ゾーン表示のレイヤー

@@ -1,7 +1,7 @@
 using System;
 using DG.Tweening;
 using UnityEngine;
-using TeamSignal.Utilities;
+using SolvoVik.Utilities;
 
 /// <summary>
 /// UIの航宙方位分のそれぞれのレイヤー

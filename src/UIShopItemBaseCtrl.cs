@@ -1,11 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Prime31;
-using LANSATEC;
 using SolvoVik.Utilities;
 
-using Opus.Core;
-using Opus.UI;
 
 using System.Collections.Generic;
 

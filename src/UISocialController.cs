@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using SolvoVik.Utilities;
-using Opus.Core;
-using Opus.UI;
 using UnityEngine.SocialPlatforms;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;
-using Opus.UI;
 
 public class UISocialItemBase : MonoBehaviour
 {

@@ -29,6 +29,21 @@ namespace UnityEngine
         public static Texture2D whiteTexture => white ?? (white = new Texture2D(4, 4) { name = "UnityWhite" });
     }
 
+    public static class ImageConversion
+    {
+        // Reads the size from a PNG header; other data is refused, as Unity refuses what it cannot decode.
+        public static bool LoadImage(this Texture2D tex, byte[] data)
+        {
+            bool png = data != null && data.Length >= 24 && data[0] == 0x89 && data[1] == 0x50 && data[2] == 0x4E && data[3] == 0x47;
+            if (png)
+            {
+                tex.width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
+                tex.height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
+            }
+            return png;
+        }
+    }
+
     public class RenderTexture : Texture
     {
     }

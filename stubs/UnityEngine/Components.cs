@@ -205,6 +205,12 @@ namespace UnityEngine
             return found;
         }
 
+        // Evaluates the animator now, by the given time step.
+        public void Update(float deltaTime)
+        {
+            ((ITicking)this).Advance(deltaTime);
+        }
+
         void ITicking.Advance(float deltaTime)
         {
             if (pendingTrigger != null)

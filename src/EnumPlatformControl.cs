@@ -1,0 +1,5 @@
+public enum EnumPlatformControl
+{
+    MOUSE_KEYBOARD,
+    JOYSTICK
+}

@@ -1,0 +1,12 @@
+namespace SolvoVik.Utilities.MultiPlatform
+{
+    public enum EnumPlatform
+    {
+        PC,
+        Windows,
+        MOBILE,
+        ANDROID,
+        IPHONE,
+        IPHONEX
+    }
+}
