@@ -1,7 +1,6 @@
 using SolvoVik.Utilities;
 using SolvoVik.Utilities.Notification;
 using UnityEngine;
-using UnityEngine.iOS;
 
 public class NotificationController : MonoBehaviour
 {

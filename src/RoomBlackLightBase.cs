@@ -15,7 +15,7 @@ public class RoomBlackLightBase : MonoBehaviour
 	void OnPropClick(GameObject obj)
 	{
 		string targetStoryid = storyId;
-		if (EnumRoomVoltageState.WEEK == Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState)
+		if (VoltageState.WEAK == Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState)
 		{
 			targetStoryid = weekStoryId;
 		}

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using SolvoVik.Utilities;
 using UnityEngine;
+using UnityEngine.Rendering;
 
 /// <summary>
 /// 房間Controller

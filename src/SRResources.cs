@@ -4,9 +4,6 @@ public sealed partial class SRResources
 {
     const string _tsInternal = "1.1.1-Unity5";
 
-    static IList<TypeSafe.IResource> __ts_internal_resources;
-    static IList<TypeSafe.IResource> __ts_internal_recursiveLookupCache;
-
     SRResources()
     {
     }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using SolvoVik.Utilities;
 using System.Collections;
 using System;
-using AudioNotification;
+using static AudioNotification;
 
 /// <summary>
 /// UI 對話視窗控制器

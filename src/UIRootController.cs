@@ -11,7 +11,6 @@ using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using TypeSafe;
-using DigitalRuby.RainMaker;
 using SolvoVik.Utilities.MultiPlatform;
 
 #if DEF_DISABLE_DEBUGLOG
@@ -691,7 +690,7 @@ public class UIRootController : TSRootBehaviour<UIRootController>
         }
     }
 
-    public void FadeToBlack(bool isFadeTo, float duration, Action callback, bool isOriginAlpha = true)
+    public void FadeToBlack(bool isFadeTo, float duration, Action callback = null, bool isOriginAlpha = true)
     {
         FadeToColor(Color.black, isFadeTo, duration, callback, isOriginAlpha);
     }

@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Experimental.Rendering.PostProcessing;
 
 using SolvoVik.Utilities;
 
@@ -11,7 +10,6 @@ using DG.Tweening;
 
 #if DEF_DISABLE_DEBUGLOG
 using Debug = SolvoVik.Utilities.TSNoDebug;
-using UnityEngine.Analytics;
 #endif
 
 public class UIScanBtnController : MonoBehaviour

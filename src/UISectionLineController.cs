@@ -1,7 +1,6 @@
 #define DEF_DISABLE_DEBUGLOG
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.Experimental.Rendering.PostProcessing;
 
 using SolvoVik.Utilities;
 
@@ -9,7 +8,6 @@ using DG.Tweening;
 
 #if DEF_DISABLE_DEBUGLOG
 using Debug = SolvoVik.Utilities.TSNoDebug;
-using UnityEngine.Analytics;
 #endif
 
 public class UISectionLineController : MonoBehaviour {

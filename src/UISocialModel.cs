@@ -2,6 +2,7 @@ using UnityEngine;
 using SolvoVik.Utilities;
 using System;
 using UnityEngine.SocialPlatforms;
+using Range = UnityEngine.SocialPlatforms.Range;
 
 public class UISocialModel : IUISocialModel
 {

@@ -5,6 +5,7 @@ using SolvoVik.Utilities.ObjectPools;
 using SolvoVik.Utilities.UGUI;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
+using Range = UnityEngine.SocialPlatforms.Range;
 using UnityEngine.UI;
 
 public class UISocialView : MonoBehaviour {

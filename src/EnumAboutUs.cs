@@ -1,0 +1,10 @@
+public enum EnumAboutUs
+{
+    Twitter,
+    Facebook,
+    Weibo,
+    Website,
+    CastleRider,
+    HyperSquare,
+    Earthworm
+}

@@ -1,0 +1,8 @@
+public enum EnumAudioSnapShot
+{
+    Room,
+    Space,
+    Slide,
+    Silent,
+    MAX
+}

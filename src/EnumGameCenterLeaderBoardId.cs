@@ -1,0 +1,5 @@
+public enum EnumGameCenterLeaderBoardId
+{
+    Leaderboard_TotalScan,
+    Leaderboard_Collection
+}

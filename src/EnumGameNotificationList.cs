@@ -1,0 +1,5 @@
+public enum EnumGameNotificationList
+{
+    Game_Notification,
+    Guide3
+}

@@ -1,0 +1,7 @@
+public enum EnumHUDDetector
+{
+    TUTORIALENTRY,
+    NORMAL,
+    CLOSE,
+    IDLE
+}

@@ -1,0 +1,10 @@
+public enum EnumHintActionList
+{
+    Guide,
+    HintSection,
+    HintDead,
+    StartGuideSection,
+    CompleteGuideSection,
+    StartGuideStar,
+    CompleteGuideStar
+}

@@ -1,0 +1,7 @@
+public enum EnumIAPCategory
+{
+    Unlock,
+    Fashion,
+    Store,
+    Social
+}

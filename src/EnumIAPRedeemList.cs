@@ -1,0 +1,9 @@
+public enum EnumIAPRedeemList
+{
+    UI_Redeem,
+    Enter,
+    Confirm,
+    Cancel,
+    Success,
+    Fail
+}

@@ -1,0 +1,6 @@
+public enum EnumMenuModeSelectList
+{
+    UI_Difficulty,
+    Enter,
+    Select
+}

@@ -1,0 +1,7 @@
+public enum EnumMusicSound
+{
+    MusicOn,
+    MusicOff,
+    SoundOn,
+    SoundOff
+}

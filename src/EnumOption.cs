@@ -1,0 +1,9 @@
+public enum EnumOption
+{
+    UI_Option,
+    Enter,
+    Control,
+    Keyboard,
+    Pad,
+    PadCancel
+}

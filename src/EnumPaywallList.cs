@@ -1,0 +1,7 @@
+public enum EnumPaywallList
+{
+    UI_Paywall,
+    Enter,
+    Purchase,
+    No
+}

@@ -1,0 +1,6 @@
+public enum EnumPaywallSelect
+{
+    Purchase,
+    EnterShop,
+    Buy
+}

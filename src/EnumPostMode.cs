@@ -1,0 +1,5 @@
+public enum EnumPostMode
+{
+    NORMAL,
+    FREE
+}

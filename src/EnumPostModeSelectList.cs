@@ -1,0 +1,6 @@
+public enum EnumPostModeSelectList
+{
+    UI_PostMode,
+    Enter,
+    Select
+}

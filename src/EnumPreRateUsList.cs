@@ -1,0 +1,7 @@
+public enum EnumPreRateUsList
+{
+    UI_PreRateUs,
+    Enter,
+    Yes,
+    No
+}

@@ -1,0 +1,7 @@
+public enum EnumPropIAPList
+{
+    UI_PropWall,
+    Enter,
+    Purchase,
+    No
+}

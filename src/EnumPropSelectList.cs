@@ -1,0 +1,5 @@
+public enum EnumPropSelectList
+{
+    Room_Prop,
+    Select
+}

@@ -1,0 +1,7 @@
+public enum EnumRateUsLise
+{
+    UI_RateUs,
+    Enter,
+    Yes,
+    No
+}

@@ -1,0 +1,9 @@
+public enum EnumRedeemSelectList
+{
+    UI_VersionRedeem,
+    Enter,
+    Confirm,
+    Cancel,
+    Success,
+    Fail
+}

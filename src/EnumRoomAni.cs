@@ -1,0 +1,5 @@
+public enum EnumRoomAni
+{
+    BLACKOUT,
+    FIRSTLAUNCH
+}

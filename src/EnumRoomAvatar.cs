@@ -1,0 +1,5 @@
+public enum EnumRoomAvatar
+{
+    HERO,
+    HEROINE
+}

@@ -1,0 +1,10 @@
+public enum EnumRoomButton
+{
+    TelescopeButton,
+    DatabaseButton,
+    ShopButton,
+    OptionButton,
+    AboutButton,
+    Prop,
+    PropIAP
+}

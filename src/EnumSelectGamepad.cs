@@ -1,0 +1,10 @@
+public enum EnumSelectGamepad
+{
+    UI_Control,
+    Enter,
+    Select,
+    Keyboard,
+    Pad,
+    Confirm,
+    Cancel
+}

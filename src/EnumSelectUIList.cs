@@ -1,0 +1,7 @@
+public enum EnumSelectUIList
+{
+    UI_Version,
+    Enter,
+    Free,
+    Purchase
+}

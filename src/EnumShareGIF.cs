@@ -1,0 +1,7 @@
+public enum EnumShareGIF
+{
+    UI_GIF,
+    Enter,
+    Share,
+    Upload
+}

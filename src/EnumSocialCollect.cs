@@ -1,0 +1,6 @@
+public enum EnumSocialCollect
+{
+    UI_Social_Collector,
+    Enter,
+    Friend
+}

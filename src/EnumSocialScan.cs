@@ -1,0 +1,6 @@
+public enum EnumSocialScan
+{
+    UI_Social_Scanner,
+    Enter,
+    Friend
+}

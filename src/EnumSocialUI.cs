@@ -1,0 +1,5 @@
+public enum EnumSocialUI
+{
+    UI_Social,
+    Enter
+}

@@ -1,0 +1,7 @@
+public enum EnumStarGroup
+{
+    Main,
+    Sub,
+    Iap,
+    Memory
+}

@@ -1,0 +1,9 @@
+public enum EnumStarType
+{
+    Unknown,
+    Exoplanet,
+    Dead,
+    DeadWithPlanet,
+    FoundSolar,
+    FoundLisa
+}

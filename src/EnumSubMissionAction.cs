@@ -1,0 +1,6 @@
+public enum EnumSubMissionAction
+{
+    MissionStart,
+    MissionEnd,
+    TotalComleted
+}

@@ -1,0 +1,6 @@
+public enum EnumTalkSocialType
+{
+    FB,
+    Twitter,
+    Weibo
+}

@@ -1,0 +1,5 @@
+public enum EnumUISelect
+{
+    Free,
+    Unlock
+}

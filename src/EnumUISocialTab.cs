@@ -1,0 +1,6 @@
+public enum EnumUISocialTab
+{
+    Achievement,
+    Leaderboard_Scan,
+    Leaderboard_Colle
+}

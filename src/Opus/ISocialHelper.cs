@@ -1,0 +1,6 @@
+namespace Opus
+{
+    public interface ISocialHelper
+    {
+    }
+}

@@ -1,0 +1,9 @@
+public enum SubStarType
+{
+    NONE,
+    GOOD,
+    NORMAL,
+    BAD,
+    SOLAR_PLANET,
+    LISA_STAR
+}

@@ -1,0 +1,9 @@
+public enum VoltageState
+{
+    BLACKOUT,
+    UNSTABLE,
+    WEAK,
+    NORMAL,
+    ALERT,
+    MEMORY
+}
