@@ -2,7 +2,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Boot
 {
@@ -13,6 +15,7 @@ public static class Boot
 
     public static void Main(string[] args)
     {
+        PeltaroServices.PeltaroServer.Start();
         BuildScene(args.Length > 0 ? args[0] : null);
         PlayerLoop.Run(Console.In);
     }
@@ -42,6 +45,23 @@ public static class Boot
         foreach (var go in objects)
         {
             go.SetActive(true);
+        }
+        if (!string.IsNullOrEmpty(sample))
+        {
+            WireSampleButtons(objects[0].GetComponent(roots.First()));
+        }
+    }
+
+    // A sample scene's canvas held a button for each of the sample's public actions: one named after each method.
+    static void WireSampleButtons(Component sample)
+    {
+        var actions = sample.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+            .Where(m => m.ReturnType == typeof(void) && m.GetParameters().Length == 0 && !m.IsSpecialName);
+        foreach (var action in actions)
+        {
+            var button = new GameObject(action.Name).AddComponent<Button>();
+            button.transform.SetParent(sample.transform);
+            button.onClick.AddListener(() => action.Invoke(sample, null));
         }
     }
 }

@@ -201,7 +201,7 @@ namespace PELTARO
                 }
                 catch (Exception e)
                 {
-                    Delegater.LogEvent("FrameworkException", "AdConfigParsedFailed", e.Message);
+                    Delegater.LogEvent("FrameworkException", "AdConfigParsedFailed", e.Message, 0);
                 }
                 
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using HTTP;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Debug = UnityEngine.Debug;
 
 namespace PELTARO
 {

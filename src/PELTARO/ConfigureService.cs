@@ -41,7 +41,7 @@ namespace PELTARO
                 }
                 #endregion
 
-                return "https://portal.main.example/api/";
+                return _url;
             }
         }
         #endregion

@@ -2,12 +2,10 @@ using System;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using UnityEngine;
-using UnityEngine.Networking;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 
 using HTTP;
-using PELTARO.API;
 
 namespace PELTARO{
 	public class FrameworkConfigLoader{

@@ -1,3 +1,4 @@
+using Debug = UnityEngine.Debug;
 namespace PELTARO
 {
     [Beebyte.Obfuscator.SkipRename]

@@ -397,7 +397,7 @@ namespace PELTARO
             }
         }
 
-        public void MakePurchaseProcessed(List<string> transactionids,System.Action<string, string> resultcallback)
+        public void MakePurchaseProcessed(List<string> transactionids,System.Action<string, string> resultcallback = null)
         {
             IAPVerifier.Init(IAPVerify_URL, _userid);
             IAPVerifier.ProcessDeals(transactionids,(result)=>
@@ -1107,7 +1107,7 @@ namespace PELTARO
                                  }
                                  Debug.Log("request result :" + subtext);
                                  JObject jobj = JsonConvert.DeserializeObject<JObject>(text);
-                                 global::PELTARO.AlipaySDKMgr.instance.BuyAlipayItem(jobj.Value<string>("result"));
+                                 global::AlipaySDKMgr.instance.BuyAlipayItem(jobj.Value<string>("result"));
                              }
                              catch (Exception ex)
                              {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using HTTP;
 using Newtonsoft.Json;
+using Debug = UnityEngine.Debug;
 
 namespace PELTARO
 {

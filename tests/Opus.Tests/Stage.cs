@@ -15,6 +15,8 @@ public abstract class Stage : IDisposable
     {
         Environment.SetEnvironmentVariable("OPUS_DATA", dataFolder);
         PlayerLoop.Reset();
+        PeltaroServices.PeltaroServer.Start();
+        PeltaroServices.PeltaroServer.Reset();
         Console.SetOut(output);
     }
 

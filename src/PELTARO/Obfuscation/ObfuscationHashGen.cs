@@ -34,7 +34,7 @@ namespace PELTARO.Obfuscation
         {
             if (m_inited == true) { return; }
 
-            string jconfig = PELTAROCommonConfigDatabaseRuntime.GetString("Obfuscation", "Config");
+            string jconfig = PELTAROCommonConfigDatabaseRuntime.GetString("Obfuscation", "Config", null);
             if (string.IsNullOrEmpty(jconfig))
             {
                 Debug.LogError("Config Data Error");

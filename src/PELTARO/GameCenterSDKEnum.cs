@@ -1,0 +1,9 @@
+namespace PELTARO
+{
+    public enum GameCenterSDKEnum
+    {
+        AppleStoreGameCenterSDKInfo,
+        DummyGameCenterSDKInfo,
+        GooglePlayGameCenterSDKInfo
+    }
+}

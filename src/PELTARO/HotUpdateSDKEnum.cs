@@ -1,0 +1,8 @@
+namespace PELTARO
+{
+    public enum HotUpdateSDKEnum
+    {
+        DummyHotUpdateSDKInfo,
+        LeBianHotUpdateSDKInfo
+    }
+}

@@ -1,0 +1,68 @@
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using PELTARO;
+using PeltaroServices;
+using UnityEngine;
+using Xunit;
+
+// The SDK sample scenes, started as `dotnet run --project src -- <Sample>` starts them, and the framework's jobs.
+public class SdkSampleTest : Stage
+{
+    [Fact]
+    public void PurchaseEndsUnpaidAndQueriesFindNothing()
+    {
+        Boot.BuildScene("IAPTest");
+        Play("wait 1", "tap BuyButtonClicked", "wait 1", "tap GetAllPurchase", "wait 1");
+        Assert.Contains("IAP test failed:Failed", output.ToString());
+        Assert.DoesNotContain("Processed IAP TransactionID", output.ToString());
+        Assert.Contains(PeltaroServer.Received, c => c.Path.StartsWith("/iap/"));
+    }
+
+    [Fact]
+    public void PaidDealAddedByTheServerIsFoundUnprocessed()
+    {
+        Boot.BuildScene("IAPTest");
+        Play("wait 1");
+        PeltaroServer.AddPaidDeal(ServiceHelper.GetHeaderInfo().userid, "com.cig.hb.dlc", "T1");
+        Play("tap GetUnProcessed", "wait 1");
+        Assert.Contains("T1", output.ToString());
+    }
+
+    [Fact]
+    public void LoginSignsInAGuestWithAnAccountIdFromTheDevice()
+    {
+        Boot.BuildScene("LoginSampleMsdk");
+        Play("wait 1", "tap 拉起MSDK QQ登录", "wait 1");
+        var account = PeltaroServer.GuestAccountId(DeviceID.GetDeviceID());
+        Assert.Contains("onLogin callback 0 " + account, output.ToString());
+        Assert.Equal(account, LoginManager.instance.AccountID);
+    }
+
+    [Fact]
+    public void AnticrackCheckRefuses()
+    {
+        Boot.BuildScene("AnticrackTest");
+        Play("wait 1", "tap StartCheck", "wait 1");
+        Assert.Contains("GoToStore", output.ToString());
+    }
+
+    [Fact]
+    public void RemoteConfigIsReadFromThePortal()
+    {
+        JObject config = null;
+        ServiceHelper.Init("user", "", "", "", "", c => config = c);
+        PlayerLoop.Wait(1f);
+        Assert.NotNull(config);
+        Assert.Contains(PeltaroServer.Received, c => c.Path.Contains("generalconfig"));
+    }
+
+    [Fact]
+    public void LocalNotificationIsScheduledThenCleared()
+    {
+        Boot.BuildScene("LocalNotificationTest");
+        Play("wait 1", "tap send notification", "wait 1");
+        Assert.Single(AndroidJavaObject.Scheduled);
+        Play("tap clear notification", "wait 1");
+        Assert.Empty(AndroidJavaObject.Scheduled);
+    }
+}
