@@ -15,7 +15,6 @@ using SolvoVik.Utilities.MultiPlatform;
 
 #if DEF_DISABLE_DEBUGLOG
 using Debug = SolvoVik.Utilities.TSNoDebug;
-using UnityEngine.Analytics;
 #endif
 
 public class UIRootController : TSRootBehaviour<UIRootController>

@@ -58,9 +58,14 @@ namespace UnityEngine
                     {
                         continue;
                     }
+                    bool isObject = typeof(Object).IsAssignableFrom(f.FieldType);
+                    if (isObject && f.IsDefined(typeof(HideInInspector), false))
+                    {
+                        continue; // set by code at run time: no editor could have put an object there
+                    }
                     try
                     {
-                        object value = typeof(Object).IsAssignableFrom(f.FieldType) ? Placeholder(mb, f.Name, f.FieldType) : PlainValue(f.FieldType, 0);
+                        object value = isObject ? Placeholder(mb, f.Name, f.FieldType) : PlainValue(f.FieldType, 0);
                         if (value != null)
                         {
                             f.SetValue(mb, value);

@@ -1,3 +1,5 @@
+using SolvoVik.Utilities;
+using SolvoVik.Utilities.Localization;
 using SolvoVik.Utilities.ObjectPools;
 using UnityEngine;
 using Xunit;
@@ -25,5 +27,17 @@ public class LibraryTest : Stage
         Assert.False(first.activeSelf);
         Assert.Same(first, pool.GetPoolObject<Transform>().gameObject);
         Assert.Equal(2, pool.objPool.Count);
+    }
+
+    [Fact]
+    public void LocalizedStringComesFromTheRowOfTheLanguageAndChsIsSimplified()
+    {
+        Boot.BuildScene();
+        var localization = LocalizationManager.Instance;
+        localization.nowLanguage = EnumLanguage.EN;
+        Assert.Equal("Credits", "UIAbout_Credits".ToLocalText());
+        localization.nowLanguage = EnumLanguage.CHS;
+        Assert.Equal("制作团队", "UIAbout_Credits".ToLocalText());
+        Assert.Equal("ERROR Localization Key", "NoSuchKey".ToLocalText());
     }
 }
