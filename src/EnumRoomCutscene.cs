@@ -1,3 +1,4 @@
 public enum EnumRoomCutscene
 {
+    INTRO_CUTSCENE
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using SolvoVik.Utilities;
+using SolvoVik.Utilities.Extensions;
 using UnityEngine;
 
 /// <summary>
@@ -23,9 +25,48 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void StartGame()
     {
-        // TODO(issue 8): ResetRoom, the heroes' and pets' rooms, the intro cutscene (INTRO_CUTSCENE), SpaceTerminalNormalLaunch
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        roomCtrl.cacheGameObj.SetActive(true);
+        roomCtrl.ResetRoom();
+        roomCtrl.SetHerosStayRoom(saveInfo.playerInfo.currentRoom);
+        roomCtrl.ResetPetStayRoom();
+
+        TSRootBehaviour<UIRootController>.Instance.ShowRoomHUD(false);
+        SetRoomInteractionActive(false);
+
+        //第一次進入: 開場動畫, 太空終端機第一次啟動
+        if (saveInfo.CheckProgress(EnumGameProgress.INTRO_CUTSCENE))
+        {
+            roomCtrl.roomSpaceTerminalCtrl.PreSetSpaceTerminalFirstLaunch();
+            roomCtrl.PlayRoomCutscene(EnumRoomCutscene.INTRO_CUTSCENE, () =>
+            {
+                roomCtrl.roomSpaceTerminalCtrl.SpaceTerminalFirstLaunch(() =>
+                {
+                    saveInfo.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE);
+                    saveInfo.SaveGame();
+                    EnterRoom();
+                });
+            });
+        }
+        else
+        {
+            roomCtrl.roomSpaceTerminalCtrl.SpaceTerminalNormalLaunch(EnterRoom);
+        }
+    }
+
+    private void EnterRoom()
+    {
         TSRootBehaviour<UIRootController>.Instance.ShowRoomHUD(true, Singleton<SaveInfoManager>.Instance.CheckCollectionNew());
         SetRoomInteractionActive(true);
+    }
+
+    /// <summary>
+    /// 離開遊戲回主選單: 關閉房間
+    /// </summary>
+    public void EndGame()
+    {
+        SetRoomInteractionActive(false);
+        roomCtrl.cacheGameObj.SetActive(false);
     }
 
     /// <summary>
@@ -44,7 +85,6 @@ public class GameController : TSRootBehaviour<GameController>
     public void SetRoomInteractionActive(bool isActive)
     {
         roomCtrl.CanMoveCamera = isActive;
-        // TODO(issue 8): the rest of the room's interaction (whether its props, avatars and pets take clicks)
     }
 
     /// <summary>
@@ -52,7 +92,124 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void CheckStoryProgress(string storyId, Action callback, bool enableEntry = true)
     {
-        // TODO(issue 8): the story dialogue of storyId and the progress it unlocks, then callback
+        List<StoryReportData> datas = GoogleDataLinker.Instance.storyReportDataView.GetDatas(storyId);
+        if (null == datas || datas.Count == 0)
+        {
+            if (null != callback)
+            {
+                callback();
+            }
+            return;
+        }
+
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        //看過的劇情只重播對話
+        bool isSeen = saveInfo.playerInfo.storyReportIds.Contains(storyId);
+        TSRootBehaviour<UIRootController>.Instance.ShowStoryReportDialog(datas, enableEntry, () =>
+        {
+            roomCtrl.ResetAvatarsAnimation();
+            if (isSeen)
+            {
+                if (null != callback)
+                {
+                    callback();
+                }
+                return;
+            }
+
+            PlayStoryEvents(datas, 0, () =>
+            {
+                saveInfo.playerInfo.storyReportIds.Add(storyId);
+                UpdateStoryProgress(storyId);
+                roomCtrl.ChekHeroineProjection();
+                saveInfo.SaveGame();
+
+                if (null != callback)
+                {
+                    callback();
+                }
+            });
+        });
+    }
+
+    //劇情觸發的事件: 進度旗標, 開啟房間, 房間電壓
+    private const string STORYTRIGGER_PROGRESS = "PROGRESS";
+    private const string STORYTRIGGER_ROOM = "ROOM";
+    private const string STORYTRIGGER_VOLTAGE = "VOLTAGE";
+
+    /// <summary>
+    /// 依序執行劇情每一行的事件
+    /// </summary>
+    private void PlayStoryEvents(List<StoryReportData> datas, int index, Action callback)
+    {
+        if (index >= datas.Count)
+        {
+            callback();
+            return;
+        }
+
+        StoryReportData data = datas[index];
+        Action next = () => PlayStoryEvents(datas, index + 1, callback);
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        switch (data.triggerEvent)
+        {
+            case STORYTRIGGER_PROGRESS:
+                EnumGameProgress progress;
+                if (data.eventId.TryEnum(out progress))
+                {
+                    saveInfo.AddProgress(progress);
+                }
+                else
+                {
+                    Debug.LogError("PlayStoryEvents progress error: " + data.eventId);
+                }
+                next();
+                break;
+            case STORYTRIGGER_ROOM:
+                if (!saveInfo.AddRoom(data.eventId) || !roomCtrl.OpenRoom(data.eventId, next))
+                {
+                    next();
+                }
+                break;
+            case STORYTRIGGER_VOLTAGE:
+                VoltageState voltage;
+                if (data.eventId.TryEnum(out voltage))
+                {
+                    saveInfo.playerInfo.roomVoltageState = voltage;
+                    roomCtrl.ShowRoomsAniState();
+                }
+                else
+                {
+                    Debug.LogError("PlayStoryEvents voltage error: " + data.eventId);
+                }
+                next();
+                break;
+            default:
+                next();
+                break;
+        }
+    }
+
+    /// <summary>
+    /// 劇情在進度表上: 成為目前進度, 更新角色對話與站的房間
+    /// </summary>
+    private void UpdateStoryProgress(string storyId)
+    {
+        ProgressionEditor progressData = GoogleDataLinker.Instance.progressionEditorView.GetProgressData(storyId);
+        if (null == progressData)
+        {
+            return;
+        }
+
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        saveInfo.playerInfo.lastStoryId = storyId;
+        saveInfo.UpdateProgressAvataTalk(progressData);
+        if (!string.IsNullOrEmpty(progressData.heroStayRoom) && saveInfo.CheckRoom(progressData.heroStayRoom))
+        {
+            saveInfo.playerInfo.currentRoom = progressData.heroStayRoom;
+            roomCtrl.SetHerosStayRoom(progressData.heroStayRoom);
+            roomCtrl.ResetPetStayRoom();
+        }
     }
 
     /// <summary>
@@ -60,7 +217,25 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void CheckAvatarTalkProgress(EnumRoomAvatar avatar, Action callback)
     {
-        // TODO(issue 8): the avatar's talk of the current progress, then callback
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        //Lisa還沒出現
+        if (avatar == EnumRoomAvatar.HEROINE && !saveInfo.CheckProgress(EnumGameProgress.HEROINE_SHOW))
+        {
+            if (null != callback)
+            {
+                callback();
+            }
+            return;
+        }
+
+        ProgressionEditor progressData = GetNowProgress();
+        if (null != progressData)
+        {
+            saveInfo.UpdateProgressAvataTalk(progressData);
+        }
+
+        string talkId = (avatar == EnumRoomAvatar.HERO) ? saveInfo.playerInfo.currentHeroTalk : saveInfo.playerInfo.currentHeroineTalk;
+        CheckStoryProgress(talkId, callback);
     }
 
     /// <summary>
@@ -68,7 +243,7 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void UpdateIAPProduct(EnumProduct product, bool isEquip = true)
     {
-        // TODO(issue 10): show the bought product in the room
+        roomCtrl.UpdateProduct(product, isEquip);
     }
 
     /// <summary>
@@ -76,7 +251,7 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void ResetAllIAPProduct()
     {
-        // TODO(issue 10): reset every product shown in the room
+        roomCtrl.ResetIAPProduct();
     }
     #endregion
 
@@ -86,7 +261,20 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void EnterSpace()
     {
-        // TODO(issue 9): the space terminal launch, the space and its HUD
+        SetRoomInteractionActive(false);
+        UIRootController rootCtrl = TSRootBehaviour<UIRootController>.Instance;
+        rootCtrl.ShowRoomHUD(false);
+        roomCtrl.roomSpaceTerminalCtrl.SpaceTerminalUp(() =>
+        {
+            spaceCtrl.ShowSpace(true);
+            rootCtrl.spaceHUDCtrl.Show(true, EnumTutorialLv.MAX);
+            rootCtrl.spaceHUDCtrl.ResetHUDTarget();
+            rootCtrl.SetHUDScanBtn(true, true);
+            rootCtrl.FadeToBlack(false, 0.5f, () =>
+            {
+                spaceCtrl.canMoveCamera = true;
+            });
+        });
     }
 
     /// <summary>
@@ -94,7 +282,18 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void BackRoom()
     {
-        // TODO(issue 9): leave the space, back to the room and its HUD
+        UIRootController rootCtrl = TSRootBehaviour<UIRootController>.Instance;
+        spaceCtrl.ShowSpace(false);
+        Singleton<HintV2Manager>.Instance.SaveHintV2Info();
+        rootCtrl.spaceHUDCtrl.Show(false);
+        rootCtrl.FadeToBlack(true, 0.5f, () =>
+        {
+            roomCtrl.roomSpaceTerminalCtrl.SpaceTerminalBack(() =>
+            {
+                rootCtrl.ShowRoomHUD(true, Singleton<SaveInfoManager>.Instance.CheckCollectionNew());
+                SetRoomInteractionActive(true);
+            });
+        });
     }
 
     /// <summary>
@@ -102,7 +301,106 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void ScanStar()
     {
-        // TODO(issue 9): scan the locked star, its report and collection
+        UIRootController rootCtrl = TSRootBehaviour<UIRootController>.Instance;
+        StarBase starBase = spaceCtrl.GetDetectStar();
+        if (null == starBase)
+        {
+            //沒有目標
+            var noTargetDatas = new List<StoryReportData> { new StoryReportData { dialoguer = ConstValue.SYSTEM_AVATAR_IMG, locKey = LOCKEY_SCAN_NOTARGET } };
+            rootCtrl.ShowSpaceDiaglogueRealTime(noTargetDatas);
+            return;
+        }
+
+        spaceCtrl.canMoveCamera = false;
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        StarGoogleData starData = starBase.starGoogleData;
+        bool isRecordStar = starData.starType != EnumStarType.FoundSolar && starData.starType != EnumStarType.FoundLisa;
+        bool isScanned = isRecordStar && saveInfo.CheckOwnStarInfo(starBase);
+        rootCtrl.PlayStarScanAnimation(starBase, starData, () =>
+        {
+            string planetName = starData.starName.ToLocalText();
+            string systemName = starData.systemName.ToLocalText();
+            StarInfo starInfo = isScanned ? saveInfo.GetStarInfo(starData, starBase.starBaseData) as StarInfo : null;
+            if (null != starInfo)
+            {
+                systemName = starInfo.systemName;
+                CollectionInfo collectionInfo = starInfo as CollectionInfo;
+                if (null != collectionInfo)
+                {
+                    planetName = collectionInfo.planetName;
+                }
+            }
+
+            //新的系外行星可以命名
+            bool canSetName = !isScanned && (starData.starType == EnumStarType.Exoplanet || starData.starType == EnumStarType.Unknown);
+            rootCtrl.ShowStarReportForSpace(starData, planetName, systemName, canSetName, (rePlanetName, reSystemName) =>
+            {
+                if (isScanned)
+                {
+                    EndScan();
+                    return;
+                }
+                SaveScan(starBase, rePlanetName, reSystemName);
+                CheckScanMission(starData.starId, EndScan);
+            });
+        });
+    }
+
+    private const string LOCKEY_SCAN_NOTARGET = "UISpaceHUD_NoTarget";
+
+    /// <summary>
+    /// 記錄掃描: 連續掃描類型, 收集或死星
+    /// </summary>
+    private void SaveScan(StarBase starBase, string planetName, string systemName)
+    {
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        saveInfo.CheckScan(starBase, planetName);
+        switch (starBase.starGoogleData.starType)
+        {
+            case EnumStarType.Exoplanet:
+            case EnumStarType.Unknown:
+                saveInfo.AddCollectionInfo(starBase.starGoogleData, planetName, systemName);
+                break;
+            case EnumStarType.Dead:
+            case EnumStarType.DeadWithPlanet:
+                saveInfo.AddDeadInfo(starBase, systemName);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// 掃描的星星完成任務時顯示完成, 再開啟新的任務
+    /// </summary>
+    private void CheckScanMission(string starId, Action callback)
+    {
+        Singleton<HintV2Manager>.Instance.CompleteHintV2(starId);
+
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        MissionInfo missionInfo = saveInfo.GetMissionInfo(starId);
+        if (null == missionInfo || missionInfo.isDone)
+        {
+            callback();
+            return;
+        }
+
+        missionInfo.isDone = true;
+        saveInfo.SaveGame();
+        UIRootController rootCtrl = TSRootBehaviour<UIRootController>.Instance;
+        rootCtrl.ShowMissionDone(new List<MissionInfo> { missionInfo }, () =>
+        {
+            rootCtrl.FadeToBlack(false, 0.3f);
+            CheckMission(true, callback, string.Empty);
+        });
+    }
+
+    /// <summary>
+    /// 掃描結束, 回到太空
+    /// </summary>
+    private void EndScan()
+    {
+        spaceCtrl.canMoveCamera = true;
+        spaceCtrl.ResetDetectorEnable();
+        TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl.ResetHUDTarget();
     }
 
     /// <summary>
@@ -110,7 +408,59 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void CheckMission(bool isNew, Action callback, string targetStarId)
     {
-        // TODO(issue 9): the mission dialog of the current missions, then callback
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        PlayerInfo playerInfo = saveInfo.playerInfo;
+        var newMissions = new List<MissionInfo>[playerInfo.missions.Length];
+        for (int i = 0; i < newMissions.Length; i++)
+        {
+            newMissions[i] = new List<MissionInfo>();
+        }
+
+        //開放的任務群組或前置任務達成的任務
+        int newCnt = 0;
+        var missionDatas = Singleton<GoogleDataLinker>.Instance.missionDataView.datas;
+        for (int i = 0; i < missionDatas.Count; i++)
+        {
+            MissionData data = missionDatas[i];
+            StarGoogleData starData = Singleton<GoogleDataLinker>.Instance.starGoogleDataView.GetDataByMissionID(data.missionId);
+            if (null == starData || null != saveInfo.GetMissionInfo(starData.starId))
+            {
+                continue;
+            }
+            if (!saveInfo.CheckMissionGroup(data.missionGroup) && !saveInfo.CheckMissionGroupPreMission(data))
+            {
+                continue;
+            }
+
+            int tab = (int)saveInfo.SeriesConvertToMissionLevel(data.series);
+            var info = new MissionInfo();
+            info.starId = starData.starId;
+            info.missionId = data.missionId;
+            info.isDone = null != saveInfo.GetCollectionInfo(starData.starId);
+            playerInfo.missions[tab].Add(info);
+            newMissions[tab].Add(info);
+            saveInfo.AddMissionGroup(tab, data.missionGroup);
+            if (tab > (int)playerInfo.currentMission)
+            {
+                playerInfo.currentMission = (EnumMissionLevel)tab;
+            }
+            newCnt++;
+        }
+
+        if (newCnt > 0)
+        {
+            saveInfo.SaveGame();
+        }
+        else if (isNew)
+        {
+            if (null != callback)
+            {
+                callback();
+            }
+            return;
+        }
+
+        TSRootBehaviour<UIRootController>.Instance.ShowMission(newMissions, callback, targetStarId);
     }
 
     /// <summary>
@@ -118,7 +468,7 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void RepositionBtnClick()
     {
-        // TODO(issue 9): move the space camera back to its start position
+        spaceCtrl.ResetCameraPos();
     }
 
     /// <summary>
@@ -126,7 +476,7 @@ public class GameController : TSRootBehaviour<GameController>
     /// </summary>
     public void ResetLock()
     {
-        // TODO(issue 9): release the locked star
+        TSRootBehaviour<UIRootController>.Instance.EndAllLock();
     }
 
     /// <summary>
@@ -135,7 +485,9 @@ public class GameController : TSRootBehaviour<GameController>
     public void ForceDisableFilter()
     {
         enableFilter = false;
-        // TODO(issue 9): turn the camera's filter effect off and update the tiles and the coordinate HUD
+        TSRootBehaviour<CameraGroupController>.Instance.EffectFilter(false, null);
+        spaceCtrl.UpdateAllTiles();
+        spaceCtrl.ForceUpdateCoordinateHUD();
     }
     #endregion
 }

@@ -1,3 +1,5 @@
+using SolvoVik.Utilities;
+
 /// <summary>
 /// 中國版IAP: OPUS商品ID與CIS sku的對照
 /// </summary>
@@ -21,8 +23,13 @@ public class IAPCN
     /// </summary>
     public string ExchangeOpusIdToCISsku(string opusId)
     {
-        // TODO(issue 10): the CIS sku of the product
-        return opusId;
+        // 商品表的每一列: iap_id是OPUS商品ID, id是CIS sku
+        if (string.IsNullOrEmpty(opusId))
+        {
+            return null;
+        }
+        IAPData data = Singleton<GoogleDataLinker>.Instance.IAPDataView.GetIAPData(opusId);
+        return null == data ? null : data.id;
     }
 
     /// <summary>
@@ -30,7 +37,11 @@ public class IAPCN
     /// </summary>
     public string ExchangeCISskuToOpusId(string sku)
     {
-        // TODO(issue 10): the product of the CIS sku
-        return sku;
+        if (string.IsNullOrEmpty(sku))
+        {
+            return null;
+        }
+        IAPData data = Singleton<GoogleDataLinker>.Instance.IAPDataView.GetIAPDataById(sku);
+        return null == data || string.IsNullOrEmpty(data.iap_id) ? null : data.iap_id;
     }
 }

@@ -70,6 +70,11 @@ public static class Boot
             }
             objects.Add(go);
         }
+        if (string.IsNullOrEmpty(sample))
+        {
+            BuildRoom(objects.Select(go => go.GetComponent<GameController>()).First(game => game != null));
+            ScreenPrefabs.Build(objects.Select(go => go.GetComponent<UIRootController>()).First(root => root != null));
+        }
         foreach (var go in objects)
         {
             go.SetActive(true);
@@ -79,6 +84,84 @@ public static class Boot
             WireSampleButtons(objects[0].GetComponent(roots.First()[0]));
         }
     }
+
+    #region The room
+    // The room's content that the scene held (its art is missing): one layer with the first two rooms' tiles, a few props
+    // named by their story ids, Emeth and Lisa, the dog, the black light over the closed room, and the intro cutscene.
+    // The room wakes up when a game starts (GameController.StartGame); what is not built here gets its blank placeholder then.
+    static void BuildRoom(GameController game)
+    {
+        RoomController room = BuildRoomPart<RoomController>(game.transform, "RoomController");
+        room.gameObject.SetActive(false);
+        game.roomCtrl = room;
+
+        var layer = BuildRoomPart<RoomLayerBase>(room.transform, "RoomLayer");
+        layer.gameObject.AddComponent<Rigidbody2D>();
+        layer.heightOfTile = RoomTileHeight;
+        layer.tiles = new List<RoomTileBase>();
+        room.roomLayers.Add(layer);
+
+        Transform centralRoom = BuildRoomTile(room, layer, ConstValue.FIRSTROOM_NAME);
+        BuildRoomPart<RoomPropBase>(centralRoom, "Prop_Projector");
+        BuildRoomPart<RoomPropWithState>(centralRoom, "Prop_Terminal");
+        var antenna = BuildRoomPart<RoomPropIAPBase>(centralRoom, "Prop_Antenna");
+        antenna.iapId = "IAP_Hat_Emeth";
+        antenna.lockStoryId = "Prop_Antenna_Lock";
+
+        Transform planetsRoom = BuildRoomTile(room, layer, "Tile02_PlanetsRoom");
+        var blackLight = BuildRoomPart<RoomBlackLightBase>(planetsRoom, "BlackLight");
+        blackLight.storyId = "Tile02_BlackLight";
+        blackLight.weekStoryId = "Tile02_BlackLight_Weak";
+        planetsRoom.GetComponent<RoomTileBase_AniState>().roomCollider = blackLight.gameObject.AddComponent<BoxCollider>();
+
+        room.heroCtrl = BuildRoomPart<RoomAvatarController>(room.transform, "Emeth");
+        room.heroCtrl.avatarType = EnumRoomAvatar.HERO;
+        room.heroineCtrl = BuildRoomPart<RoomAvatarController>(room.transform, "Lisa");
+        room.heroineCtrl.avatarType = EnumRoomAvatar.HEROINE;
+
+        room.dogObj = BuildRoomPart<PetController>(room.transform, "Dog").gameObject;
+        room.dogObj.GetComponent<PetController>().useStoryId = "Pet_Dog";
+
+        room.roomCutsceneCtrl = BuildRoomPart<RoomCutsceneCtrl>(room.transform, "RoomCutscene");
+        var intro = BuildRoomPart<CinemaDirector.Cutscene>(room.roomCutsceneCtrl.transform, EnumRoomCutscene.INTRO_CUTSCENE.ToString());
+        room.roomCutsceneCtrl.cutscenes.Add(intro);
+
+        room.roomSpaceTerminalCtrl = BuildRoomPart<RoomSpaceTerminalController>(room.transform, "RoomSpaceTerminal");
+        room.roomSpaceTerminalCtrl.gameObject.AddComponent<AudioSource>();
+        room.roomSpaceTerminalCtrl.spaceTerminalStringKeys = new[] { "UISpaceTerminal_Send", "UISpaceTerminal_Receive" };
+    }
+
+    // A room's tile is 1240 pixels high, 100 pixels a unit.
+    const float RoomTileHeight = 12.4f;
+
+    // A room's tile: where the heroes stand, its animation state, and its collider (the black light's when it has one).
+    static Transform BuildRoomTile(RoomController room, RoomLayerBase layer, string roomName)
+    {
+        var tileBase = BuildRoomPart<RoomTileBase>(layer.transform, roomName);
+        tileBase.parentLayerBase = layer;
+        GameObject tile = tileBase.gameObject;
+
+        var avatarBase = tile.AddComponent<RoomAvatarBase>();
+        avatarBase.avatarTrans = new Transform[2];
+        avatarBase.ResetPos();
+
+        var aniState = tile.AddComponent<RoomTileBase_AniState>();
+        aniState.animator = tile.AddComponent<Animator>();
+        aniState.roomCollider = tile.AddComponent<BoxCollider>();
+
+        layer.tiles.Add(tileBase);
+        room.showRooms.Add(tileBase);
+        room.showRoomAnis.Add(aniState);
+        return tile.transform;
+    }
+
+    static T BuildRoomPart<T>(Transform parent, string name) where T : Component
+    {
+        var part = new GameObject(name);
+        part.transform.SetParent(parent);
+        return part.AddComponent<T>();
+    }
+    #endregion
 
     // The scene's sound tables held a clip for each call type; the art is missing, so each is a blank clip named after it.
     static void FillSoundTable(Component table)

@@ -314,6 +314,7 @@ public class MainController : TSRootBehaviour<MainController>
         }
 
         uiRoot.MainMenuEnd();
+        TSRootBehaviour<GameController>.Instance.EndGame();
         uiRoot.roomHUDCtrl.cacheGameObj.SetActive(false);
         uiRoot.spaceHUDCtrl.cacheGameObj.SetActive(false);
         uiRoot.notificationCtrl.cacheGameObj.SetActive(false);

@@ -125,6 +125,11 @@ public class PlatformControllerManager : Singleton<PlatformControllerManager>
 		_controllerInput = new StandaloneControllerInput();
 	}
 
+	void Update()
+	{
+		UpdateHotkey();
+	}
+
 	private void UpdateHotkey()
 	{
 		var mouseScrollAxis = _controllerInput.GetMouseScrollAxis();

@@ -798,7 +798,7 @@ public sealed partial class SRResources
 		/// <summary>
 		/// Resource type enumeration which can be iterated over to get contained resources.
 		/// </summary>
-		private static System.Collections.Generic.IList<TypeSafe.IResource> __ts_internal_resources; 
+		private static System.Collections.Generic.IList<TypeSafe.IResource> __ts_internal_resources = new TypeSafe.IResource[] { new TypeSafe.PrefabResource("IAP_Projector", "StarReports/IAPAvatar/IAP_Projector"), new TypeSafe.PrefabResource("IAP_Antenna", "StarReports/IAPAvatar/IAP_Antenna"), new TypeSafe.PrefabResource("IAP_Rocket", "StarReports/IAPAvatar/IAP_Rocket"), new TypeSafe.PrefabResource("IAP_Robot", "StarReports/IAPAvatar/IAP_Robot"), new TypeSafe.PrefabResource("IAP_RobotHead", "StarReports/IAPAvatar/IAP_RobotHead"), new TypeSafe.PrefabResource("IAP_Stars", "StarReports/IAPAvatar/IAP_Stars") }; 
 		private static System.Collections.Generic.IList<TypeSafe.IResource> __ts_internal_recursiveLookupCache; 
 		
 		/// <summary>

@@ -1,8 +1,11 @@
 using System;
 using SolvoVik.Utilities;
+using UnityEngine;
 
 /// <summary>
 /// 雲端存檔
+/// The Android build carries no saved-games service (the project has no cloud plug-in), which is why the option
+/// screen hides its cloud buttons: a save or load asked anyway reports that it failed.
 /// </summary>
 public class SavedGamesController : Singleton<SavedGamesController>
 {
@@ -11,7 +14,11 @@ public class SavedGamesController : Singleton<SavedGamesController>
     /// </summary>
     public void SaveToCloud(Action<bool> callback)
     {
-        // TODO(issue 11): save the game to the cloud, then callback(isSuccess)
+        Debug.LogWarning("SavedGames SaveToCloud: no cloud service on this platform");
+        if (null != callback)
+        {
+            callback(false);
+        }
     }
 
     /// <summary>
@@ -19,6 +26,10 @@ public class SavedGamesController : Singleton<SavedGamesController>
     /// </summary>
     public void LoadFromCloud(Action<bool> callback)
     {
-        // TODO(issue 11): load the game from the cloud, then callback(isSuccess)
+        Debug.LogWarning("SavedGames LoadFromCloud: no cloud service on this platform");
+        if (null != callback)
+        {
+            callback(false);
+        }
     }
 }

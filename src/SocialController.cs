@@ -143,14 +143,17 @@ public class SocialController : Singleton<SocialController>
         Social.LoadUsers(userIDs, callback);
     }
 
+    /// <summary>
+    /// The game's own social screen: the achievements first, the two leaderboards on their tabs.
+    /// </summary>
     public void ShowAchievementUI()
     {
-        Social.ShowAchievementsUI();
+        Singleton<UISocialController>.Instance.Show(null);
     }
 
     public void ShowLeaderboardUI()
     {
-        Social.ShowLeaderboardUI();
+        Singleton<UISocialController>.Instance.Show(null);
     }
 }
 

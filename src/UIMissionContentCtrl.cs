@@ -1,6 +1,7 @@
 using System;
 using SolvoVik.Utilities;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// 任務內容面板
@@ -14,8 +15,37 @@ public class UIMissionContentCtrl : TSBaseBehaviour
     [HideInInspector]
     public bool isButtonSubmitBlocked = false;
 
+    public Text contentTitleText;
+    public Text contentHeaderText;
+    public Text contentDescriptionText;
+    public Text contentCoordinateText;
+    public GameObject contentBtnYes;
+    public GameObject contentBtnNo;
+    public GameObject contentDoneObj;
+
     private Action<MissionData, MissionInfo> yesCallback;
     private Action noCallback;
+    private MissionData nowData;
+    private MissionInfo nowInfo;
+
+    void Awake()
+    {
+        EventTriggerListener.Get(contentBtnYes).onClick = OnYesBtnClick;
+        EventTriggerListener.Get(contentBtnNo).onClick = OnNoBtnClick;
+    }
+
+    void OnEnable()
+    {
+        Singleton<PlatformControllerManager>.Instance.RegisterOnSubmit(OnSubmit);
+    }
+
+    void OnDisable()
+    {
+        if (Singleton<PlatformControllerManager>.applicationIsInstance)
+        {
+            Singleton<PlatformControllerManager>.Instance.DeregisterOnSubmit(OnSubmit);
+        }
+    }
 
     /// <summary>
     /// 初始化
@@ -31,7 +61,19 @@ public class UIMissionContentCtrl : TSBaseBehaviour
     /// </summary>
     public void Show(MissionData data, MissionInfo info)
     {
-        // TODO(issue 9): the mission's content with its Yes/No buttons (which call yesCallback(data, info) / noCallback)
+        nowData = data;
+        nowInfo = info;
+
+        cacheGameObj.SetActive(true);
+        contentTitleText.text = data.missionTitle;
+        contentHeaderText.text = data.missionHeader;
+        contentDescriptionText.text = data.missionDescription;
+        contentCoordinateText.text = string.Format("{0} {1}-{2}", data.missionSection.ToLocalText(), data.missionCoordinateX, data.missionCoordinateY);
+
+        //完成的任務不用再接受
+        contentDoneObj.SetActive(info.isDone);
+        contentBtnYes.SetActive(!info.isDone);
+        contentBtnNo.SetActive(!isNoButtonDisabled);
     }
 
     /// <summary>
@@ -39,7 +81,7 @@ public class UIMissionContentCtrl : TSBaseBehaviour
     /// </summary>
     public void ShowOff()
     {
-        // TODO(issue 9): hide the content
+        cacheGameObj.SetActive(false);
     }
 
     /// <summary>
@@ -47,6 +89,35 @@ public class UIMissionContentCtrl : TSBaseBehaviour
     /// </summary>
     public void SelectButtonYes()
     {
-        // TODO(issue 9): select the Yes button
+        Singleton<PlatformControllerManager>.Instance.SetSelectObject(contentBtnYes);
+    }
+
+    void OnSubmit(bool isDown)
+    {
+        if (isButtonSubmitBlocked || !contentBtnYes.activeInHierarchy)
+        {
+            return;
+        }
+        OnYesBtnClick(contentBtnYes);
+    }
+
+    void OnYesBtnClick(GameObject obj)
+    {
+        if (null != yesCallback)
+        {
+            yesCallback(nowData, nowInfo);
+        }
+    }
+
+    void OnNoBtnClick(GameObject obj)
+    {
+        if (isNoButtonDisabled)
+        {
+            return;
+        }
+        if (null != noCallback)
+        {
+            noCallback();
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace DG.Tweening
     /// Timing shared by tweeners and sequences. Position is the time played so far, without the delay:
     /// loop i covers [i * duration, (i + 1) * duration]. A root tween advances with each player-loop tick;
     /// a tween inside a Sequence is moved only by that sequence (Goto with the sequence's own time).
-    /// Callbacks fire as in DOTween: OnStart, OnPlay (first play), OnUpdate, OnStepComplete per loop, OnComplete, OnKill.
+    /// Callbacks fire as in DOTween: OnStart, OnUpdate, OnStepComplete per loop, OnComplete.
     /// </summary>
     public abstract class Tween : ABSSequentiable
     {
@@ -33,11 +33,9 @@ namespace DG.Tweening
         internal Sequence sequenceParent;
 
         internal TweenCallback onStart;
-        internal TweenCallback onPlay;
         internal TweenCallback onUpdate;
         internal TweenCallback onStepComplete;
         internal TweenCallback onComplete;
-        internal TweenCallback onKill;
 
         internal bool active = true;
         internal bool isPlaying = true;
@@ -110,7 +108,7 @@ namespace DG.Tweening
             if (!playedOnce)
             {
                 playedOnce = true;
-                if (!Call(onStart) || !Call(onPlay))
+                if (!Call(onStart))
                 {
                     return;
                 }
@@ -229,22 +227,16 @@ namespace DG.Tweening
                 return;
             }
             isPlaying = true;
-            if (playedOnce && delayComplete)
-            {
-                Call(onPlay);
-            }
         }
 
-        /// <summary>Kills the tween: OnKill, then it is gone (its nested tweens with it).</summary>
+        /// <summary>Kills the tween: it is gone (its nested tweens with it).</summary>
         internal void DoKill()
         {
             if (!active)
             {
                 return;
             }
-            TweenCallback callback = onKill;
             Despawn();
-            Call(callback);
         }
 
         /// <summary>Drops the tween without callbacks.</summary>

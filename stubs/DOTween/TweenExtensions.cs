@@ -20,7 +20,7 @@ namespace DG.Tweening
             return t != null && t.active && t.isPlaying;
         }
 
-        /// <summary>Kills the tween (OnKill fires); with <paramref name="complete"/> it first goes to its end. Nested tweens are left to their sequence.</summary>
+        /// <summary>Kills the tween; with <paramref name="complete"/> it first goes to its end. Nested tweens are left to their sequence.</summary>
         public static void Kill(this Tween t, bool complete = false)
         {
             if (t == null || !t.active || t.sequenceParent != null)
@@ -179,15 +179,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnPlay<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null)
-            {
-                t.onPlay = action;
-            }
-            return t;
-        }
-
         public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween
         {
             if (t != null)
@@ -215,15 +206,6 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null)
-            {
-                t.onKill = action;
-            }
-            return t;
-        }
-
         /// <summary>Adds the tween at the end of the sequence.</summary>
         public static Sequence Append(this Sequence s, Tween t)
         {
@@ -240,15 +222,6 @@ namespace DG.Tweening
             if (s != null)
             {
                 s.DoJoin(t);
-            }
-            return s;
-        }
-
-        public static Sequence Insert(this Sequence s, float atPosition, Tween t)
-        {
-            if (s != null)
-            {
-                s.DoInsert(atPosition, t);
             }
             return s;
         }

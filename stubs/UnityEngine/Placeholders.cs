@@ -54,7 +54,23 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in SerializedFields(type))
                 {
-                    if ((f.DeclaringType.Namespace ?? "").StartsWith("UnityEngine") || f.GetValue(mb) != null)
+                    if ((f.DeclaringType.Namespace ?? "").StartsWith("UnityEngine"))
+                    {
+                        continue;
+                    }
+                    if (f.GetValue(mb) is Array slots && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()))
+                    {
+                        // an array the code sizes: the prefab held an object in each slot
+                        for (int i = 0; i < slots.Length; i++)
+                        {
+                            if (slots.GetValue(i) == null)
+                            {
+                                slots.SetValue(Placeholder(mb, f.Name + "_" + i, f.FieldType.GetElementType()), i);
+                            }
+                        }
+                        continue;
+                    }
+                    if (f.GetValue(mb) != null)
                     {
                         continue;
                     }

@@ -255,7 +255,14 @@ namespace UnityEngine.SocialPlatforms
                 ? ranked.Where(s => s.userID == platform.localUser.id)
                 : ranked;
             scores = visible.Where(s => s.rank >= range.from && s.rank < range.from + range.count).ToArray<IScore>();
-            callback?.Invoke(true);
+            // the platform's server answers in a later frame
+            Action answer = null;
+            answer = () =>
+            {
+                PlayerLoop.Tick -= answer;
+                callback?.Invoke(true);
+            };
+            PlayerLoop.Tick += answer;
         }
     }
 

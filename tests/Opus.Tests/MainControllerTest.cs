@@ -91,7 +91,7 @@ public class MainControllerTest : Stage
         Assert.DoesNotContain("playText", PlayerLoop.Show());
         Assert.Contains("msgText: Waking up", PlayerLoop.Show());
 
-        Play("wait 5");
+        Play("wait 40"); // the loader, then the intro cutscene and the space terminal's first launch
         Assert.DoesNotContain("msgText", PlayerLoop.Show());
         Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
         Assert.Equal(EnumDifficultyMode.HARD, Singleton<SaveHelper>.Instance.LoadFile<OptionInfo>(SaveInfoManager.optionInfoKey).difficultyMode);
@@ -120,7 +120,7 @@ public class MainControllerTest : Stage
 
         Play("tap playBtn", "wait 1");
         Assert.DoesNotContain("Mode_", PlayerLoop.Show());
-        Play("wait 5");
+        Play("wait 40"); // the intro again: the first run left before it ended
         Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
     }
 

@@ -79,7 +79,8 @@ namespace SolvoVik.Utilities.Notification
 
         private static void Schedule(Pending pending)
         {
-            float delay = (float)Math.Max(0d, (pending.fireTime - DateTime.UtcNow).TotalSeconds);
+            // whole seconds left, rounded up: the alarm never fires before the time asked
+            float delay = (float)Math.Ceiling(Math.Max(0d, (pending.fireTime - DateTime.UtcNow).TotalSeconds));
             SingletonClass<LocalNotificationManager>.instance.ScheduleNotification(delay, pending.title, pending.message);
         }
     }

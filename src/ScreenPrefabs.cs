@@ -1,0 +1,96 @@
+// The screen prefabs that the Main scene's UIRootController referenced, with the values their prefabs held that the
+// stand-in's blank placeholders cannot give: the database's tab order, its tabs' icons and its zones' two columns, the
+// social view's tab icons, the space terminal's text, the about-us carousel of our games, the full-screen notification's labels on their buttons.
+// Everything else on them stays a blank placeholder.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class ScreenPrefabs
+{
+    private static readonly string[] ourGames = { "CastleRider", "HyperSquare", "Earthworm" };
+
+    /// <summary>
+    /// Builds the prefabs under an inactive holder (prefabs sit outside the running scene) and hands them to the scene.
+    /// </summary>
+    public static void Build(UIRootController uiRoot)
+    {
+        Transform holder = new GameObject("ScreenPrefabs").transform;
+        holder.gameObject.SetActive(false);
+
+        uiRoot.databasePrefab = DatabasePrefab(holder);
+        uiRoot.aboutUsPrefab = AboutUsPrefab(holder);
+        uiRoot.notificationFullPrefab = NotificationFullPrefab(holder);
+        uiRoot.spaceTermianlPrefab = Child(holder, "UISpaceTerminal");
+        Child(uiRoot.spaceTermianlPrefab.transform, "Text").AddComponent<Text>();
+
+        UISocialView socialView = SRResources.Prefabs.UISocial.Load().AddComponent<UISocialView>();
+        socialView.tabPrefab = TabPrefab<EnumUISocialTab>(holder, "UISocialTab", (tab, icons) => tab.AddComponent<UISocialTabBase>().icons = icons);
+    }
+
+    private static GameObject DatabasePrefab(Transform holder)
+    {
+        GameObject database = Child(holder, "UIDatabase");
+        UIDatabaseController controller = database.AddComponent<UIDatabaseController>();
+        controller.tabOrders = (EnumStarGroup[])Enum.GetValues(typeof(EnumStarGroup));
+        controller.tabPrefab = TabPrefab<EnumStarGroup>(holder, "UIDatabaseTab", (tab, icons) => tab.AddComponent<UIDatabaseTabBase>().icons = icons);
+
+        GameObject zone = Child(holder, "UIDatabaseZone");
+        zone.AddComponent<UIDatabaseZoneBase>().gridColumns = new[] { Child(zone.transform, "column0").transform, Child(zone.transform, "column1").transform };
+        controller.zonePrefab = zone;
+        return database;
+    }
+
+    // A tab whose icons, one a value of the enum and named after it, tell which tab it is.
+    private static GameObject TabPrefab<T>(Transform holder, string name, Action<GameObject, GameObject[]> addTabBase)
+    {
+        GameObject tab = Child(holder, name);
+        tab.AddComponent<Animator>();
+        string[] names = Enum.GetNames(typeof(T));
+        var icons = new GameObject[names.Length];
+        for (int i = 0; i < names.Length; i++)
+        {
+            icons[i] = Child(tab.transform, "Tab_" + names[i]);
+        }
+        addTabBase(tab, icons);
+        return tab;
+    }
+
+    private static GameObject AboutUsPrefab(Transform holder)
+    {
+        GameObject aboutUs = Child(holder, "UIAboutUs");
+        aboutUs.AddComponent<Animator>();
+        UIAboutUsController controller = aboutUs.AddComponent<UIAboutUsController>();
+        controller.gridTrans = Child(aboutUs.transform, "gridTrans").transform;
+        controller.ourgameBtns = new GameObject[ourGames.Length];
+        controller.ourgameLinks = new string[ourGames.Length];
+        for (int i = 0; i < ourGames.Length; i++)
+        {
+            controller.ourgameBtns[i] = Child(controller.gridTrans, "OurGame_" + ourGames[i]);
+            controller.ourgameLinks[i] = ConstValue.WEB_LINK + "games/" + ourGames[i].ToLowerInvariant();
+        }
+        return aboutUs;
+    }
+
+    // Each button's label sits on its button: the screen hides a button by its label's parent.
+    private static GameObject NotificationFullPrefab(Transform holder)
+    {
+        GameObject notification = Child(holder, "UINotificationFull");
+        notification.AddComponent<Animator>();
+        UINotificationFullController controller = notification.AddComponent<UINotificationFullController>();
+        controller.btnOk = Child(notification.transform, "btnOk");
+        controller.btnOk.AddComponent<Button>();
+        controller.okText = Child(controller.btnOk.transform, "okText").AddComponent<Text>();
+        controller.btnNo = Child(notification.transform, "btnNo");
+        controller.btnNo.AddComponent<Button>();
+        controller.noText = Child(controller.btnNo.transform, "noText").AddComponent<Text>();
+        return notification;
+    }
+
+    private static GameObject Child(Transform parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent, false);
+        return go;
+    }
+}

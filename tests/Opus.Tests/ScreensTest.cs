@@ -1,0 +1,343 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SolvoVik.Utilities;
+using SolvoVik.Utilities.Localization;
+using SolvoVik.Utilities.MultiPlatform;
+using SolvoVik.Utilities.Save;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Xunit;
+
+// The screens opened from the room and at the story's end: options, database, about us, social, results and follow-us,
+// the full-screen notification, the cutscene player, and the reminders scheduled while the game is paused.
+public class ScreensTest : Stage
+{
+    const string BootTime = "wait 9";
+    const string FoundStar = "M1_ArielPotato_Bright";
+
+    // A game saved by an earlier run (past the intro), in English on Easy, with one star of zone 1 and the first memory found.
+    static void SavedGame()
+    {
+        var save = Singleton<SaveInfoManager>.Instance;
+        save.InitialDeviceId();
+        save.InitPlayerInfo();
+        save.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE);
+        save.playerInfo.collectionInfos[0]["M1_1"] = new List<CollectionInfo>
+        {
+            new CollectionInfo { stardId = FoundStar, planetName = "Potato", systemName = "Ariel", isNew = true }
+        };
+        save.playerInfo.memoryInfos["Series_Season1"] = new List<CollectionInfo>
+        {
+            new CollectionInfo { stardId = "Memory_01", isNew = true }
+        };
+        save.SaveGame();
+        save.optionInfo.language = EnumLanguage.EN;
+        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
+        save.SaveOptionInfo();
+        PlayerLoop.Reset();
+    }
+
+    // Boots the saved game and continues into the room.
+    void IntoTheRoom()
+    {
+        Boot.BuildScene();
+        Play(BootTime, "tap playBtn", "wait 12");
+        Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
+    }
+
+    static OptionInfo SavedOptions()
+    {
+        return Singleton<SaveHelper>.Instance.LoadFile<OptionInfo>(SaveInfoManager.optionInfoKey);
+    }
+
+    static float Mixer(string name)
+    {
+        float value;
+        TSRootBehaviour<AudioController>.Instance.masterMixer.GetFloat(name, out value);
+        return value;
+    }
+
+    [Fact]
+    public void OptionsSwitchTheLanguageKeepTheSoundsAndModeAfterARestartAndGoBackToTitle()
+    {
+        SavedGame();
+        IntoTheRoom();
+        Play("tap optionsBtn", "wait 1");
+        Assert.Contains("gameModeText: Easy", PlayerLoop.Show());
+
+        Play("tap Language_CHS");
+        Assert.Contains("gameModeText: 简单", PlayerLoop.Show());
+
+        Play("tap gameModeBtn", "tap musicBtn", "tap soundBtn");
+        Assert.Contains("gameModeText: 困难", PlayerLoop.Show());
+        Assert.Equal(-80f, Mixer("BGMMasterVolume"));
+        Assert.Equal(-80f, Mixer("SFXMasterVolume"));
+
+        Play("tap closeBtn", "wait 1");
+        Assert.DoesNotContain("gameModeText", PlayerLoop.Show());
+        Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
+        var saved = SavedOptions();
+        Assert.Equal(EnumLanguage.CHS, saved.language);
+        Assert.Equal(EnumDifficultyMode.HARD, saved.difficultyMode);
+        Assert.False(saved.enableMusic);
+        Assert.False(saved.enableSound);
+
+        // the next run starts with them
+        PlayerLoop.Reset();
+        IntoTheRoom();
+        Assert.Equal(-80f, Mixer("BGMMasterVolume"));
+        Assert.Equal(-80f, Mixer("SFXMasterVolume"));
+        Play("tap optionsBtn", "wait 1");
+        Assert.Contains("gameModeText: 困难", PlayerLoop.Show());
+        Assert.True(GameObject.Find("musicOffObj").activeInHierarchy);
+
+        Play("tap backToTitleBtn", "wait 1");
+        Assert.Contains("confirmMsgText: 返回标题画面？", PlayerLoop.Show());
+        Play("tap confirmBtnYes", "wait 3");
+        Assert.Contains("continueText: 继续游戏", PlayerLoop.Show());
+        Assert.False(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
+    }
+
+    [Fact]
+    public void TheModeCyclesThroughThePlatformsModesAndIsOnlyAppliedOnClose()
+    {
+        SavedGame();
+        IntoTheRoom();
+        Play("tap optionsBtn", "wait 1");
+        var seen = new List<string>();
+        for (int i = 0; i < 3; i++)
+        {
+            Play("tap gameModeBtn");
+            seen.Add(GameObject.Find("gameModeText").GetComponent<UnityEngine.UI.Text>().text);
+        }
+        Assert.Equal(new[] { "Hard", "Very Easy", "Easy" }, seen);
+        Assert.Equal(EnumDifficultyMode.EASY, Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode);
+        Play("tap gameModeBtn", "tap gameModeBtn", "tap closeBtn", "wait 1");
+        Assert.Equal(EnumDifficultyMode.VERY_EASY, SavedOptions().difficultyMode);
+
+        // on a computer the two computer modes alternate
+        PlatformManager.nowPlatform = EnumPlatform.PC;
+        try
+        {
+            Play("tap optionsBtn", "wait 1", "tap gameModeBtn");
+            Assert.Equal(EnumDifficultyMode.PC_3, Mode());
+            Play("tap gameModeBtn");
+            Assert.Equal(EnumDifficultyMode.PC_2, Mode());
+            Play("tap gameModeBtn");
+            Assert.Equal(EnumDifficultyMode.PC_3, Mode());
+        }
+        finally
+        {
+            PlatformManager.nowPlatform = EnumPlatform.ANDROID;
+        }
+    }
+
+    static EnumDifficultyMode Mode()
+    {
+        var option = TSRootBehaviour<UIRootController>.Instance.optionCtrl;
+        return (EnumDifficultyMode)typeof(UIOptionController).GetField("lastSelectMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(option);
+    }
+
+    [Fact]
+    public void TheDatabaseCountsTheFindsOfEachTabAndSavesThemAsSeen()
+    {
+        SavedGame();
+        IntoTheRoom();
+        Assert.Contains("databaseNewCnt: 2", PlayerLoop.Show());
+
+        Play("tap databaseBtn", "wait 1");
+        string main = PlayerLoop.Show();
+        Assert.Contains("titleText: Main Missions", main);
+        Assert.Contains("titleScoreText: 1/3", main);
+        Assert.Contains("nameText: Potato", main);
+        Assert.Contains("titleText: Zone 1", main);
+        Assert.Equal(2, main.Split('\n').Count(line => line.EndsWith("unknownText: Unknown")));
+
+        Play("tap Tab_Memory");
+        string memories = PlayerLoop.Show();
+        Assert.Contains("titleText: Memories", memories);
+        Assert.Contains("titleScoreText: 1/2", memories);
+        Assert.DoesNotContain("Potato", memories);
+
+        // seen: nothing is new any more, in the save too
+        var saved = Singleton<SaveHelper>.Instance.LoadFile<PlayerInfo>(SaveInfoManager.playInfoKey);
+        Assert.False(saved.collectionInfos[0]["M1_1"][0].isNew);
+        Assert.False(saved.memoryInfos["Series_Season1"][0].isNew);
+        Play("tap closeBtn", "wait 1");
+        Assert.Contains("databaseNewCnt: 0", PlayerLoop.Show());
+    }
+
+    [Fact]
+    public void AFoundStarReopensItsReportAndAMemoryPlaysItsSlidesThenTheDatabaseComesBack()
+    {
+        SavedGame();
+        IntoTheRoom();
+        Play("tap databaseBtn", "wait 1", "tap clickBtn", "wait 1");
+        Assert.DoesNotContain("titleScoreText", PlayerLoop.Show());
+        Assert.True(GameObject.Find("reportCloseBtn").activeInHierarchy);
+
+        Play("tap reportCloseBtn", "wait 1");
+        Assert.Contains("titleScoreText: 1/3", PlayerLoop.Show());
+
+        Play("tap Tab_Memory", "tap clickBtn", "wait 1");
+        Assert.DoesNotContain("titleScoreText", PlayerLoop.Show());
+        Assert.Contains("Memory_01", output.ToString());
+        Play("wait 7");
+        Assert.Contains("titleScoreText: 1/2", PlayerLoop.Show());
+    }
+
+    [Fact]
+    public void AboutUsShowsTheCreditsAndTheCarouselOfOurGames()
+    {
+        SavedGame();
+        IntoTheRoom();
+        Play("tap AboutUsBtn", "wait 1");
+        Assert.Contains("creditBtnText: Credits", PlayerLoop.Show());
+        Assert.Null(GameObject.Find("linksObj"));
+
+        Play("tap creditBtn");
+        Assert.Contains("creditBtnText: Back", PlayerLoop.Show());
+        Assert.NotNull(GameObject.Find("creditObj"));
+        Play("tap creditBtn");
+
+        // the carousel starts on the second game
+        Play("tap rightBtn", "tap OurGame_Earthworm");
+        Assert.Contains(ConstValue.WEB_LINK + "games/earthworm", output.ToString());
+        Play("tap leftBtn", "tap leftBtn", "tap leftBtn", "tap OurGame_CastleRider");
+        Assert.Contains(ConstValue.WEB_LINK + "games/castlerider", output.ToString());
+
+        Play("tap closeBtn", "wait 1");
+        Assert.Null(GameObject.Find("creditBtn"));
+        Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
+    }
+
+    [Fact]
+    public void TheSocialScreenListsTheAchievementsAndBothLeaderboardsOfTheWorldAndFriends()
+    {
+        SavedGame();
+        IntoTheRoom();
+        Singleton<SocialController>.Instance.ReportPropInspect("Story_Prop_Globe");
+
+        SocialController.Instance.ShowLeaderboardUI();
+        Play("wait 0.5");
+        string achievements = PlayerLoop.Show();
+        Assert.Contains("title: Achievements", achievements);
+        Assert.Contains("scoreText: 01/01", achievements);
+        Assert.Contains("title: Story_Prop_Globe", achievements);
+
+        Play("tap Tab_Leaderboard_Scan", "wait 0.5");
+        string scanners = PlayerLoop.Show();
+        Assert.Contains("title: Top Scanners", scanners);
+        Assert.Contains("title: World", scanners);
+        Assert.Contains("rankText: 1", scanners);
+        Assert.Contains("desc: 1", scanners);
+
+        Play("tap btnSwitch");
+        Assert.Contains("title: Friends", PlayerLoop.Show());
+
+        Play("tap Tab_Leaderboard_Colle");
+        Assert.Contains("title: Top Collectors", PlayerLoop.Show());
+
+        Play("tap btnClose", "wait 0.5");
+        Assert.DoesNotContain("Top Collectors", PlayerLoop.Show());
+    }
+
+    [Fact]
+    public void PausingSchedulesTheRemindersAtTheGamesDelaysAndResumingClearsThem()
+    {
+        SavedGame();
+        IntoTheRoom();
+        // the saved game's progress carries two reminders, and a hint is on its way
+        var progress = TSRootBehaviour<GameController>.Instance.GetNowProgress();
+        progress.notification1 = "Notification_Progress_1";
+        progress.notification2 = "Notification_Progress_2";
+        var hint = Singleton<HintV2Manager>.Instance.hintV2Info;
+        hint.isProcess = true;
+        hint.startTicks = DateTime.Now.Ticks;
+
+        PlayerLoop.Pause(true);
+        var data = TSRootBehaviour<GameDataController>.Instance;
+        var alarms = AndroidJavaObject.Scheduled.Select(a => a.Seconds + " " + a.SubTitle).ToList();
+        Assert.Contains((int)data.notificationTimeState1 + " The ship is waiting for you.", alarms);
+        Assert.Contains((int)data.notificationTimeState2 + " The stars are still out there.", alarms);
+        Assert.Contains((int)data.foundStarIntervalSec + " The robot is waiting for your next order.", alarms);
+
+        PlayerLoop.Pause(false);
+        Assert.Empty(AndroidJavaObject.Scheduled);
+    }
+
+    [Fact]
+    public void NoRemindersOnceEarthIsFoundAndNoHintReminderOnVeryEasy()
+    {
+        SavedGame();
+        IntoTheRoom();
+        var progress = TSRootBehaviour<GameController>.Instance.GetNowProgress();
+        progress.notification1 = "Notification_Progress_1";
+        Singleton<HintV2Manager>.Instance.hintV2Info.isProcess = true;
+        Singleton<HintV2Manager>.Instance.hintV2Info.startTicks = DateTime.Now.Ticks;
+        Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode = EnumDifficultyMode.VERY_EASY;
+
+        PlayerLoop.Pause(true);
+        Assert.Equal(new[] { "The ship is waiting for you." }, AndroidJavaObject.Scheduled.Select(a => a.SubTitle));
+        PlayerLoop.Pause(false);
+
+        Singleton<SaveInfoManager>.Instance.playerInfo.isFoundEarth = true;
+        PlayerLoop.Pause(true);
+        Assert.Empty(AndroidJavaObject.Scheduled);
+    }
+
+    [Fact]
+    public void ResultsThenFollowUsOpenAtTheStorysEnd()
+    {
+        SavedGame();
+        IntoTheRoom();
+        var uiRoot = TSRootBehaviour<UIRootController>.Instance;
+        bool followed = false;
+        uiRoot.uiResultsCtrl.Show(() => uiRoot.followCtrl.Show(() => followed = true));
+        Play("wait 0.5");
+        string results = PlayerLoop.Show();
+        Assert.Contains("earthText: OPUS-453 = Earth", results);
+        Assert.Contains("totalColle: 1", results);
+
+        Play("tap closeBtn", "wait 6");
+        Assert.DoesNotContain("earthText", PlayerLoop.Show());
+        Assert.NotNull(GameObject.Find("dismissBtn"));
+        Play("tap dismissBtn", "wait 0.5");
+        Assert.True(followed);
+        Assert.Null(GameObject.Find("dismissBtn"));
+    }
+
+    [Fact]
+    public void TheFullScreenNotificationAnswersItsButtonAndTheCutscenePlayerEndsWithItsClip()
+    {
+        SavedGame();
+        IntoTheRoom();
+        var uiRoot = TSRootBehaviour<UIRootController>.Instance;
+        var answers = new List<string>();
+        uiRoot.notificationFullCtrl.Show(new UINotificationFullController.Setting
+        {
+            TitleLocalKey = "UIMode_Title",
+            OkLocalKey = "UIMainMenu_Play",
+            OnOkClick = () => answers.Add("ok"),
+            EndCallback = () => answers.Add("end")
+        });
+        Play("wait 0.5");
+        string shown = PlayerLoop.Show();
+        Assert.Contains("titleText: Choose a mode", shown);
+        Assert.Contains("okText: Play", shown);
+        Assert.DoesNotContain("noText", shown);
+        Play("tap btnOk", "wait 0.5");
+        Assert.Equal(new[] { "ok", "end" }, answers);
+        Assert.DoesNotContain("Choose a mode", PlayerLoop.Show());
+
+        bool played = false;
+        uiRoot.cutscenePlayerCtrl.PlayMovie(new GameObject("Intro"), Color.black, 0.5f, Color.black, 0.5f, 0f, () => played = true);
+        Play("wait 2");
+        Assert.False(played);
+        Assert.Contains("PlayMovieCoroutine Play: Intro.mp4", output.ToString());
+        Play("wait 2");
+        Assert.True(played);
+        Assert.Null(GameObject.Find("UICutscenePlayer(Clone)"));
+    }
+}

@@ -1,0 +1,255 @@
+using System.Linq;
+using SolvoVik.Utilities;
+using SolvoVik.Utilities.Localization;
+using SolvoVik.Utilities.Save;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The space: the terminal from the room, the star field and its dial, the detector, scans and reports, missions and hints.
+public class SpaceTest : Stage
+{
+    const string StartStar = "M1_ArielPotato_Bright";
+    const string KeplerStar = "M1_Kepler22_b";
+
+    static SpaceController Space
+    {
+        get { return TSRootBehaviour<GameController>.Instance.spaceCtrl; }
+    }
+
+    static UIHUDController Hud
+    {
+        get { return TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl; }
+    }
+
+    static PlayerInfo SavedPlayer()
+    {
+        return Singleton<SaveHelper>.Instance.LoadFile<PlayerInfo>(SaveInfoManager.playInfoKey);
+    }
+
+    // A new game in the given mode (a first tap selects it, a second confirms), from the start into the room, then up
+    // the terminal into space.
+    void NewGameInSpace(string mode = "Mode_EASY")
+    {
+        Boot.BuildScene();
+        Play("wait 4.5", "tap Language_EN", "wait 9", "tap playBtn", "wait 1", "tap " + mode);
+        if (PlayerLoop.Show().Contains(mode))
+        {
+            Play("tap " + mode);
+        }
+        GoToSpaceFromTheRoom();
+    }
+
+    // Waits for the room (the new game's intro takes its time), then takes the terminal up.
+    void GoToSpaceFromTheRoom()
+    {
+        var roomHud = TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl;
+        for (int i = 0; i < 120 && !(roomHud.goToSpaceBtn.activeInHierarchy && TSRootBehaviour<GameController>.Instance.roomCtrl.CanMoveCamera); i++)
+        {
+            Play("wait 0.5");
+        }
+        Play("tap goToSpaceBtn", "wait 5");
+    }
+
+    // A game saved earlier (EN, easy), continued from the menu into space.
+    void SavedGameInSpace(System.Action<SaveInfoManager> prepare)
+    {
+        var save = Singleton<SaveInfoManager>.Instance;
+        save.InitialDeviceId();
+        save.InitPlayerInfo();
+        prepare(save);
+        save.SaveGame();
+        save.optionInfo.language = EnumLanguage.EN;
+        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
+        save.SaveOptionInfo();
+        PlayerLoop.Reset();
+
+        Boot.BuildScene();
+        Play("wait 9", "tap playBtn");
+        GoToSpaceFromTheRoom();
+    }
+
+    void MoveViewBy(float x, float y)
+    {
+        Space.MoveToPosition(new Vector3(x, y, 0f), null);
+        Play("wait 1");
+    }
+
+    [Fact]
+    public void KeysMoveTheViewAndTheDialRepositionReturnsItAndBackReturnsToTheRoom()
+    {
+        NewGameInSpace();
+        string hud = PlayerLoop.Show();
+        Assert.Contains("navDialCtrl/areaName: Orion Section", hud);
+        Assert.Contains("navDialCtrl/axisX: 20", hud);
+        Assert.Contains("navDialCtrl/axisY: 20", hud);
+        Assert.False(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
+
+        Play(Enumerable.Repeat("key RightArrow", 6).Concat(new[] { "wait 1" }).ToArray());
+        Assert.Contains("navDialCtrl/axisX: 22", PlayerLoop.Show());
+
+        Play("tap repositionBtn", "wait 0.5");
+        Assert.Contains("confirmMsgText: Return to the last star found?", PlayerLoop.Show());
+        Play("tap confirmBtnYes", "wait 1.5");
+        Assert.Contains("navDialCtrl/axisX: 20", PlayerLoop.Show());
+
+        Play("tap backBtn", "wait 3");
+        Assert.False(Hud.gameObject.activeInHierarchy);
+        Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
+    }
+
+    [Fact]
+    public void ScanShowsTheDetectedStarsReportAndSavesTheNamedPlanet()
+    {
+        NewGameInSpace();
+        Assert.Contains("starNamePool/prefab(Clone): Ariel Potato", PlayerLoop.Show());
+
+        Play("tap scanBtn", "wait 1");
+        Assert.Contains("scanText: Scanning Ariel Potato...", PlayerLoop.Show());
+        Play("wait 3");
+        string report = PlayerLoop.Show();
+        Assert.Contains("planetNameInput: Ariel Potato", report);
+        Assert.Contains("systemNameText: Ariel System", report);
+        Assert.Contains("starTypeText: Exoplanet", report);
+        Assert.Contains("statsText: Planets 3", report);
+
+        Play("type planetNameInput Spud", "tap reportCloseBtn", "wait 1");
+        Assert.DoesNotContain("planetNameInput", PlayerLoop.Show());
+        var saved = SavedPlayer();
+        var collection = saved.collectionInfos[0]["M1_1"].Single();
+        Assert.Equal(StartStar, collection.stardId);
+        Assert.Equal("Spud", collection.planetName);
+        Assert.True(collection.isNew);
+        Assert.Equal(SubStarType.GOOD, saved.rowScanType);
+
+        // a second scan of the same star shows the saved report and records nothing more
+        Play("tap scanBtn", "wait 4");
+        Assert.Contains("planetNameText: Spud", PlayerLoop.Show());
+        Play("tap reportCloseBtn", "wait 1");
+        Assert.Single(SavedPlayer().collectionInfos[0]["M1_1"]);
+        Assert.Equal(1, SavedPlayer().rowScanCount);
+    }
+
+    [Fact]
+    public void ScanningWithNothingInRangeTellsThePlayerThereIsNoTarget()
+    {
+        NewGameInSpace();
+        Play(Enumerable.Repeat("key UpArrow", 30).Concat(new[] { "wait 2" }).ToArray());
+        Assert.DoesNotContain("starNamePool/prefab(Clone)", PlayerLoop.Show());
+
+        Play("tap scanBtn", "wait 1");
+        Assert.Contains("msgText: No target in range of the scanner.", PlayerLoop.Show());
+        Assert.Equal(0, SavedPlayer().totalCollectionCount);
+    }
+
+    [Fact]
+    public void TheDetectorFindsTheNearestStarWithinItsDistance()
+    {
+        NewGameInSpace();
+        float detectorDis = Mathf.Sqrt(TSRootBehaviour<GameDataController>.Instance.sqrDetectorDis);
+
+        MoveViewBy(0f, detectorDis - 0.5f);
+        Assert.Equal(StartStar, Space.GetDetectStar().starGoogleData.starId);
+        Assert.Equal(1, Hud.detectorCtrl.GetComponent<Animator>().GetInteger("State"));
+
+        MoveViewBy(0f, 1f);
+        Assert.Null(Space.GetDetectStar());
+
+        // the nearer of two stars in range: Kepler-22b is 15 units east of the start
+        MoveViewBy(8f, -detectorDis + 0.5f);
+        Assert.Equal(KeplerStar, Space.GetDetectStar().starGoogleData.starId);
+    }
+
+    [Fact]
+    public void AMissionsYesSetsTheGuideWhoseStagesAdvanceOverTime()
+    {
+        NewGameInSpace();
+        Play("tap missionInfoCollider", "wait 3", "tap closeBtn", "wait 1");
+        var missions = SavedPlayer().missions[0];
+        Assert.Equal(new[] { StartStar, KeplerStar }, missions.Select(m => m.starId));
+
+        // the list shows the missions; an item opens its content
+        Play("tap missionInfoCollider", "wait 2");
+        var item = Object.FindObjectsOfType<UIMissionItemBase>().First(i => i.gameObject.activeInHierarchy && i.missionInfo.starId == KeplerStar);
+        item.GetComponent<Button>().onClick.Invoke();
+        Play("wait 0.5");
+        string content = PlayerLoop.Show();
+        Assert.Contains("contentHeaderText: An ocean planet", content);
+        Assert.Contains("contentCoordinateText: Orion Section 35-20", content);
+
+        Play("tap contentBtnYes", "wait 2");
+        var hint = Singleton<HintV2Manager>.Instance.hintV2Info;
+        Assert.True(hint.isProcess);
+        Assert.Equal(KeplerStar, hint.nowStarId);
+        Assert.Equal(EnumHintV2State.STATE_1, hint.nowState);
+        Assert.Contains("targetCtrl/targetText: Exoplanet  Orion Section 35-20", PlayerLoop.Show());
+        Assert.False(Hud.guideBtn.activeSelf);
+
+        Play("wait 20");
+        Assert.Equal(EnumHintV2State.STATE_2, hint.nowState);
+        Assert.True(Hud.guideBtn.activeSelf);
+        Assert.DoesNotContain("directText", PlayerLoop.Show());
+
+        // in easy mode the guide button shows the way: Kepler-22b is due east
+        Play("tap guideBtn", "wait 0.5");
+        Assert.Contains("targetCtrl/directText: 90°", PlayerLoop.Show());
+
+        Play("wait 20");
+        Assert.Equal(EnumHintV2State.STATE_3, hint.nowState);
+        Assert.False(hint.hasNextState);
+    }
+
+    [Fact]
+    public void HintsStopAtTheSecondStageInVeryEasyAndWaitWhileInTheRoom()
+    {
+        NewGameInSpace("Mode_VERY_EASY");
+        var hintMgr = Singleton<HintV2Manager>.Instance;
+        hintMgr.AddNewHintV2(KeplerStar, "M1_1");
+
+        Play("tap backBtn", "wait 30");
+        Assert.Equal(EnumHintV2State.STATE_1, hintMgr.hintV2Info.nowState);
+
+        GoToSpaceFromTheRoom();
+        Play("wait 20");
+        Assert.Equal(EnumHintV2State.STATE_2, hintMgr.hintV2Info.nowState);
+        Assert.False(hintMgr.hintV2Info.hasNextState);
+        Assert.False(Hud.guideBtn.activeSelf);
+        Play("wait 30");
+        Assert.Equal(EnumHintV2State.STATE_2, hintMgr.hintV2Info.nowState);
+    }
+
+    [Fact]
+    public void CompletingTheFirstMissionGroupOpensTheNextMissions()
+    {
+        SavedGameInSpace(save =>
+        {
+            save.playerInfo.collectionInfos[0]["M1_1"].Add(new CollectionInfo { stardId = StartStar, planetName = "Spud", systemName = "Ariel System" });
+            save.playerInfo.lastStarId = StartStar;
+            save.playerInfo.missions[0].Add(new MissionInfo { starId = StartStar, missionId = "M1_ArielPotato", isDone = true });
+            save.playerInfo.missions[0].Add(new MissionInfo { starId = KeplerStar, missionId = "M1_Kepler22" });
+        });
+
+        MoveViewBy(15f, 0f);
+        Play("tap scanBtn", "wait 4", "tap reportCloseBtn", "wait 6");
+        var saved = SavedPlayer();
+        Assert.True(saved.missions[0].Single(m => m.starId == KeplerStar).isDone);
+        Assert.Equal("M1_Gliese581", saved.missions[0].Last().missionId);
+        Assert.False(saved.missions[0].Last().isDone);
+        Assert.True(saved.collectionInfos[0].ContainsKey("M1_2"));
+        Assert.True(TSRootBehaviour<UIRootController>.Instance.missionDialogCtrl.gameObject.activeInHierarchy);
+    }
+
+    [Fact]
+    public void TheFullGamesReportSharesAGifOfTheStar()
+    {
+        SavedGameInSpace(save => save.AddProduct(EnumProduct.FULL_GAME));
+
+        Play("tap scanBtn", "wait 4", "tap gifShareBtn", "wait 0.5");
+        Assert.Contains("statusText: Share this discovery with your friends.", PlayerLoop.Show());
+
+        Play("tap shareBtn", "wait 0.5");
+        var shared = NativeShare.Shared.Single();
+        Assert.Equal("I found a new planet in OPUS!", shared.text);
+        Assert.DoesNotContain("statusText", PlayerLoop.Show());
+    }
+}
