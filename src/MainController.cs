@@ -318,6 +318,10 @@ public class MainController : TSRootBehaviour<MainController>
         uiRoot.roomHUDCtrl.cacheGameObj.SetActive(false);
         uiRoot.spaceHUDCtrl.cacheGameObj.SetActive(false);
         uiRoot.notificationCtrl.cacheGameObj.SetActive(false);
+        foreach (UIOptionController option in uiRoot.GetComponentsInChildren<UIOptionController>())
+        {
+            Destroy(option.gameObject);
+        }
 
         // the old menu is gone at the end of this frame
         yield return null;

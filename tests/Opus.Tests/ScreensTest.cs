@@ -97,6 +97,7 @@ public class ScreensTest : Stage
         Play("tap confirmBtnYes", "wait 3");
         Assert.Contains("continueText: 继续游戏", PlayerLoop.Show());
         Assert.False(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
+        Assert.Empty(TSRootBehaviour<UIRootController>.Instance.GetComponentsInChildren<UIOptionController>());
     }
 
     [Fact]
