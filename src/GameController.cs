@@ -389,7 +389,30 @@ public class GameController : TSRootBehaviour<GameController>
         rootCtrl.ShowMissionDone(new List<MissionInfo> { missionInfo }, () =>
         {
             rootCtrl.FadeToBlack(false, 0.3f);
+            if (missionInfo.missionId.Equals(ConstValue.EARTH_MISSIONID))
+            {
+                FoundEarth();
+                return;
+            }
             CheckMission(true, callback, string.Empty);
+        });
+    }
+
+    /// <summary>
+    /// 找到地球: 故事結束, 顯示結算與追蹤後回到主選單
+    /// </summary>
+    private void FoundEarth()
+    {
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        saveInfo.playerInfo.isFoundEarth = true;
+        saveInfo.SaveGame();
+        Singleton<AnalyticManager>.Instance.SendEndScreen();
+
+        UIRootController rootCtrl = TSRootBehaviour<UIRootController>.Instance;
+        rootCtrl.uiResultsCtrl.Show(() =>
+        {
+            spaceCtrl.ShowSpace(false);
+            rootCtrl.followCtrl.Show(() => TSRootBehaviour<MainController>.Instance.BackToMainMenu());
         });
     }
 

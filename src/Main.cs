@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;
 using SolvoVik.Utilities.Audio;
@@ -42,7 +43,8 @@ public static class Boot
     }
 
     // Builds the Main scene, or the sample scene whose class is named; roots are made inactive, then woken together,
-    // so that a root's field that names another root finds it.
+    // so that a root's field that names another root finds it. The plain values a root held in the scene come from
+    // Resources/Scene/<Type>.json.
     public static void BuildScene(string sample = null)
     {
         IEnumerable<Type[]> roots = SceneRoots;
@@ -63,6 +65,11 @@ public static class Boot
             foreach (var type in types)
             {
                 var component = go.AddComponent(type);
+                var sceneData = Resources.Load<TextAsset>("Scene/" + type.Name);
+                if (sceneData != null)
+                {
+                    JsonConvert.PopulateObject(sceneData.text, component);
+                }
                 if (component.GetType().BaseType.IsGenericType && component.GetType().BaseType.GetGenericTypeDefinition() == typeof(AudioDataBase<>))
                 {
                     FillSoundTable(component);
@@ -87,7 +94,8 @@ public static class Boot
 
     #region The room
     // The room's content that the scene held (its art is missing): one layer with the first two rooms' tiles, a few props
-    // named by their story ids, Emeth and Lisa, the dog, the black light over the closed room, and the intro cutscene.
+    // named by their story ids (the IAP props naming their catalogue rows), Emeth and Lisa with
+    // the anchors their cosmetics are worn on (and those cosmetics' prefabs), the dog, the black light over the closed room, and the intro cutscene.
     // The room wakes up when a game starts (GameController.StartGame); what is not built here gets its blank placeholder then.
     static void BuildRoom(GameController game)
     {
@@ -107,6 +115,11 @@ public static class Boot
         var antenna = BuildRoomPart<RoomPropIAPBase>(centralRoom, "Prop_Antenna");
         antenna.iapId = "IAP_Hat_Emeth";
         antenna.lockStoryId = "Prop_Antenna_Lock";
+        room.twitterObj = BuildIAPProp(centralRoom, "Prop_Twitter", "IAP_Social_Twitter");
+        room.facebookObj = BuildIAPProp(centralRoom, "Prop_Facebook", "IAP_Social_Facebook");
+        room.weiboObj = BuildIAPProp(centralRoom, "Prop_Weibo", "IAP_Social_Weibo");
+        room.instagramObj = BuildIAPProp(centralRoom, "Prop_Instagram", "IAP_Social_Instagram");
+        room.youtubeObj = BuildIAPProp(centralRoom, "Prop_Youtube", "IAP_Social_Youtube");
 
         Transform planetsRoom = BuildRoomTile(room, layer, "Tile02_PlanetsRoom");
         var blackLight = BuildRoomPart<RoomBlackLightBase>(planetsRoom, "BlackLight");
@@ -116,8 +129,16 @@ public static class Boot
 
         room.heroCtrl = BuildRoomPart<RoomAvatarController>(room.transform, "Emeth");
         room.heroCtrl.avatarType = EnumRoomAvatar.HERO;
+        BuildAvatarAnchors(room.heroCtrl, EnumAvatarAnchor.HEAD, EnumAvatarAnchor.BODY);
         room.heroineCtrl = BuildRoomPart<RoomAvatarController>(room.transform, "Lisa");
         room.heroineCtrl.avatarType = EnumRoomAvatar.HEROINE;
+        BuildAvatarAnchors(room.heroineCtrl, EnumAvatarAnchor.HEAD);
+        BuildAvatarProduct(SRResources.IAPAvatar.IAP_Antenna, EnumProduct.HAT_EMETH, EnumAvatarAnchor.HEAD);
+        BuildAvatarProduct(SRResources.IAPAvatar.IAP_Rocket, EnumProduct.HAT_ROCKET_EMETH, EnumAvatarAnchor.HEAD);
+        BuildAvatarProduct(SRResources.IAPAvatar.IAP_RobotHead, EnumProduct.HEAD_ARMOR_EMETH, EnumAvatarAnchor.HEAD);
+        BuildAvatarProduct(SRResources.IAPAvatar.IAP_Robot, EnumProduct.BODY_ARMOR_EMETH, EnumAvatarAnchor.BODY);
+        BuildAvatarProduct(SRResources.IAPAvatar.IAP_Projector, EnumProduct.HAT_LISA, EnumAvatarAnchor.HEAD);
+        BuildAvatarProduct(SRResources.IAPAvatar.IAP_Stars, EnumProduct.HAT_STARS_LISA, EnumAvatarAnchor.HEAD);
 
         room.dogObj = BuildRoomPart<PetController>(room.transform, "Dog").gameObject;
         room.dogObj.GetComponent<PetController>().useStoryId = "Pet_Dog";
@@ -153,6 +174,35 @@ public static class Boot
         room.showRooms.Add(tileBase);
         room.showRoomAnis.Add(aniState);
         return tile.transform;
+    }
+
+    // A room prop of an IAP product: its catalogue row, and its looks when unlocked and when locked.
+    static RoomPropIAPBase BuildIAPProp(Transform parent, string name, string iapId)
+    {
+        var prop = BuildRoomPart<RoomPropIAPBase>(parent, name);
+        prop.iapId = iapId;
+        prop.unlockObj = BuildRoomPart<Transform>(prop.transform, "Unlock").gameObject;
+        prop.lockObj = BuildRoomPart<Transform>(prop.transform, "Lock").gameObject;
+        return prop;
+    }
+
+    // A hero's anchors, where the cosmetics are worn: a child of the hero for each.
+    static void BuildAvatarAnchors(RoomAvatarController avatar, params EnumAvatarAnchor[] anchors)
+    {
+        foreach (var anchor in anchors)
+        {
+            var item = BuildRoomPart<Transform>(avatar.transform, "Anchor_" + anchor).gameObject;
+            avatar.avatarAnchors.Add(new AvatarAnchor { type = anchor, item = item });
+        }
+    }
+
+    // A cosmetic's prefab (Resources/StarReports/IAPAvatar): the product it is, the anchor it is worn on, the story its tap tells.
+    static void BuildAvatarProduct(TypeSafe.PrefabResource prefab, EnumProduct product, EnumAvatarAnchor anchor)
+    {
+        var iapBase = prefab.Load().AddComponent<RoomAvatarIAPBase>();
+        iapBase.product = product;
+        iapBase.equipAnchor = anchor;
+        iapBase.storyId = prefab.Name;
     }
 
     static T BuildRoomPart<T>(Transform parent, string name) where T : Component

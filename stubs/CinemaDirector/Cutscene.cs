@@ -36,11 +36,6 @@ namespace CinemaDirector
             set { duration = value; }
         }
 
-        public float RunningTime
-        {
-            get { return runningTime; }
-        }
-
         public CutsceneState State
         {
             get { return state; }

@@ -134,11 +134,6 @@ namespace UnityEngine
             Set(name, AnimatorControllerParameterType.Bool, value);
         }
 
-        public bool GetBool(string name)
-        {
-            return values.TryGetValue(name, out object v) && v is bool b && b;
-        }
-
         public void SetFloat(string name, float value)
         {
             Set(name, AnimatorControllerParameterType.Float, value);
@@ -287,9 +282,7 @@ namespace UnityEngine
             set { audioVolume = Mathf.Clamp01(value); }
         }
 
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
 
         public bool isPlaying
         {
@@ -317,15 +310,6 @@ namespace UnityEngine
             }
         }
 
-        public void UnPause()
-        {
-            if (pausedLeft >= 0)
-            {
-                endTime = Time.time + pausedLeft;
-                pausedLeft = -1;
-            }
-        }
-
         public void PlayOneShot(AudioClip clip)
         {
         }
@@ -344,9 +328,6 @@ namespace UnityEngine
             get { return size; }
             set { size = value; }
         }
-
-        public float fieldOfView { get; set; } = 60f;
-        public Color backgroundColor { get; set; } = new Color(0.192156866f, 0.3019608f, 0.474509805f, 0f);
 
         // The first enabled camera tagged MainCamera, else the first enabled camera of the scene.
         public static Camera main
@@ -396,11 +377,6 @@ namespace UnityEngine
             set { rendererMaterial = value; }
         }
 
-        public Material sharedMaterial
-        {
-            get { return material; }
-            set { rendererMaterial = value; }
-        }
     }
 
     public class SpriteRenderer : Renderer
@@ -420,7 +396,6 @@ namespace UnityEngine
             set { rendererColor = value; }
         }
 
-        public bool flipX { get; set; }
     }
 
     public class MeshRenderer : Renderer
@@ -460,11 +435,6 @@ namespace UnityEngine
                 positionCount = index + 1;
             }
             positions[index] = position;
-        }
-
-        public Vector3 GetPosition(int index)
-        {
-            return positions[index];
         }
 
         public void SetColors(Color start, Color end)

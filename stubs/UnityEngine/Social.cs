@@ -20,7 +20,11 @@ namespace UnityEngine
         public static void ResetStandIn()
         {
             platform = new LocalSocialPlatform();
+            StandInLeaderboardsNeverAnswer = false;
         }
+
+        // Stand-in hook for tests: the platform's server never answers a leaderboard's scores.
+        public static bool StandInLeaderboardsNeverAnswer;
 
         public static ISocialPlatform Active
         {
@@ -256,6 +260,10 @@ namespace UnityEngine.SocialPlatforms
                 : ranked;
             scores = visible.Where(s => s.rank >= range.from && s.rank < range.from + range.count).ToArray<IScore>();
             // the platform's server answers in a later frame
+            if (Social.StandInLeaderboardsNeverAnswer)
+            {
+                return;
+            }
             Action answer = null;
             answer = () =>
             {

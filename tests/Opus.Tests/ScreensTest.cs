@@ -15,9 +15,10 @@ public class ScreensTest : Stage
 {
     const string BootTime = "wait 9";
     const string FoundStar = "M1_ArielPotato_Bright";
+    const string EarthStar = "M5_Earth";
 
     // A game saved by an earlier run (past the intro), in English on Easy, with one star of zone 1 and the first memory found.
-    static void SavedGame()
+    static void SavedGame(Action<PlayerInfo> prepare = null)
     {
         var save = Singleton<SaveInfoManager>.Instance;
         save.InitialDeviceId();
@@ -31,6 +32,10 @@ public class ScreensTest : Stage
         {
             new CollectionInfo { stardId = "Memory_01", isNew = true }
         };
+        if (null != prepare)
+        {
+            prepare(save.playerInfo);
+        }
         save.SaveGame();
         save.optionInfo.language = EnumLanguage.EN;
         save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
@@ -245,14 +250,29 @@ public class ScreensTest : Stage
     }
 
     [Fact]
+    public void TheSocialScreenStopsConnectingWhenTheLeaderboardDoesNotAnswerInTime()
+    {
+        SavedGame();
+        IntoTheRoom();
+        SocialController.Instance.ShowLeaderboardUI();
+        Social.StandInLeaderboardsNeverAnswer = true;
+        Play("wait 0.5", "tap Tab_Leaderboard_Scan", "wait 19");
+        var connecting = GameObject.Find("connectingObj");
+        Assert.True(connecting.activeInHierarchy);
+
+        Play("wait 1.5");
+        Assert.False(connecting.activeInHierarchy);
+        string scanners = PlayerLoop.Show();
+        Assert.Contains("title: Top Scanners", scanners);
+        Assert.DoesNotContain("rankText", scanners);
+    }
+
+    [Fact]
     public void PausingSchedulesTheRemindersAtTheGamesDelaysAndResumingClearsThem()
     {
         SavedGame();
         IntoTheRoom();
         // the saved game's progress carries two reminders, and a hint is on its way
-        var progress = TSRootBehaviour<GameController>.Instance.GetNowProgress();
-        progress.notification1 = "Notification_Progress_1";
-        progress.notification2 = "Notification_Progress_2";
         var hint = Singleton<HintV2Manager>.Instance.hintV2Info;
         hint.isProcess = true;
         hint.startTicks = DateTime.Now.Ticks;
@@ -273,14 +293,12 @@ public class ScreensTest : Stage
     {
         SavedGame();
         IntoTheRoom();
-        var progress = TSRootBehaviour<GameController>.Instance.GetNowProgress();
-        progress.notification1 = "Notification_Progress_1";
         Singleton<HintV2Manager>.Instance.hintV2Info.isProcess = true;
         Singleton<HintV2Manager>.Instance.hintV2Info.startTicks = DateTime.Now.Ticks;
         Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode = EnumDifficultyMode.VERY_EASY;
 
         PlayerLoop.Pause(true);
-        Assert.Equal(new[] { "The ship is waiting for you." }, AndroidJavaObject.Scheduled.Select(a => a.SubTitle));
+        Assert.Equal(new[] { "The ship is waiting for you.", "The stars are still out there." }, AndroidJavaObject.Scheduled.Select(a => a.SubTitle));
         PlayerLoop.Pause(false);
 
         Singleton<SaveInfoManager>.Instance.playerInfo.isFoundEarth = true;
@@ -289,24 +307,31 @@ public class ScreensTest : Stage
     }
 
     [Fact]
-    public void ResultsThenFollowUsOpenAtTheStorysEnd()
+    public void ScanningEarthEndsTheStoryWithResultsThenFollowUsThenTheMenuOffersTalk()
     {
-        SavedGame();
+        // the Earth mission is open and the view starts on its star
+        SavedGame(player =>
+        {
+            player.collectionInfos[(int)EnumMissionLevel.M5]["M5_1"] = new List<CollectionInfo>();
+            player.missions[(int)EnumMissionLevel.M5].Add(new MissionInfo { starId = EarthStar, missionId = ConstValue.EARTH_MISSIONID });
+            player.lastStarId = EarthStar;
+        });
         IntoTheRoom();
-        var uiRoot = TSRootBehaviour<UIRootController>.Instance;
-        bool followed = false;
-        uiRoot.uiResultsCtrl.Show(() => uiRoot.followCtrl.Show(() => followed = true));
-        Play("wait 0.5");
+        Play("tap goToSpaceBtn", "wait 5", "tap scanBtn", "wait 4");
+        Assert.Contains("planetNameInput: Earth", PlayerLoop.Show());
+
+        Play("tap reportCloseBtn", "wait 6");
+        Assert.True(Singleton<SaveHelper>.Instance.LoadFile<PlayerInfo>(SaveInfoManager.playInfoKey).isFoundEarth);
         string results = PlayerLoop.Show();
-        Assert.Contains("earthText: OPUS-453 = Earth", results);
-        Assert.Contains("totalColle: 1", results);
+        Assert.Contains("earthText: OPUS-454 = Earth", results);
+        Assert.Contains("totalColle: 2", results);
 
         Play("tap closeBtn", "wait 6");
         Assert.DoesNotContain("earthText", PlayerLoop.Show());
-        Assert.NotNull(GameObject.Find("dismissBtn"));
-        Play("tap dismissBtn", "wait 0.5");
-        Assert.True(followed);
+        Play("tap dismissBtn", "wait 3");
         Assert.Null(GameObject.Find("dismissBtn"));
+        Assert.Contains("continueText: Continue", PlayerLoop.Show());
+        Assert.True(GameObject.Find("talkBtn").activeInHierarchy);
     }
 
     [Fact]

@@ -13,6 +13,7 @@ public class ShopTest : Stage
 {
     const string FullGameSku = "IAP_FullGame";
     const string SkinSku = "IAP_Skin_Dark_Emeth";
+    const string HatSku = "IAP_Hat_Emeth";
 
     // A saved game past the intro, continued from the menu into the room.
     static void EnterRoom(params EnumGameProgress[] progress)
@@ -168,6 +169,27 @@ public class ShopTest : Stage
         Play("tap btns_1", "wait 1");
         Assert.Equal(EnumAvatarSkin.SKIN_3P, emeth.GetNowSkin());
         Assert.True(Saved().products[EnumProduct.SKIN_DARK_EMETH]);
+    }
+
+    [Fact]
+    public void AHatTheStoreHoldsIsWornOnItsAnchorAndTakenOff()
+    {
+        EnterRoom();
+        HoldPurchase(HatSku);
+        Transform head = TSRootBehaviour<GameController>.Instance.roomCtrl.heroCtrl.GetAnchor(EnumAvatarAnchor.HEAD);
+        Play("tap iapBtn", "wait 2", "tap storyNextBtn", "wait 1", "tap storyNextBtn", "wait 1", "tap iconFashion", "wait 1");
+
+        // bought, the antenna is put on Emeth's head
+        GameObject hat = head.Find("IAP_Antenna(Clone)").gameObject;
+        Assert.True(hat.activeSelf);
+        Assert.True(Saved().products[EnumProduct.HAT_EMETH]);
+
+        Play("tap btns_2", "wait 1");
+        Assert.False(hat.activeSelf);
+        Assert.False(Saved().products[EnumProduct.HAT_EMETH]);
+
+        Play("tap btns_1", "wait 1");
+        Assert.True(hat.activeSelf);
     }
 
     [Fact]

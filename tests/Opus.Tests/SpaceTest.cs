@@ -75,6 +75,12 @@ public class SpaceTest : Stage
         Play("wait 1");
     }
 
+    // A stage's seconds in a difficulty's hint setting.
+    static float StageTime(ModeSetting mode, EnumHintV2State state)
+    {
+        return mode.hintV2Setting.Single(s => s.type == state).item;
+    }
+
     [Fact]
     public void KeysMoveTheViewAndTheDialRepositionReturnsItAndBackReturnsToTheRoom()
     {
@@ -178,44 +184,66 @@ public class SpaceTest : Stage
         Assert.Contains("contentCoordinateText: Orion Section 35-20", content);
 
         Play("tap contentBtnYes", "wait 2");
-        var hint = Singleton<HintV2Manager>.Instance.hintV2Info;
+        var hintMgr = Singleton<HintV2Manager>.Instance;
+        var hint = hintMgr.hintV2Info;
         Assert.True(hint.isProcess);
         Assert.Equal(KeplerStar, hint.nowStarId);
         Assert.Equal(EnumHintV2State.STATE_1, hint.nowState);
         Assert.Contains("targetCtrl/targetText: Exoplanet  Orion Section 35-20", PlayerLoop.Show());
         Assert.False(Hud.guideBtn.activeSelf);
 
-        Play("wait 20");
+        Play("wait " + hintMgr.GetHintV2SettingTime(EnumHintV2State.STATE_1));
         Assert.Equal(EnumHintV2State.STATE_2, hint.nowState);
         Assert.True(Hud.guideBtn.activeSelf);
         Assert.DoesNotContain("directText", PlayerLoop.Show());
 
-        // in easy mode the guide button shows the way: Kepler-22b is due east
-        Play("tap guideBtn", "wait 0.5");
+        // the guide speaks of the target in this section, then in easy mode shows the way: Kepler-22b is due east
+        Play("tap guideBtn", "wait 1");
+        string guide = PlayerLoop.Show();
+        Assert.Contains("avatarName: Emeth", guide);
+        Assert.Contains("msgText: The target is somewhere in this section. Look / around.", guide);
+        Play("wait 4");
         Assert.Contains("targetCtrl/directText: 90°", PlayerLoop.Show());
 
-        Play("wait 20");
+        Play("wait " + hintMgr.GetHintV2SettingTime(EnumHintV2State.STATE_2));
         Assert.Equal(EnumHintV2State.STATE_3, hint.nowState);
         Assert.False(hint.hasNextState);
     }
 
     [Fact]
-    public void HintsStopAtTheSecondStageInVeryEasyAndWaitWhileInTheRoom()
+    public void HintStagesComeSoonerInVeryEasyLaterInHardAndWaitWhileInTheRoom()
     {
         NewGameInSpace("Mode_VERY_EASY");
+        var data = TSRootBehaviour<GameDataController>.Instance;
+        float veryEasyStage1 = StageTime(data.veryEasyHintV2Setting, EnumHintV2State.STATE_1);
+        float hardStage1 = StageTime(data.hardHintV2Setting, EnumHintV2State.STATE_1);
+        Assert.True(veryEasyStage1 < StageTime(data.easyHintV2Setting, EnumHintV2State.STATE_1));
+        Assert.True(StageTime(data.easyHintV2Setting, EnumHintV2State.STATE_1) < hardStage1);
         var hintMgr = Singleton<HintV2Manager>.Instance;
         hintMgr.AddNewHintV2(KeplerStar, "M1_1");
 
-        Play("tap backBtn", "wait 30");
+        Play("tap backBtn", "wait " + hardStage1);
         Assert.Equal(EnumHintV2State.STATE_1, hintMgr.hintV2Info.nowState);
 
+        // back in space (the way up takes a few seconds), very easy's second stage is its last, without a guide button
         GoToSpaceFromTheRoom();
-        Play("wait 20");
+        Play("wait " + (veryEasyStage1 - 6));
+        Assert.Equal(EnumHintV2State.STATE_1, hintMgr.hintV2Info.nowState);
+        Play("wait 6");
         Assert.Equal(EnumHintV2State.STATE_2, hintMgr.hintV2Info.nowState);
         Assert.False(hintMgr.hintV2Info.hasNextState);
         Assert.False(Hud.guideBtn.activeSelf);
-        Play("wait 30");
+
+        // the same stage in hard comes at hard's time
+        Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode = EnumDifficultyMode.HARD;
+        hintMgr.ResetHintV2ByOptionChange();
+        hintMgr.AddNewHintV2(KeplerStar, "M1_1");
+        Play("wait " + (hardStage1 - 1));
+        Assert.Equal(EnumHintV2State.STATE_1, hintMgr.hintV2Info.nowState);
+        Play("wait 2");
         Assert.Equal(EnumHintV2State.STATE_2, hintMgr.hintV2Info.nowState);
+        Assert.True(hintMgr.hintV2Info.hasNextState);
+        Assert.True(Hud.guideBtn.activeSelf);
     }
 
     [Fact]

@@ -13,8 +13,6 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         private protected readonly List<Delegate> listeners = new List<Delegate>();
-        public void RemoveAllListeners() => listeners.Clear();
-        public int GetPersistentEventCount() => 0;
 
         private protected void Add(Delegate d)
         {

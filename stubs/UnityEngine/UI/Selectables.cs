@@ -125,12 +125,6 @@ namespace UnityEngine.UI
             set { contentRect = value; }
         }
 
-        public float horizontalNormalizedPosition
-        {
-            get { return normalizedPosition.x; }
-            set { normalizedPosition = new Vector2(value, normalizedPosition.y); }
-        }
-
         public float verticalNormalizedPosition
         {
             get { return normalizedPosition.y; }
