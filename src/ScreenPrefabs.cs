@@ -1,8 +1,10 @@
 // The screen prefabs that the Main scene's UIRootController referenced, with the values their prefabs held that the
 // stand-in's blank placeholders cannot give: the database's tab order, its tabs' icons and its zones' two columns, the
-// social view's tab icons, the space terminal's text, the about-us carousel of our games, the full-screen notification's labels on their buttons.
+// social view's tab icons, the space terminal's text, the about-us carousel of our games, the full-screen notification's labels on their buttons,
+// the mission list's tabs and order of new missions, and its items' animator controller (the trigger that plays an item's completion).
 // Everything else on them stays a blank placeholder.
 using System;
+using SolvoVik.Utilities.ObjectPools;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -19,6 +21,7 @@ public static class ScreenPrefabs
         holder.gameObject.SetActive(false);
 
         uiRoot.databasePrefab = DatabasePrefab(holder);
+        uiRoot.missionDialogPrefab = MissionDialogPrefab(holder);
         uiRoot.aboutUsPrefab = AboutUsPrefab(holder);
         uiRoot.notificationFullPrefab = NotificationFullPrefab(holder);
         uiRoot.spaceTermianlPrefab = Child(holder, "UISpaceTerminal");
@@ -39,6 +42,28 @@ public static class ScreenPrefabs
         zone.AddComponent<UIDatabaseZoneBase>().gridColumns = new[] { Child(zone.transform, "column0").transform, Child(zone.transform, "column1").transform };
         controller.zonePrefab = zone;
         return database;
+    }
+
+    // The list brings in new missions tab by tab in the tabs' order; its items come from the item pool's prefab.
+    private static GameObject MissionDialogPrefab(Transform holder)
+    {
+        GameObject dialog = Child(holder, "UIMissionDialog");
+        dialog.AddComponent<Animator>();
+        UIMissionDialogController controller = dialog.AddComponent<UIMissionDialogController>();
+        controller.setMissionTabs = new[] { EnumStarGroup.Main, EnumStarGroup.Sub, EnumStarGroup.Iap };
+        controller.addMissionOrder = new[] { EnumStarGroup.Main, EnumStarGroup.Sub, EnumStarGroup.Iap };
+        controller.missionTabPrefab = TabPrefab<EnumStarGroup>(holder, "UIMissionTab", (tab, icons) => tab.AddComponent<UIMissionTabBase>().icons = icons);
+
+        GameObject item = Child(holder, "UIMissionItem");
+        item.AddComponent<Button>();
+        item.AddComponent<CanvasGroup>();
+        var itemController = new RuntimeAnimatorController();
+        itemController.triggerStates["Enter"] = "UIMissionListItemComplete";
+        item.AddComponent<Animator>().runtimeAnimatorController = itemController;
+        item.AddComponent<UIMissionItemBase>();
+        controller.itemPool = Child(dialog.transform, "itemPool").AddComponent<ObjectPool>();
+        controller.itemPool.prefab = item;
+        return dialog;
     }
 
     // A tab whose icons, one a value of the enum and named after it, tell which tab it is.

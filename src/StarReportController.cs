@@ -110,7 +110,7 @@ public class StarReportController : TSBaseBehaviour
         systemNameText.text = systemName;
         starTypeText.text = ("UIStarReport_Type_" + starData.starType).ToLocalText();
         descriptionText.text = starData.planetDescription;
-        statsText.text = string.Format("UIStarReport_Stats".ToLocalText(), starData.planetTotal, starData.planetDiameter, starData.planetMass, starData.planetWater, starData.planetScore);
+        statsText.text = string.Format("UIStarReport_Stats".ToLocalText(), starData.planetTotal, starData.planetDiameter, starData.planetMass, starData.planetWater, starData.planetScore * 100f);
     }
 
     void OnCloseBtnClick(GameObject obj)

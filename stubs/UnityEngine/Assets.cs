@@ -1,4 +1,4 @@
-// Stand-in for Unity's assets (Sprite, Texture, AudioClip, Material, Font, TextAsset, GUISkin) and Resources.
+// Stand-in for Unity's assets (Sprite, Texture, AudioClip, Material, Font, TextAsset, GUISkin, RuntimeAnimatorController) and Resources.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -69,6 +69,12 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public float length { get; set; } = 1f;
+    }
+
+    // An animator controller asset, reduced to its trigger transitions: the state each trigger leads to.
+    public class RuntimeAnimatorController : Object
+    {
+        public Dictionary<string, string> triggerStates = new Dictionary<string, string>();
     }
 
     public class Material : Object

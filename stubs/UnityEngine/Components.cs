@@ -86,8 +86,9 @@ namespace UnityEngine
         }
     }
 
-    // No controller asset: parameters are the names set so far. A trigger plays the state of the same name at the
-    // animator's next frame and that state ends at the frame after (a one-shot clip); Play(state) enters a state that stays.
+    // Parameters are the names set so far. A trigger plays the state its controller's transition names (without one, the
+    // state of the same name) at the animator's next frame and that state ends at the frame after (a one-shot clip);
+    // Play(state) enters a state that stays.
     // State machine behaviours (GetBehaviour<T>) get OnStateEnter/OnStateUpdate/OnStateExit for every state.
     public class Animator : Behaviour, ITicking
     {
@@ -104,6 +105,8 @@ namespace UnityEngine
         }
 
         public float speed { get; set; } = 1f;
+
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 
         public bool isInitialized
         {
@@ -210,9 +213,14 @@ namespace UnityEngine
         {
             if (pendingTrigger != null)
             {
-                string state = pendingTrigger;
+                string trigger = pendingTrigger;
                 pendingTrigger = null;
-                values[state] = false;
+                values[trigger] = false;
+                string state;
+                if (runtimeAnimatorController == null || !runtimeAnimatorController.triggerStates.TryGetValue(trigger, out state))
+                {
+                    state = trigger;
+                }
                 EnterState(state, true);
             }
             else if (currentState != "" && currentIsOneShot)

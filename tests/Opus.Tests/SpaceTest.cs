@@ -170,13 +170,13 @@ public class SpaceTest : Stage
     public void AMissionsYesSetsTheGuideWhoseStagesAdvanceOverTime()
     {
         NewGameInSpace();
-        Play("tap missionInfoCollider", "wait 3", "tap closeBtn", "wait 1");
+        // the first opening brings in the new missions, one by one, and lists them; an item opens its content
+        Play("tap missionInfoCollider", "wait 8");
         var missions = SavedPlayer().missions[0];
         Assert.Equal(new[] { StartStar, KeplerStar }, missions.Select(m => m.starId));
-
-        // the list shows the missions; an item opens its content
-        Play("tap missionInfoCollider", "wait 2");
-        var item = Object.FindObjectsOfType<UIMissionItemBase>().First(i => i.gameObject.activeInHierarchy && i.missionInfo.starId == KeplerStar);
+        var listed = Object.FindObjectsOfType<UIMissionItemBase>().Where(i => i.gameObject.activeInHierarchy).ToList();
+        Assert.Equal(new[] { StartStar, KeplerStar }, listed.Select(i => i.missionInfo.starId));
+        var item = listed.Single(i => i.missionInfo.starId == KeplerStar);
         item.GetComponent<Button>().onClick.Invoke();
         Play("wait 0.5");
         string content = PlayerLoop.Show();
