@@ -1,6 +1,5 @@
 using System;
 using SolvoVik.Utilities;
-using SolvoVik.Utilities.Localization;
 using SolvoVik.Utilities.Save;
 using UnityEngine;
 using Xunit;
@@ -23,25 +22,14 @@ public class RoomTest : Stage
     }
 
     // A game saved after the intro (prepared as the player left it), continued into the room.
-    void ContinueIntoTheRoom(Action<PlayerInfo> prepare = null)
+    void IntoTheRoom(Action<PlayerInfo> prepare = null)
     {
-        var save = Singleton<SaveInfoManager>.Instance;
-        save.InitialDeviceId();
-        save.InitPlayerInfo();
-        save.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE);
-        save.playerInfo.roomVoltageState = VoltageState.UNSTABLE;
-        if (null != prepare)
+        SavedGame(save =>
         {
-            prepare(save.playerInfo);
-        }
-        save.SaveGame();
-        save.optionInfo.language = EnumLanguage.EN;
-        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
-        save.SaveOptionInfo();
-        PlayerLoop.Reset();
-
-        Boot.BuildScene();
-        Play(BootTime, "tap playBtn", "wait 12");
+            save.playerInfo.roomVoltageState = VoltageState.UNSTABLE;
+            prepare?.Invoke(save.playerInfo);
+        });
+        ContinueIntoTheRoom();
     }
 
     // Taps through a story's lines: the first tap shows the whole line, the next one goes on.
@@ -87,7 +75,7 @@ public class RoomTest : Stage
     [Fact]
     public void EmethAndLisaTalkOfTheCurrentProgressAndLisaOnlyOnceSheShowsUp()
     {
-        ContinueIntoTheRoom();
+        IntoTheRoom();
         Play("tap Emeth", "wait 2");
         Assert.Contains("avatarName: Emeth", PlayerLoop.Show());
         Assert.Contains("storyText: Where is everyone?", PlayerLoop.Show());
@@ -112,7 +100,7 @@ public class RoomTest : Stage
     [Fact]
     public void TheKeysScrollTheRoomToTheNextRoomAndStopAtTheLastOne()
     {
-        ContinueIntoTheRoom(info => info.rooms.Add("Tile02_PlanetsRoom"));
+        IntoTheRoom(info => info.rooms.Add("Tile02_PlanetsRoom"));
         Transform layer = Room().roomLayers[0].transform;
         Assert.Equal(0f, layer.position.y, 1);
 
@@ -134,7 +122,7 @@ public class RoomTest : Stage
     [Fact]
     public void ALockedIAPPropOffersItsUnlockAndStaysLockedWhenThePurchaseEndsUnpaid()
     {
-        ContinueIntoTheRoom();
+        IntoTheRoom();
         var antenna = GameObject.Find("Prop_Antenna").GetComponent<RoomPropIAPBase>();
         Assert.True(antenna.lockObj.activeSelf);
 
@@ -158,7 +146,7 @@ public class RoomTest : Stage
     [Fact]
     public void EscapeInTheRoomAsksToGoBackToTheTitle()
     {
-        ContinueIntoTheRoom();
+        IntoTheRoom();
         Play("key Escape", "wait 1");
         Assert.Contains("confirmMsgText: Go back to the title?", PlayerLoop.Show());
 
@@ -171,7 +159,7 @@ public class RoomTest : Stage
     [Fact]
     public void AStorysEventsRunOnlyTheFirstTimeItIsSeen()
     {
-        ContinueIntoTheRoom();
+        IntoTheRoom();
         Play("tap Prop_Terminal");
         TapThrough(1);
         Assert.Equal(VoltageState.NORMAL, Saved().roomVoltageState);
@@ -188,7 +176,7 @@ public class RoomTest : Stage
     [Fact]
     public void TheRoomsVoltageStatePicksTheAlertAndWeakStories()
     {
-        ContinueIntoTheRoom(info => info.roomVoltageState = VoltageState.ALERT);
+        IntoTheRoom(info => info.roomVoltageState = VoltageState.ALERT);
         Play("tap Prop_Terminal", "wait 2");
         Assert.Contains("storyText: Warning: the reactor is overheating!", PlayerLoop.Show());
         TapThrough(1);

@@ -17,37 +17,27 @@ public class ScreensTest : Stage
     const string FoundStar = "M1_ArielPotato_Bright";
     const string EarthStar = "M5_Earth";
 
-    // A game saved by an earlier run (past the intro), in English on Easy, with one star of zone 1 and the first memory found.
-    static void SavedGame(Action<PlayerInfo> prepare = null)
+    // A game saved by an earlier run, with one star of zone 1 and the first memory found.
+    static void SavedGameWithFinds(Action<PlayerInfo> prepare = null)
     {
-        var save = Singleton<SaveInfoManager>.Instance;
-        save.InitialDeviceId();
-        save.InitPlayerInfo();
-        save.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE);
-        save.playerInfo.collectionInfos[0]["M1_1"] = new List<CollectionInfo>
+        SavedGame(save =>
         {
-            new CollectionInfo { stardId = FoundStar, planetName = "Potato", systemName = "Ariel", isNew = true }
-        };
-        save.playerInfo.memoryInfos["Series_Season1"] = new List<CollectionInfo>
-        {
-            new CollectionInfo { stardId = "Memory_01", isNew = true }
-        };
-        if (null != prepare)
-        {
-            prepare(save.playerInfo);
-        }
-        save.SaveGame();
-        save.optionInfo.language = EnumLanguage.EN;
-        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
-        save.SaveOptionInfo();
-        PlayerLoop.Reset();
+            save.playerInfo.collectionInfos[0]["M1_1"] = new List<CollectionInfo>
+            {
+                new CollectionInfo { stardId = FoundStar, planetName = "Potato", systemName = "Ariel", isNew = true }
+            };
+            save.playerInfo.memoryInfos["Series_Season1"] = new List<CollectionInfo>
+            {
+                new CollectionInfo { stardId = "Memory_01", isNew = true }
+            };
+            prepare?.Invoke(save.playerInfo);
+        });
     }
 
     // Boots the saved game and continues into the room.
     void IntoTheRoom()
     {
-        Boot.BuildScene();
-        Play(BootTime, "tap playBtn", "wait 12");
+        ContinueIntoTheRoom();
         Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
     }
 
@@ -66,7 +56,7 @@ public class ScreensTest : Stage
     [Fact]
     public void OptionsSwitchTheLanguageKeepTheSoundsAndModeAfterARestartAndGoBackToTitle()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         Play("tap optionsBtn", "wait 1");
         Assert.Contains("gameModeText: Easy", PlayerLoop.Show());
@@ -108,7 +98,7 @@ public class ScreensTest : Stage
     [Fact]
     public void TheModeCyclesThroughThePlatformsModesAndIsOnlyAppliedOnClose()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         Play("tap optionsBtn", "wait 1");
         var seen = new List<string>();
@@ -148,7 +138,7 @@ public class ScreensTest : Stage
     [Fact]
     public void TheDatabaseCountsTheFindsOfEachTabAndSavesThemAsSeen()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         Assert.Contains("databaseNewCnt: 2", PlayerLoop.Show());
 
@@ -177,7 +167,7 @@ public class ScreensTest : Stage
     [Fact]
     public void AFoundStarReopensItsReportAndAMemoryPlaysItsSlidesThenTheDatabaseComesBack()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         Play("tap databaseBtn", "wait 1", "tap clickBtn", "wait 1");
         Assert.DoesNotContain("titleScoreText", PlayerLoop.Show());
@@ -196,7 +186,7 @@ public class ScreensTest : Stage
     [Fact]
     public void AboutUsShowsTheCreditsAndTheCarouselOfOurGames()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         Play("tap AboutUsBtn", "wait 1");
         Assert.Contains("creditBtnText: Credits", PlayerLoop.Show());
@@ -221,7 +211,7 @@ public class ScreensTest : Stage
     [Fact]
     public void TheSocialScreenListsTheAchievementsAndBothLeaderboardsOfTheWorldAndFriends()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         Singleton<SocialController>.Instance.ReportPropInspect("Story_Prop_Globe");
 
@@ -252,7 +242,7 @@ public class ScreensTest : Stage
     [Fact]
     public void TheSocialScreenStopsConnectingWhenTheLeaderboardDoesNotAnswerInTime()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         SocialController.Instance.ShowLeaderboardUI();
         Social.StandInLeaderboardsNeverAnswer = true;
@@ -270,7 +260,7 @@ public class ScreensTest : Stage
     [Fact]
     public void PausingSchedulesTheRemindersAtTheGamesDelaysAndResumingClearsThem()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         // the saved game's progress carries two reminders, and a hint is on its way
         var hint = Singleton<HintV2Manager>.Instance.hintV2Info;
@@ -291,7 +281,7 @@ public class ScreensTest : Stage
     [Fact]
     public void NoRemindersOnceEarthIsFoundAndNoHintReminderOnVeryEasy()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         Singleton<HintV2Manager>.Instance.hintV2Info.isProcess = true;
         Singleton<HintV2Manager>.Instance.hintV2Info.startTicks = DateTime.Now.Ticks;
@@ -310,7 +300,7 @@ public class ScreensTest : Stage
     public void ScanningEarthEndsTheStoryWithResultsThenFollowUsThenTheMenuOffersTalk()
     {
         // the Earth mission is open and the view starts on its star
-        SavedGame(player =>
+        SavedGameWithFinds(player =>
         {
             player.collectionInfos[(int)EnumMissionLevel.M5]["M5_1"] = new List<CollectionInfo>();
             player.missions[(int)EnumMissionLevel.M5].Add(new MissionInfo { starId = EarthStar, missionId = ConstValue.EARTH_MISSIONID });
@@ -337,7 +327,7 @@ public class ScreensTest : Stage
     [Fact]
     public void TheFullScreenNotificationAnswersItsButtonAndTheCutscenePlayerEndsWithItsClip()
     {
-        SavedGame();
+        SavedGameWithFinds();
         IntoTheRoom();
         var uiRoot = TSRootBehaviour<UIRootController>.Instance;
         var answers = new List<string>();

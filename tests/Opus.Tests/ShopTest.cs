@@ -2,7 +2,6 @@ using System.Linq;
 using PeltaroServices;
 using Prime31;
 using SolvoVik.Utilities;
-using SolvoVik.Utilities.Localization;
 using SolvoVik.Utilities.Save;
 using UnityEngine;
 using Xunit;
@@ -16,26 +15,16 @@ public class ShopTest : Stage
     const string HatSku = "IAP_Hat_Emeth";
 
     // A saved game past the intro, continued from the menu into the room.
-    static void EnterRoom(params EnumGameProgress[] progress)
+    void EnterRoom(params EnumGameProgress[] progress)
     {
-        var save = Singleton<SaveInfoManager>.Instance;
-        save.InitialDeviceId();
-        save.InitPlayerInfo();
-        save.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE);
-        foreach (var p in progress)
+        SavedGame(save =>
         {
-            save.AddProgress(p);
-        }
-        save.SaveGame();
-        save.optionInfo.language = EnumLanguage.EN;
-        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
-        save.SaveOptionInfo();
-        PlayerLoop.Reset();
-
-        Boot.BuildScene();
-        PlayerLoop.Execute("wait 9");
-        PlayerLoop.Execute("tap playBtn");
-        PlayerLoop.Execute("wait 12");
+            foreach (var p in progress)
+            {
+                save.AddProgress(p);
+            }
+        });
+        ContinueIntoTheRoom();
     }
 
     // The store holds a paid deal of that sku for this device's account of the verify server.

@@ -1,6 +1,5 @@
 using System.Linq;
 using SolvoVik.Utilities;
-using SolvoVik.Utilities.Localization;
 using SolvoVik.Utilities.Save;
 using UnityEngine;
 using UnityEngine.UI;
@@ -51,19 +50,10 @@ public class SpaceTest : Stage
         Play("tap goToSpaceBtn", "wait 5");
     }
 
-    // A game saved earlier (EN, easy), continued from the menu into space.
+    // A game saved earlier, continued from the menu into space.
     void SavedGameInSpace(System.Action<SaveInfoManager> prepare)
     {
-        var save = Singleton<SaveInfoManager>.Instance;
-        save.InitialDeviceId();
-        save.InitPlayerInfo();
-        prepare(save);
-        save.SaveGame();
-        save.optionInfo.language = EnumLanguage.EN;
-        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
-        save.SaveOptionInfo();
-        PlayerLoop.Reset();
-
+        SavedGame(prepare);
         Boot.BuildScene();
         Play("wait 9", "tap playBtn");
         GoToSpaceFromTheRoom();

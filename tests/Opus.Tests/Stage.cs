@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using SolvoVik.Utilities;
+using SolvoVik.Utilities.Localization;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -27,6 +29,28 @@ public abstract class Stage : IDisposable
         {
             PlayerLoop.Execute(action);
         }
+    }
+
+    // A game saved by an earlier run, past the intro, in English on Easy; the scene is built afresh after it.
+    protected static void SavedGame(Action<SaveInfoManager> prepare)
+    {
+        var save = Singleton<SaveInfoManager>.Instance;
+        save.InitialDeviceId();
+        save.InitPlayerInfo();
+        save.RemoveProgress(EnumGameProgress.INTRO_CUTSCENE);
+        prepare?.Invoke(save);
+        save.SaveGame();
+        save.optionInfo.language = EnumLanguage.EN;
+        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
+        save.SaveOptionInfo();
+        PlayerLoop.Reset();
+    }
+
+    // Boots the Main scene and continues the saved game from the menu into the room.
+    protected void ContinueIntoTheRoom()
+    {
+        Boot.BuildScene();
+        Play("wait 9", "tap playBtn", "wait 12");
     }
 
     public virtual void Dispose()
