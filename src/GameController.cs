@@ -184,6 +184,19 @@ public class GameController : TSRootBehaviour<GameController>
                 }
                 next();
                 break;
+            case ConstValue.STORYTRIGGER_CUTSCENE:
+                //回憶: 加入資料庫, 播放它的幻燈片
+                if (!saveInfo.AddCollectionMemory(data.eventId))
+                {
+                    next();
+                    break;
+                }
+                CinemaCutsceneController.Instance.PlaySlideCutscene(data.eventId, () =>
+                {
+                    TSRootBehaviour<UIRootController>.Instance.ShowTouchBlock(false);
+                    next();
+                }, null);
+                break;
             default:
                 next();
                 break;
@@ -273,8 +286,36 @@ public class GameController : TSRootBehaviour<GameController>
             rootCtrl.FadeToBlack(false, 0.5f, () =>
             {
                 spaceCtrl.canMoveCamera = true;
+                StartSpaceTutorial();
             });
         });
+    }
+
+    //進入太空時的教學, 依序
+    private static readonly EnumGameProgress[] spaceTutorials = { EnumGameProgress.TUTORIAL_MISSION, EnumGameProgress.TUTORIAL_DETECTOR, EnumGameProgress.TUTORIAL_FILTER };
+
+    /// <summary>
+    /// 有教學旗標時開始該教學: 完成時移除旗標並結束教學, 再檢查下一個
+    /// </summary>
+    private void StartSpaceTutorial()
+    {
+        SaveInfoManager saveInfo = Singleton<SaveInfoManager>.Instance;
+        UIHUDController hudCtrl = TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl;
+        foreach (EnumGameProgress tutorial in spaceTutorials)
+        {
+            if (!saveInfo.CheckProgress(tutorial))
+            {
+                continue;
+            }
+            hudCtrl.StartGameTutorial(tutorial, () =>
+            {
+                saveInfo.RemoveProgress(tutorial);
+                saveInfo.SaveGame();
+                hudCtrl.EndGameTutorial(tutorial);
+                StartSpaceTutorial();
+            });
+            return;
+        }
     }
 
     /// <summary>
@@ -288,11 +329,11 @@ public class GameController : TSRootBehaviour<GameController>
         rootCtrl.spaceHUDCtrl.Show(false);
         rootCtrl.FadeToBlack(true, 0.5f, () =>
         {
-            roomCtrl.roomSpaceTerminalCtrl.SpaceTerminalBack(() =>
+            roomCtrl.roomSpaceTerminalCtrl.SpaceTerminalBack(() => roomCtrl.roomSpaceTerminalCtrl.SpaceTerminalReceive(() =>
             {
                 rootCtrl.ShowRoomHUD(true, Singleton<SaveInfoManager>.Instance.CheckCollectionNew());
                 SetRoomInteractionActive(true);
-            });
+            }));
         });
     }
 

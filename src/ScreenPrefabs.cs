@@ -1,6 +1,7 @@
 // The screen prefabs that the Main scene's UIRootController referenced, with the values their prefabs held that the
 // stand-in's blank placeholders cannot give: the database's tab order, its tabs' icons and its zones' two columns, the
 // social view's tab icons, the space terminal's text, the about-us carousel of our games, the full-screen notification's labels on their buttons,
+// the space HUD's one filter object,
 // the mission list's tabs and order of new missions, and its items' animator controller (the trigger that plays an item's completion).
 // Everything else on them stays a blank placeholder.
 using System;
@@ -24,6 +25,7 @@ public static class ScreenPrefabs
         uiRoot.missionDialogPrefab = MissionDialogPrefab(holder);
         uiRoot.aboutUsPrefab = AboutUsPrefab(holder);
         uiRoot.notificationFullPrefab = NotificationFullPrefab(holder);
+        uiRoot.spaceHUDPrefab = SpaceHUDPrefab(holder);
         uiRoot.spaceTermianlPrefab = Child(holder, "UISpaceTerminal");
         Child(uiRoot.spaceTermianlPrefab.transform, "Text").AddComponent<Text>();
 
@@ -64,6 +66,19 @@ public static class ScreenPrefabs
         controller.itemPool = Child(dialog.transform, "itemPool").AddComponent<ObjectPool>();
         controller.itemPool.prefab = item;
         return dialog;
+    }
+
+    // The filter's toggle is the filter button that the HUD's entry brings in.
+    private static GameObject SpaceHUDPrefab(Transform holder)
+    {
+        GameObject hud = Child(holder, "spaceHUDPrefab");
+        hud.AddComponent<AudioSource>();
+        hud.AddComponent<HUDGlitch>();
+        hud.AddComponent<HUDRed>();
+        UIHUDController controller = hud.AddComponent<UIHUDController>();
+        controller.filterCtrl = Child(hud.transform, "filterCtrl").AddComponent<UIFilterController>();
+        hud.AddComponent<UISpaceHUDEntry>().buttonFilter = controller.filterCtrl.gameObject;
+        return hud;
     }
 
     // A tab whose icons, one a value of the enum and named after it, tell which tab it is.

@@ -66,6 +66,9 @@ public class SpaceController : TSBaseBehaviour
         hintMgr.onDirectStar += OnDirectStar;
         hintMgr.onShowLock += OnShowLock;
         hintMgr.onSetLockStarsPos += OnSetLockStarsPos;
+        hintMgr.onShowHintFilter += OnShowHintFilter;
+        hintMgr.onSetTriggerDirect += OnSetTriggerDirect;
+        hintMgr.onResetTarget += OnResetTarget;
     }
 
     void OnDisable()
@@ -73,6 +76,9 @@ public class SpaceController : TSBaseBehaviour
         if (Singleton<HintV2Manager>.applicationIsInstance)
         {
             var hintMgr = Singleton<HintV2Manager>.Instance;
+            hintMgr.onResetTarget -= OnResetTarget;
+            hintMgr.onSetTriggerDirect -= OnSetTriggerDirect;
+            hintMgr.onShowHintFilter -= OnShowHintFilter;
             hintMgr.onSetLockStarsPos -= OnSetLockStarsPos;
             hintMgr.onShowLock -= OnShowLock;
             hintMgr.onDirectStar -= OnDirectStar;
@@ -592,6 +598,25 @@ public class SpaceController : TSBaseBehaviour
     void OnDirectStar(Vector3 starPos)
     {
         TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl.targetCtrl.SetDirect(starPos);
+    }
+
+    //目標只在濾鏡下看得到: 提示濾鏡(濾鏡教學進行中時不動)
+    void OnShowHintFilter(bool isShow, bool isActive)
+    {
+        if (!Singleton<SaveInfoManager>.Instance.CheckProgress(EnumGameProgress.TUTORIAL_FILTER))
+        {
+            TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl.filterCtrl.ShowTutorial(isShow);
+        }
+    }
+
+    void OnSetTriggerDirect(EnumHintV2State state)
+    {
+        TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl.targetCtrl.ShowDirect(true);
+    }
+
+    void OnResetTarget(StarBaseData targetData)
+    {
+        TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl.ResetHUDTarget();
     }
 
     void OnShowLock(bool isShow, List<StarBaseData> lockDatas)

@@ -61,8 +61,10 @@ public class RoomTest : Stage
         Assert.Contains("storyText: Lisa? Can you hear me?", PlayerLoop.Show());
         Assert.Null(Saved().storyReportIds.Find(id => id == "Prop_Projector"));
 
-        // the last line ends the dialog; the Planets Room it opens is shown, then the room takes taps again
-        Play("tap storyNextBtn", "tap storyNextBtn", "tap storyNextBtn", "wait 6");
+        // the last line ends the dialog; the Planets Room it opens is shown, Lisa's memory plays, then the room takes taps again
+        Play("tap storyNextBtn");
+        TapThrough(4);
+        Play("wait 12");
         Assert.DoesNotContain("storyText", PlayerLoop.Show());
         Assert.True(Room().CanMoveCamera);
         PlayerInfo saved = Saved();
@@ -86,8 +88,8 @@ public class RoomTest : Stage
         Assert.DoesNotContain("storyText", PlayerLoop.Show());
 
         Play("tap Prop_Projector");
-        TapThrough(3);
-        Play("wait 6", "tap Lisa", "wait 2");
+        TapThrough(6);
+        Play("wait 12", "tap Lisa", "wait 2");
         Assert.Contains("avatarName: Lisa", PlayerLoop.Show());
         Assert.Contains("storyText: Let's find Earth together.", PlayerLoop.Show());
         TapThrough(1);
@@ -161,14 +163,14 @@ public class RoomTest : Stage
     {
         IntoTheRoom();
         Play("tap Prop_Terminal");
-        TapThrough(1);
+        TapThrough(2);
         Assert.Equal(VoltageState.NORMAL, Saved().roomVoltageState);
 
         // seen already: the lines play again, the power state they set is not set again
         Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState = VoltageState.UNSTABLE;
         Play("tap Prop_Terminal", "wait 2");
         Assert.Contains("storyText: Power restored to the ship.", PlayerLoop.Show());
-        TapThrough(1);
+        TapThrough(2);
         Assert.Equal(VoltageState.UNSTABLE, Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState);
         Assert.Single(Saved().storyReportIds.FindAll(id => id == "Prop_Terminal"));
     }
@@ -189,5 +191,39 @@ public class RoomTest : Stage
         Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState = VoltageState.WEAK;
         Play("tap BlackLight", "wait 2");
         Assert.Contains("storyText: The lights flicker: the power is weak.", PlayerLoop.Show());
+    }
+
+    [Fact]
+    public void TheProjectorsStoryAddsLisasMemoryAndPlaysItsSlidesThatTheDatabaseReplays()
+    {
+        IntoTheRoom();
+        Play("tap Prop_Projector");
+        TapThrough(6);
+        Play("wait 6");
+        Assert.Equal(CinemaDirector.Cutscene.CutsceneState.Playing, GameObject.Find("Memory_01").GetComponent<CinemaDirector.Cutscene>().State);
+        Assert.False(Room().CanMoveCamera);
+
+        Play("wait 6");
+        Assert.True(Room().CanMoveCamera);
+        Assert.Contains("Memory_01", Saved().memoryInfos["Series_Season1"].ConvertAll(m => m.stardId));
+        Play("tap databaseBtn", "wait 1", "tap Tab_Memory");
+        Assert.Contains("titleScoreText: 1/2", PlayerLoop.Show());
+        Play("tap clickBtn", "wait 1");
+        Assert.Contains("MemoryReport: Memory_01", output.ToString());
+    }
+
+    [Fact]
+    public void TheBlackLightsStoryEndsTheFreePartAndTheWayToSpaceStopsAtThePaywall()
+    {
+        IntoTheRoom(info => info.rooms.Add("Tile02_PlanetsRoom"));
+        Play("tap BlackLight");
+        TapThrough(3);
+        Play("wait 7");
+        Assert.Contains(EnumGameProgress.PAYWALL, Saved().progressKeys);
+
+        Play("tap goToSpaceBtn", "wait 5");
+        Assert.Contains("titleText: Full Game", PlayerLoop.Show());
+        Assert.False(TSRootBehaviour<GameController>.Instance.spaceCtrl.canMoveCamera);
+        Assert.False(TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl.gameObject.activeInHierarchy);
     }
 }

@@ -315,6 +315,8 @@ public class ScreensTest : Stage
         string results = PlayerLoop.Show();
         Assert.Contains("earthText: OPUS-454 = Earth", results);
         Assert.Contains("totalColle: 2", results);
+        // two of the four missions that count
+        Assert.Contains("completePercent: 50%", results);
 
         Play("tap closeBtn", "wait 6");
         Assert.DoesNotContain("earthText", PlayerLoop.Show());

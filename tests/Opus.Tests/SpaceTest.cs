@@ -89,7 +89,10 @@ public class SpaceTest : Stage
         Play("tap confirmBtnYes", "wait 1.5");
         Assert.Contains("navDialCtrl/axisX: 20", PlayerLoop.Show());
 
-        Play("tap backBtn", "wait 3");
+        // the terminal receives the trip's data before the room's HUD comes back
+        Play("tap backBtn", "wait 2.5");
+        Assert.Contains("UISpaceTerminal(Clone)/Text: Receiving data...", PlayerLoop.Show());
+        Play("wait 1");
         Assert.False(Hud.gameObject.activeInHierarchy);
         Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
     }
@@ -269,5 +272,52 @@ public class SpaceTest : Stage
         var shared = NativeShare.Shared.Single();
         Assert.Equal("I found a new planet in OPUS!", shared.text);
         Assert.DoesNotContain("statusText", PlayerLoop.Show());
+    }
+
+    // A saved game in the room whose prop's story is played through first.
+    void PropStoryIntoSpace(string prop, int lines)
+    {
+        SavedGame(null);
+        ContinueIntoTheRoom();
+        Play("tap " + prop);
+        for (int i = 0; i < lines; i++)
+        {
+            Play("tap storyNextBtn", "tap storyNextBtn");
+        }
+        GoToSpaceFromTheRoom();
+    }
+
+    [Fact]
+    public void TheTerminalsStoryRunsTheMissionTutorialOnTheFirstTripToSpaceOnly()
+    {
+        PropStoryIntoSpace("Prop_Terminal", 2);
+        Assert.True(Hud.blocker.activeSelf);
+        // the list points at a new mission, its description and map, then its Yes
+        Play("tap missionInfoCollider", "wait 8");
+        Assert.False(Hud.blocker.activeSelf);
+        Play("tap UIMissionItem(Clone)", "wait 1.5", "tap missionDescriptionTutorial", "wait 1.5", "tap missionMapTutorial", "wait 1.5");
+        Play("tap contentBtnYes", "wait 3");
+        Assert.True(Singleton<HintV2Manager>.Instance.hintV2Info.isProcess);
+        Assert.DoesNotContain(EnumGameProgress.TUTORIAL_MISSION, SavedPlayer().progressKeys);
+
+        Play("tap backBtn", "wait 4");
+        GoToSpaceFromTheRoom();
+        Assert.False(Hud.blocker.activeSelf);
+    }
+
+    [Fact]
+    public void TheProjectorsStoryEnablesTheFilterWhoseTutorialEndsAtTheFirstToggleThenFSwitchesIt()
+    {
+        PropStoryIntoSpace("Prop_Projector", 6);
+        Assert.True(Hud.filterCtrl.gameObject.activeInHierarchy);
+        Assert.True(Hud.filterCtrl.tutorialObj.activeSelf);
+
+        Play("tap toggleBtn", "wait 1");
+        Assert.True(TSRootBehaviour<GameController>.Instance.enableFilter);
+        Assert.False(Hud.filterCtrl.tutorialObj.activeSelf);
+        Assert.DoesNotContain(EnumGameProgress.TUTORIAL_FILTER, SavedPlayer().progressKeys);
+
+        Play("key F", "wait 1");
+        Assert.False(TSRootBehaviour<GameController>.Instance.enableFilter);
     }
 }
