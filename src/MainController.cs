@@ -11,7 +11,7 @@ using Prime31;
 /// <summary>
 /// The Main scene's root: boots the game (settings, save, analytics, language, audio, the publisher's services),
 /// shows the splashes, the language choice on a first launch, the loader and the login, then the main menu;
-/// its play callback takes a new game through the mode choice and the loader into the room.
+/// its play callback takes a new game through the version and mode choices and the loader into the room.
 /// </summary>
 public class MainController : TSRootBehaviour<MainController>
 {
@@ -111,9 +111,13 @@ public class MainController : TSRootBehaviour<MainController>
 
         ServiceHelper.Init(deviceId, string.Empty, string.Empty, string.Empty, string.Empty, config =>
         {
-            IAPManager.instance.Init(_GetIAPProductInfos(), (sdkinfo, result, data) =>
+            // the orders carry the prices the store gives
+            FetchShopProducts(products =>
             {
-                Debug.Log("IAPManager init " + result);
+                IAPManager.instance.Init(_IAPProductList, (sdkinfo, result, data) =>
+                {
+                    Debug.Log("IAPManager init " + result);
+                });
             });
         });
 
@@ -123,21 +127,6 @@ public class MainController : TSRootBehaviour<MainController>
         LoginManager.instance.InitWithSDK();
         LoginManager.instance.SetDeviceID(deviceId);
         LoginManager.instance.OnLogin += _OnLogin;
-    }
-
-    private List<IAPProductInfo> _GetIAPProductInfos()
-    {
-        var products = new List<IAPProductInfo>();
-        foreach (IAPData data in Singleton<GoogleDataLinker>.Instance.IAPDataView.datas)
-        {
-            if (string.IsNullOrEmpty(data.iap_id))
-            {
-                continue;
-            }
-            products.Add(new IAPProductInfo(IAPCN.Instance.ExchangeOpusIdToCISsku(data.iap_id), data.title.ToLocalText(),
-                data.description.ToLocalText(), 0, "CNY", IAPProductType.NonConsumable, null));
-        }
-        return products;
     }
 
     private void _ShowLanguageSelect(Action callback)
@@ -219,7 +208,15 @@ public class MainController : TSRootBehaviour<MainController>
         if (isNewGame)
         {
             Singleton<AnalyticManager>.Instance.SendMainMenu_Start();
-            _ShowModeSelect(_EnterRoom);
+            // without the full game, the version is chosen first
+            if (Singleton<SaveInfoManager>.Instance.CheckProduct(EnumProduct.FULL_GAME))
+            {
+                _ShowModeSelect(_EnterRoom);
+            }
+            else
+            {
+                TSRootBehaviour<UIRootController>.Instance.selectCtrl.Show(() => _ShowModeSelect(_EnterRoom));
+            }
         }
         else
         {

@@ -109,7 +109,7 @@ public class UIPaywallController : MonoBehaviour
 
 		if (paywallProductCtrl.googleData != null) 
 		{
-			var productResult = products.Find(t => t.productId.Equals(paywallProductCtrl.googleData.iap_id));
+			var productResult = products.Find(t => t.productId.Equals(IAPCN.Instance.ExchangeOpusIdToCISsku(paywallProductCtrl.googleData.iap_id)));
 			if(productResult != null)
 				paywallProductCtrl.SetProductData(productResult);
 		}

@@ -1,46 +1,55 @@
 using System;
-using System.Collections.Generic;
 using SolvoVik.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// 解鎖房間物件(IAP)的對話: 商品的說明, 購買(商店的購買流程)或不要
+/// 解鎖房間物件(IAP)的對話: 商品的說明, 商品的購買(商店的購買流程)或不要
 /// </summary>
 public class UIUnlockItemController : MonoBehaviour
 {
     public Image avatarImg;
     public Text avatarName;
     public Text unlockContentText;
-    public GameObject unlockBuyBtn;
+    public GameObject shopItemPrefab;
+    public Transform shopItemTrans;
     public GameObject unlockNoBtn;
 
     private IAPData iapData;
     private string storyId;
     private Action closeCallback;
-    private bool isPurchasing;
+    private UIShopItemBaseCtrl shopItemCtrl;
 
     void Awake()
     {
-        EventTriggerListener.AssignClickAndSubmit(unlockBuyBtn, OnBuyBtnClick);
         EventTriggerListener.AssignClickAndSubmit(unlockNoBtn, OnNoBtnClick);
     }
 
     /// <summary>
-    /// 顯示解鎖對話
+    /// 顯示解鎖對話: 商品以商店的項目購買(如付費牆)
     /// </summary>
     public void Show(string iapId, string content, string storyId, Action callback)
     {
         this.iapData = Singleton<GoogleDataLinker>.Instance.IAPDataView.GetIAPDataById(iapId);
         this.storyId = storyId;
         this.closeCallback = callback;
-        this.isPurchasing = false;
 
         gameObject.SetActive(true);
 
         avatarImg.sprite = Singleton<ResourceManager>.Instance.GetAvatarImg(ConstValue.SYSTEM_AVATAR_IMG);
         avatarName.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(ConstValue.SYSTEM_AVATAR_NAME_LOCKEY);
         unlockContentText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(content);
+
+        if (null != shopItemCtrl)
+        {
+            Destroy(shopItemCtrl.gameObject);
+            shopItemCtrl = null;
+        }
+        if (null != iapData)
+        {
+            shopItemCtrl = TSUtil.InstantiateForUGUI(shopItemPrefab, shopItemTrans).GetComponent<UIShopItemBaseCtrl>();
+            shopItemCtrl.Init(iapData, OnBuyProduct, true, null);
+        }
 
         Singleton<AnalyticManager>.Instance.ShowPropWall(iapId);
     }
@@ -57,47 +66,17 @@ public class UIUnlockItemController : MonoBehaviour
         }
     }
 
-    private void OnBuyBtnClick(GameObject obj)
+    private void OnBuyProduct(string iapID)
     {
-        if (isPurchasing || null == iapData)
-        {
-            return;
-        }
-
-        TSRootBehaviour<AudioController>.Instance.PlayAudioRoomHUD(AudioRoomHUD.AudioCallType.BtnIAP);
         Singleton<AnalyticManager>.Instance.SendPropWallSelect(iapData.id, true);
         Singleton<AnalyticManager>.Instance.SendFirstPropIAPwallSelect(storyId, true);
 
-        isPurchasing = true;
-        string sku = IAPCN.Instance.ExchangeOpusIdToCISsku(iapData.iap_id);
-        PELTARO.IAPManager.instance.PurchaseItem(sku, string.Empty, (didSucceed, userid, unprocessedlist, processedlist) =>
+        EnumProduct product;
+        if (ProductManager.GetEnumProductByString(iapData.product_0, out product) && Singleton<SaveInfoManager>.Instance.CheckProduct(product))
         {
-            isPurchasing = false;
-            if (!didSucceed.Equals("OK"))
-            {
-                Debug.Log("UIUnlockItem purchase not OK: " + didSucceed);
-                return;
-            }
-
-            var transidlist = new List<string>();
-            foreach (PELTARO.IAPDeal deal in unprocessedlist)
-            {
-                transidlist.Add(deal.TransactionID);
-                ProductManager.AddProductByGoogleData(IAPCN.Instance.ExchangeCISskuToOpusId(deal.PayItem.Split('*')[0]));
-            }
-            if (transidlist.Count > 0)
-            {
-                PELTARO.IAPManager.instance.MakePurchaseProcessed(transidlist, null);
-            }
-
-            EnumProduct product;
-            if (ProductManager.GetEnumProductByString(iapData.product_0, out product) && Singleton<SaveInfoManager>.Instance.CheckProduct(product))
-            {
-                Singleton<SaveInfoManager>.Instance.SaveGame();
-                TSRootBehaviour<GameController>.Instance.ResetAllIAPProduct();
-                End();
-            }
-        }, null);
+            Singleton<SaveInfoManager>.Instance.SaveGame();
+            End();
+        }
     }
 
     private void OnNoBtnClick(GameObject obj)

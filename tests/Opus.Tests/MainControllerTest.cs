@@ -76,7 +76,7 @@ public class MainControllerTest : Stage
     public void PlayStartsANewGameThroughTheModeChoiceIntoTheRoom()
     {
         Boot.BuildScene();
-        Play("wait 4.5", "tap Language_EN", BootTime, "tap playBtn", "wait 1");
+        Play("wait 4.5", "tap Language_EN", BootTime, "tap playBtn", "wait 1", "tap freeBtn", "wait 1");
         string modes = PlayerLoop.Show();
         Assert.Contains("title: Choose a mode", modes);
         Assert.Contains("Mode_VERY_EASY/title: Very Easy", modes);
@@ -103,7 +103,7 @@ public class MainControllerTest : Stage
     {
         // first run: a new game is played
         Boot.BuildScene();
-        Play("wait 4.5", "tap Language_EN", BootTime, "tap playBtn", "wait 1", "tap Mode_EASY", "wait 6");
+        Play("wait 4.5", "tap Language_EN", BootTime, "tap playBtn", "wait 1", "tap freeBtn", "wait 1", "tap Mode_EASY", "wait 6");
         PlayerLoop.Reset();
 
         // second run
@@ -145,7 +145,7 @@ public class MainControllerTest : Stage
         Assert.Equal(ConstValue.FIRSTROOM_NAME, saved.currentRoom);
         Assert.Equal(EnumDifficultyMode.NONE, Singleton<SaveHelper>.Instance.LoadFile<OptionInfo>(SaveInfoManager.optionInfoKey).difficultyMode);
 
-        // the menu now starts a new game: the mode is chosen again
+        // the menu now starts a new game: with the full game kept, the mode is chosen again at once
         Play("tap playBtn", "wait 1");
         Assert.Contains("Mode_EASY/title: Easy", PlayerLoop.Show());
     }

@@ -45,7 +45,7 @@ public class RoomTest : Stage
     public void ANewGameLandsInTheRoomAfterTheIntroAndAPropsStorySavesTheProgressItAdvances()
     {
         Boot.BuildScene();
-        Play("wait 4.5", "tap Language_EN", BootTime, "tap playBtn", "wait 1", "tap Mode_EASY", "wait 6");
+        Play("wait 4.5", "tap Language_EN", BootTime, "tap playBtn", "wait 1", "tap freeBtn", "wait 1", "tap Mode_EASY", "wait 6");
         Assert.False(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
 
         // the intro cutscene, then the space terminal's first launch
@@ -134,7 +134,9 @@ public class RoomTest : Stage
         Assert.Contains("unlockContentText: Unlock the antenna for Emeth?", PlayerLoop.Show());
         Assert.False(Room().CanMoveCamera);
 
-        Play("tap unlockBuyBtn", "wait 1");
+        // bought through the shop's item: the order carries the store's price, the purchase ends unpaid
+        Play("tap btns_0", "wait 2");
+        Assert.Contains(PeltaroServices.PeltaroServer.Received, c => c.Path.Contains("/alipay/order/") && c.Body.Contains("\"sku\": \"IAP_Hat_Emeth\"") && c.Body.Contains("\"price\": \"0.99\""));
         Assert.Contains("unlockContentText: Unlock the antenna for Emeth?", PlayerLoop.Show());
         Assert.False(Saved().products.ContainsKey(EnumProduct.HAT_EMETH));
         Assert.True(antenna.lockObj.activeSelf);

@@ -56,11 +56,16 @@ public class ShopTest : Stage
         Assert.Contains("btnBuyPrice: USD $4.99", game);
         Assert.DoesNotContain("Dark Coat", game);
 
+        // every cosmetic the room can show, with its price
         Play("tap iconFashion", "wait 1");
         string fashion = PlayerLoop.Show();
         Assert.Contains("shopPrefab(Clone)/titleText: Fashion", fashion);
-        Assert.Contains("titleText: Emeth's Dark Coat", fashion);
-        Assert.Contains("btnBuyPrice: USD $0.99", fashion);
+        foreach (string title in new[] { "Emeth's Antenna", "Emeth's Dark Coat", "Emeth's Rocket Hat", "Emeth's Robot Helmet",
+            "Emeth's Robot Armor", "Lisa's Projector Crown", "Lisa's Stars", "The Dog" })
+        {
+            Assert.Contains("shopItemPrefab(Clone)/titleText: " + title + "\n", fashion);
+        }
+        Assert.Equal(8, fashion.Split('\n').Count(line => line.EndsWith("btnBuyPrice: USD $0.99")));
         Assert.DoesNotContain("Full Game", fashion);
 
         Play("tap closeBtn", "wait 1");
@@ -69,14 +74,16 @@ public class ShopTest : Stage
     }
 
     [Fact]
-    public void BuyEndsUnpaidAndGrantsNothing()
+    public void BuyOrdersAtTheStoresPriceEndsUnpaidAndGrantsNothing()
     {
-        EnterRoom();
+        SavedGame(null);
+        IAP.StandInPrices[FullGameSku] = "$4.99";
+        ContinueIntoTheRoom();
         Play("tap iapBtn", "wait 1", "tap btns_0", "wait 2");
 
-        Assert.Contains(PeltaroServer.Received, c => c.Path.Contains("/alipay/order/") && c.Body.Contains(FullGameSku));
+        Assert.Contains(PeltaroServer.Received, c => c.Path.Contains("/alipay/order/") && c.Body.Contains(FullGameSku) && c.Body.Contains("\"price\": \"4.99\""));
         Assert.Contains("Alipay Pay FAILED", output.ToString());
-        Assert.Contains("btnBuyPrice: USD $0.99", PlayerLoop.Show());
+        Assert.Contains("btnBuyPrice: USD $4.99", PlayerLoop.Show());
         Assert.Empty(Saved().products);
         Assert.False(Singleton<SaveInfoManager>.Instance.CheckProduct(EnumProduct.FULL_GAME));
     }
@@ -96,11 +103,13 @@ public class ShopTest : Stage
     }
 
     [Fact]
-    public void ThePaywallStopsTheWayToSpaceAndStaysShut()
+    public void ThePaywallShowsTheStoresPriceStopsTheWayToSpaceAndStaysShut()
     {
         EnterRoom(EnumGameProgress.PAYWALL);
+        IAP.StandInPrices[FullGameSku] = "$4.99";
         Play("tap goToSpaceBtn", "wait 1");
         Assert.Contains("paywallPrefab(Clone)/windowShopTrans/shopItemPrefab(Clone)/titleText: Full Game", PlayerLoop.Show());
+        Assert.Contains("paywallPrefab(Clone)/windowShopTrans/shopItemPrefab(Clone)/btnBuyPrice: USD $4.99", PlayerLoop.Show());
         Assert.False(UIRoot.roomHUDCtrl.gameObject.activeInHierarchy);
 
         // its Buy ends unpaid; its shop button leads to the shop, whose close goes back to the room
@@ -182,20 +191,22 @@ public class ShopTest : Stage
     }
 
     [Fact]
-    public void TheVersionChoiceFreeClosesAndUnlockOpensTheShop()
+    public void PlayOnANewGameOffersTheVersionWhoseUnlockOpensTheShopAndFreeGoesOnToTheModes()
     {
-        EnterRoom();
-        bool closed = false;
-        UIRoot.selectCtrl.Show(() => closed = true);
-        Play("tap freeBtn", "wait 1");
-        Assert.True(closed);
-        Assert.DoesNotContain("shopPrefab", PlayerLoop.Show());
+        Boot.BuildScene();
+        Play("wait 4.5", "tap Language_EN", "wait 9", "tap playBtn", "wait 1");
+        Assert.True(GameObject.Find("freeBtn").activeInHierarchy);
+        Assert.DoesNotContain("Choose a mode", PlayerLoop.Show());
 
-        closed = false;
-        UIRoot.selectCtrl.Show(() => closed = true);
         Play("tap unlockBtn", "wait 1");
         Assert.Contains("shopPrefab(Clone)/titleText: Game", PlayerLoop.Show());
-        Assert.False(closed);
+        Play("tap closeBtn", "wait 1");
+        Assert.DoesNotContain("shopPrefab", PlayerLoop.Show());
+
+        Play("tap freeBtn", "wait 1");
+        Assert.Null(GameObject.Find("freeBtn"));
+        Assert.Contains("title: Choose a mode", PlayerLoop.Show());
+        Assert.Contains("[Analytic GAV4] Category=UI_Version, Action=Free", output.ToString());
     }
 
     [Fact]

@@ -31,7 +31,7 @@ public class SpaceTest : Stage
     void NewGameInSpace(string mode = "Mode_EASY")
     {
         Boot.BuildScene();
-        Play("wait 4.5", "tap Language_EN", "wait 9", "tap playBtn", "wait 1", "tap " + mode);
+        Play("wait 4.5", "tap Language_EN", "wait 9", "tap playBtn", "wait 1", "tap freeBtn", "wait 1", "tap " + mode);
         if (PlayerLoop.Show().Contains(mode))
         {
             Play("tap " + mode);
