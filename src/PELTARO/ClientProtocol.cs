@@ -379,6 +379,16 @@ namespace PELTARO
 
             }, null, null);
         }
+        public void API_RequestSMSToken(string countryCode, string phone, Action<int> cb)
+        {
+            Hashtable data = new Hashtable()
+            {
+                {"countryCode",countryCode},
+                {"phone",phone}
+            };
+            string body = JsonConvert.SerializeObject(data);
+            ClientAPI.HttpPost(this, "sms/token", body, (int code, Dictionary<string, string> info, Hashtable ret) => cb(code), null, null);
+        }
         public void API_Logout()
         {
             string body = "{}";

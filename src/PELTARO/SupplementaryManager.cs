@@ -72,7 +72,24 @@ namespace PELTARO
         /// <param name="callback">Callback.</param>
         public static void BrowseImage(Action<string, string, Texture2D, string> callback)
         {
+            _imagePickerCallback = callback;
+#if UNITY_ANDROID && !UNITY_EDITOR
+            new AndroidJavaClass("com.peltaro.supplementary.ImagePicker").CallStatic("BrowseImage");
+#endif
+        }
 
+        [PELTARONativeCallback]
+        [SkipRename]
+        private void ImagePickerHandler(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                _imagePickerCallback("ERROR", "no image picked", null, null);
+                return;
+            }
+            Texture2D texture = new Texture2D(1, 1);
+            texture.LoadImage(System.IO.File.ReadAllBytes(path));
+            _imagePickerCallback("OK", path, texture, "0");
         }
 
 
@@ -108,6 +125,17 @@ namespace PELTARO
         }
         void Update_QRScanLiteSupplementarySDKInfo()
         {
+            if (_callback == null || camTexture == null || !camTexture.isPlaying)
+            {
+                return;
+            }
+            string qrtext = DecodeQR(camTexture.GetPixels32(), camTexture.width, camTexture.height);
+            if (!string.IsNullOrEmpty(qrtext))
+            {
+                Action<string, string> callback = _callback;
+                StopQRLiteScan();
+                callback("OK", qrtext);
+            }
         }
 
         protected override void OnApplicationQuit()
@@ -121,6 +149,12 @@ namespace PELTARO
         /// <param name="callback"></param>
         public void StartQRLiteScan(Action<string, string> callback, int w = 512, int h = 512)
         {
+            _callback = callback;
+            if (camTexture == null)
+            {
+                camTexture = new WebCamTexture(w, h);
+            }
+            camTexture.Play();
         }
 
         /// <summary>
@@ -128,6 +162,15 @@ namespace PELTARO
         /// </summary>
         public void StopQRLiteScan(bool destroy = false)
         {
+            _callback = null;
+            if (camTexture != null)
+            {
+                camTexture.Stop();
+                if (destroy)
+                {
+                    camTexture = null;
+                }
+            }
         }
 
         /// <summary>
@@ -137,7 +180,28 @@ namespace PELTARO
         /// <returns></returns>
         public string DecodeQR(Texture2D texture)
         {
-            return string.Empty;
+            return DecodeQR(texture.GetPixels32(), texture.width, texture.height);
+        }
+
+        private static string DecodeQR(Color32[] pixels, int w, int h)
+        {
+            byte[] rgba = new byte[w * h * 4];
+            for (int y = 0; y < h; y++)
+            {
+                for (int x = 0; x < w; x++)
+                {
+                    Color32 c = pixels[(h - 1 - y) * w + x]; // Unity's rows start at the bottom
+                    int i = (y * w + x) * 4;
+                    rgba[i] = c.r;
+                    rgba[i + 1] = c.g;
+                    rgba[i + 2] = c.b;
+                    rgba[i + 3] = c.a;
+                }
+            }
+            ZXing.BarcodeReaderGeneric reader = new ZXing.BarcodeReaderGeneric();
+            reader.Options.PossibleFormats = new List<ZXing.BarcodeFormat> { ZXing.BarcodeFormat.QR_CODE };
+            ZXing.Result result = reader.Decode(rgba, w, h, ZXing.RGBLuminanceSource.BitmapFormat.RGBA32);
+            return result == null ? string.Empty : result.Text;
         }
         #endregion
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -13,7 +14,8 @@ namespace PeltaroServices
 {
     // Paths (the shipped configs point here):
     //  account/...  login server (LoginManager Login_URL): signin signs in a guest ("guest" auth) with the account id
-    //               "guest-" + first 8 hex of SHA1(deviceId); accounts/me answers that account; logout; anything else refused (8400)
+    //               "guest-" + first 8 hex of SHA1(deviceId); accounts/me answers that account; logout; sms/token (an SMS code
+    //               asked for a phone) answers 0 for a well-formed number, 8303 otherwise, and sends nothing; anything else refused (8400)
     //  iap/...      IAP verify server (IAPManager IAPVerify_URL): every query answers no deal paid, unless AddPaidDeal added one;
     //               IAP_Processed moves deals to processed; alipay/order hands out an order string (the store then answers unpaid)
     //  api/...      portal (CommonConfig "PELTARO Support" Portal_URL): generalconfig lists one "default" config per type,
@@ -245,6 +247,14 @@ namespace PeltaroServices
                         trackingId = account.trackingId,
                         auths = new[] { new { type = "guest", id = account.deviceId } }
                     });
+                case "sms/token":
+                    // well-formed: a country code of 1-3 digits and a number of 6-14 digits
+                    if (!Regex.IsMatch((string)request["countryCode"] ?? "", @"^\d{1,3}$") || !Regex.IsMatch((string)request["phone"] ?? "", @"^\d{6,14}$"))
+                    {
+                        status = 400;
+                        return "{\"code\":8303,\"message\":\"invalid phone number\"}";
+                    }
+                    return "{}";
                 case "logout":
                     if (!string.IsNullOrEmpty(session))
                     {

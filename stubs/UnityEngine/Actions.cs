@@ -146,7 +146,8 @@ namespace UnityEngine
             Frame();
         }
 
-        // "type NAME TEXT": NAME is the longest run of leading words naming an active object with an InputField.
+        // "type NAME TEXT": NAME is the longest run of leading words naming an active object with an InputField;
+        // else, in a sample scene, the label that the GUI text field to fill follows.
         private static void TypeText(string rest)
         {
             string[] words = rest.Split(' ');
@@ -162,7 +163,14 @@ namespace UnityEngine
                     return;
                 }
             }
-            Console.Out.WriteLine("no input field named " + (words.Length > 0 ? words[0] : ""));
+            GUI.pendingType = rest;
+            GUI.typeConsumed = false;
+            Frame();
+            GUI.pendingType = null;
+            if (!GUI.typeConsumed)
+            {
+                Console.Out.WriteLine("no input field named " + (words.Length > 0 ? words[0] : ""));
+            }
         }
 
         // Each active object's Text or InputField text as `Root/Child/Name: text`, then what OnGUI drew in the last frame.

@@ -16,7 +16,10 @@ namespace UnityEngine
     //  com.peltaro.android.PELTARONotifyAlarm          setAlarm/cancelAlarm are recorded in Scheduled/Cancelled and printed
     //  com.peltaro.supplementary.PELTAROLocale         GetLocale: this machine's culture as JSON
     //  com.peltaro.supplementary.GoogleLicensingHelper CheckNow refuses: LicensingHandler("gotostore") is sent to GoogleLicensingHelper
-    //  com.peltaro.supplementry.QRLaunchActivity       InitQRLaunch: no QR launch string, so no callback
+    //  com.peltaro.supplementary.ImagePicker           BrowseImage: the picked file is the one OPUS_PICKED_IMAGE names
+    //                                                  (ImagePickerHandler(path) is sent to SupplementaryManager; "" when none is set)
+    //  com.peltaro.supplementry.QRLaunchActivity       InitQRLaunch: the launch intent's data is OPUS_QR_LAUNCH
+    //                                                  (UrlHandler(data) is sent to CISQRcodeHandler; no callback when none is set)
     // Anything else prints "AndroidJava: unknown <class>.<method>" and answers default.
     public class AndroidJavaObject
     {
@@ -26,6 +29,7 @@ namespace UnityEngine
         private const string NotifyAlarm = "com.peltaro.android.PELTARONotifyAlarm";
         private const string Locale = "com.peltaro.supplementary.PELTAROLocale";
         private const string Licensing = "com.peltaro.supplementary.GoogleLicensingHelper";
+        private const string ImagePicker = "com.peltaro.supplementary.ImagePicker";
         private const string QRLaunch = "com.peltaro.supplementry.QRLaunchActivity";
 
         private static AndroidJavaObject currentActivity;
@@ -131,7 +135,15 @@ namespace UnityEngine
                     Debug.Log("AndroidJava: licence check refused");
                     SendToUnity("GoogleLicensingHelper", "LicensingHandler", "gotostore");
                     return null;
+                case ImagePicker + ".BrowseImage":
+                    SendToUnity("SupplementaryManager", "ImagePickerHandler", Environment.GetEnvironmentVariable("OPUS_PICKED_IMAGE") ?? "");
+                    return null;
                 case QRLaunch + ".InitQRLaunch":
+                    string launch = Environment.GetEnvironmentVariable("OPUS_QR_LAUNCH");
+                    if (!string.IsNullOrEmpty(launch))
+                    {
+                        SendToUnity("CISQRcodeHandler", "UrlHandler", launch);
+                    }
                     return null;
                 default:
                     Debug.Log("AndroidJava: unknown " + className + "." + member);

@@ -1,4 +1,4 @@
-// Stand-in for Unity's assets (Sprite, Texture, AudioClip, Material, Font, TextAsset, GUISkin, RuntimeAnimatorController) and Resources.
+// Stand-in for Unity's assets (Sprite, Texture (pixels decoded by StbImageSharp), the camera, AudioClip, Material, Font, TextAsset, GUISkin, RuntimeAnimatorController) and Resources.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
+using StbImageSharp;
 
 namespace UnityEngine
 {
@@ -18,6 +19,7 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         private static Texture2D white;
+        private Color32[] pixels;
         internal Texture2D() { }
 
         public Texture2D(int width, int height)
@@ -27,20 +29,49 @@ namespace UnityEngine
         }
 
         public static Texture2D whiteTexture => white ?? (white = new Texture2D(4, 4) { name = "UnityWhite" });
+
+        // Row by row from the bottom-left, as Unity gives them; clear until an image is loaded.
+        public Color32[] GetPixels32() => pixels ?? (pixels = new Color32[width * height]);
+
+        internal void SetPixels32(int width, int height, Color32[] pixels)
+        {
+            this.width = width;
+            this.height = height;
+            this.pixels = pixels;
+        }
     }
 
     public static class ImageConversion
     {
-        // Reads the size from a PNG header; other data is refused, as Unity refuses what it cannot decode.
+        // Decodes PNG or JPEG data (StbImageSharp) into the texture; other data is refused, as Unity refuses what it cannot decode.
         public static bool LoadImage(this Texture2D tex, byte[] data)
         {
-            bool png = data != null && data.Length >= 24 && data[0] == 0x89 && data[1] == 0x50 && data[2] == 0x4E && data[3] == 0x47;
-            if (png)
+            bool png = data != null && data.Length >= 8 && data[0] == 0x89 && data[1] == 0x50 && data[2] == 0x4E && data[3] == 0x47;
+            bool jpeg = data != null && data.Length >= 3 && data[0] == 0xFF && data[1] == 0xD8 && data[2] == 0xFF;
+            if (!png && !jpeg)
             {
-                tex.width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
-                tex.height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
+                return false;
             }
-            return png;
+            ImageResult image;
+            try
+            {
+                image = ImageResult.FromMemory(data, ColorComponents.RedGreenBlueAlpha);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            var pixels = new Color32[image.Width * image.Height];
+            for (int y = 0; y < image.Height; y++)
+            {
+                for (int x = 0; x < image.Width; x++)
+                {
+                    int i = ((image.Height - 1 - y) * image.Width + x) * 4;
+                    pixels[y * image.Width + x] = new Color32(image.Data[i], image.Data[i + 1], image.Data[i + 2], image.Data[i + 3]);
+                }
+            }
+            tex.SetPixels32(image.Width, image.Height, pixels);
+            return true;
         }
     }
 
@@ -48,9 +79,35 @@ namespace UnityEngine
     {
     }
 
+    // The device's camera: its frames are the image file named by OPUS_CAMERA_IMAGE, or blank when none is set.
     public class WebCamTexture : Texture
     {
+        private readonly Texture2D frame;
+
+        public WebCamTexture(int requestedWidth, int requestedHeight)
+        {
+            frame = new Texture2D(requestedWidth, requestedHeight);
+            width = requestedWidth;
+            height = requestedHeight;
+        }
+
         public int videoRotationAngle { get; set; }
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            string file = Environment.GetEnvironmentVariable("OPUS_CAMERA_IMAGE");
+            if (!string.IsNullOrEmpty(file) && frame.LoadImage(File.ReadAllBytes(file)))
+            {
+                width = frame.width;
+                height = frame.height;
+            }
+            isPlaying = true;
+        }
+
+        public void Stop() => isPlaying = false;
+
+        public Color32[] GetPixels32() => frame.GetPixels32();
     }
 
     public class Sprite : Object

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using PELTARO;
@@ -64,5 +66,53 @@ public class SdkSampleTest : Stage
         Assert.Single(AndroidJavaObject.Scheduled);
         Play("tap clear notification", "wait 1");
         Assert.Empty(AndroidJavaObject.Scheduled);
+    }
+
+    [Fact]
+    public void SmsCodeIsAskedOfTheLoginServerForTheTypedPhone()
+    {
+        Boot.BuildScene("LoginSampleSMS");
+        Play("wait 1", "type Phone 13800138000", "tap GetSMSCode", "wait 1");
+        Assert.Contains("SMS req token:0", output.ToString());
+        Assert.Contains(PeltaroServer.Received, c => c.Path == "/account/sms/token" && c.Body.Contains("13800138000"));
+    }
+
+    // qr.png holds a QR code of "OPUS QR 17".
+    static readonly string QrImage = Path.Combine(AppContext.BaseDirectory, "qr.png");
+
+    [Fact]
+    public void PickedImageShowsItsQrCode()
+    {
+        Environment.SetEnvironmentVariable("OPUS_PICKED_IMAGE", QrImage);
+        Boot.BuildScene("SupplementarySample");
+        Play("wait 1", "tap OpenPicLibrary");
+        Assert.Contains("qrscantext: OPUS QR 17", PlayerLoop.Show());
+    }
+
+    [Fact]
+    public void CameraScanShowsTheQrCodeItSees()
+    {
+        Environment.SetEnvironmentVariable("OPUS_CAMERA_IMAGE", QrImage);
+        Boot.BuildScene("SupplementarySample");
+        Play("wait 1", "tap StartQRScan", "wait 1");
+        Assert.Contains("qrscantext: OPUS QR 17", PlayerLoop.Show());
+    }
+
+    [Fact]
+    public void QrLaunchShowsTheLaunchString()
+    {
+        Environment.SetEnvironmentVariable("OPUS_QR_LAUNCH", "opus://qrlaunch/room-7");
+        Boot.BuildScene("qrlaunchTest");
+        Play("wait 1");
+        Assert.Contains("opus://qrlaunch/room-7", PlayerLoop.Show());
+    }
+
+    public override void Dispose()
+    {
+        foreach (var setting in new[] { "OPUS_PICKED_IMAGE", "OPUS_CAMERA_IMAGE", "OPUS_QR_LAUNCH" })
+        {
+            Environment.SetEnvironmentVariable(setting, null);
+        }
+        base.Dispose();
     }
 }

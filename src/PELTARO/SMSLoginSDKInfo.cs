@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+
+namespace PELTARO
+{
+    /// <summary>
+    /// SMS login: the game's own UI (option CUSTOM_UI) asks for a code sent to a phone; the login server sends it.
+    /// </summary>
+    [Serializable]
+    public class SMSLoginSDKInfo : LoginSDKInfo
+    {
+        [Newtonsoft.Json.JsonIgnore]
+        private ILoginCustomUI m_customUI;
+
+        public SMSLoginSDKInfo() : base(LoginSDKEnum.SMSLoginSDKInfo)
+        {
+            AvailablePlatform = 3;
+
+            AvailableType = 1;
+        }
+
+        public override string PTYPE
+        {
+            get
+            {
+                return "sms";
+            }
+        }
+
+        internal override void Init(Hashtable data, Action<LoginSDKInfo, ResultEnum, Hashtable> cb)
+        {
+            cb(this, ResultEnum.Ok, null);
+        }
+
+        public override void SetOption(Hashtable data)
+        {
+            if (data != null && data.ContainsKey("CUSTOM_UI"))
+            {
+                m_customUI = data["CUSTOM_UI"] as ILoginCustomUI;
+            }
+        }
+
+        public override void Login(Hashtable data, Action<LoginSDKInfo, ResultEnum, Hashtable> cb)
+        {
+            if (m_customUI == null)
+            {
+                cb(this, ResultEnum.Failed, null);
+                return;
+            }
+            m_customUI.RequestToken -= onRequestToken;
+            m_customUI.RequestToken += onRequestToken;
+            m_customUI.Open();
+        }
+
+        private void onRequestToken(string countrycode, string phone, Action<int> callback)
+        {
+            ClientProtocol.Instance.API_RequestSMSToken(countrycode, phone, callback);
+        }
+    }
+}
