@@ -76,6 +76,17 @@ namespace UnityEngine
         internal bool started;
         internal bool onEnableCalled;
         internal bool startQueued;
+        private bool filled;
+
+        // The scene data is filled once: before Awake, or at once when a blank object's GetComponent adds the component.
+        internal void Fill()
+        {
+            if (!filled)
+            {
+                filled = true;
+                Placeholders.Fill(this);
+            }
+        }
 
         // Awake (once, after placeholders are filled), then OnEnable when enabled; Start waits for the next frame.
         internal void Activate()
@@ -87,7 +98,7 @@ namespace UnityEngine
             if (!awoken)
             {
                 awoken = true;
-                Placeholders.Fill(this);
+                Fill();
                 Messages.Send(this, "Awake");
                 if (isDestroyed || !owner.activeInHierarchy)
                 {

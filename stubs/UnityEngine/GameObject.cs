@@ -167,7 +167,10 @@ namespace UnityEngine
             }
             if (isBlank && !isDestroyed && WantsAutoAdd(type))
             {
-                return AddComponent(type);
+                // the prefab held it with its data, even on an object that sleeps
+                Component added = AddComponent(type);
+                (added as MonoBehaviour)?.Fill();
+                return added;
             }
             return null;
         }

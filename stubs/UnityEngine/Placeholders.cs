@@ -45,7 +45,7 @@ namespace UnityEngine
 
         internal static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
 
-        // Called once, before Awake.
+        // Called once, through MonoBehaviour.Fill.
         internal static void Fill(MonoBehaviour mb)
         {
             Type type = mb.GetType();

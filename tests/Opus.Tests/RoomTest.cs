@@ -177,6 +177,7 @@ public class RoomTest : Stage
     public void TheRoomsVoltageStatePicksTheAlertAndWeakStories()
     {
         IntoTheRoom(info => info.roomVoltageState = VoltageState.ALERT);
+        Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
         Play("tap Prop_Terminal", "wait 2");
         Assert.Contains("storyText: Warning: the reactor is overheating!", PlayerLoop.Show());
         TapThrough(1);
