@@ -320,6 +320,8 @@ public class MainController : TSRootBehaviour<MainController>
         uiRoot.notificationCtrl.cacheGameObj.SetActive(false);
         foreach (UIOptionController option in uiRoot.GetComponentsInChildren<UIOptionController>())
         {
+            // its changes are kept, as its close keeps them
+            Singleton<SaveInfoManager>.Instance.SaveOptionInfo();
             Destroy(option.gameObject);
         }
 

@@ -96,6 +96,20 @@ public class ScreensTest : Stage
     }
 
     [Fact]
+    public void OptionsChangedThenBackToTitleAreThereOnTheNextLaunch()
+    {
+        SavedGameWithFinds();
+        IntoTheRoom();
+        Play("tap optionsBtn", "wait 1", "tap Language_CHS", "tap musicBtn", "tap backToTitleBtn", "wait 1", "tap confirmBtnYes", "wait 3");
+
+        PlayerLoop.Reset();
+        Boot.BuildScene();
+        Play(BootTime);
+        Assert.Contains("continueText: 继续游戏", PlayerLoop.Show());
+        Assert.Equal(-80f, Mixer("BGMMasterVolume"));
+    }
+
+    [Fact]
     public void TheModeCyclesThroughThePlatformsModesAndIsOnlyAppliedOnClose()
     {
         SavedGameWithFinds();
