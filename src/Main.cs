@@ -94,7 +94,7 @@ public static class Boot
 
     #region The room
     // The room's content that the scene held (its art is missing): one layer with the first two rooms' tiles, a few props
-    // named by their story ids (the IAP props naming their catalogue rows), Emeth and Lisa with
+    // named by their story ids (the IAP props naming their catalogue rows) and the About-us prop, Emeth and Lisa with
     // the anchors their cosmetics are worn on (and those cosmetics' prefabs), the dog, the black light over the closed room, and the intro cutscene.
     // The room wakes up when a game starts (GameController.StartGame); what is not built here gets its blank placeholder then.
     static void BuildRoom(GameController game)
@@ -120,6 +120,7 @@ public static class Boot
         room.weiboObj = BuildIAPProp(centralRoom, "Prop_Weibo", "IAP_Social_Weibo");
         room.instagramObj = BuildIAPProp(centralRoom, "Prop_Instagram", "IAP_Social_Instagram");
         room.youtubeObj = BuildIAPProp(centralRoom, "Prop_Youtube", "IAP_Social_Youtube");
+        BuildRoomPart<RoomPropAboutUs>(centralRoom, "Prop_AboutUs");
 
         Transform planetsRoom = BuildRoomTile(room, layer, "Tile02_PlanetsRoom");
         var blackLight = BuildRoomPart<RoomBlackLightBase>(planetsRoom, "BlackLight");

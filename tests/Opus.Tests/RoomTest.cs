@@ -144,6 +144,19 @@ public class RoomTest : Stage
     }
 
     [Fact]
+    public void TheAboutUsPropOpensAboutUsAndItsCloseGivesTheRoomBack()
+    {
+        IntoTheRoom();
+        Play("tap Prop_AboutUs", "wait 1");
+        Assert.Contains("creditBtnText: Credits", PlayerLoop.Show());
+        Assert.False(Room().CanMoveCamera);
+
+        Play("tap closeBtn", "wait 1");
+        Assert.DoesNotContain("creditBtnText", PlayerLoop.Show());
+        Assert.True(Room().CanMoveCamera);
+    }
+
+    [Fact]
     public void EscapeInTheRoomAsksToGoBackToTheTitle()
     {
         IntoTheRoom();
