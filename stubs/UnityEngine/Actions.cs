@@ -1,4 +1,4 @@
-// Stand-in for the player's touch screen and keyboard: the typed actions (tap, submit, key, type, wait, show, quit).
+// Stand-in for the player's touch screen and keyboard: the typed actions (tap, submit, key, type, wait, show, pause, resume, quit).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,22 +12,26 @@ namespace UnityEngine
 {
     public static partial class PlayerLoop
     {
-        private const string Usage = "usage: tap NAME | submit NAME | key KEYCODE | type NAME TEXT | wait SECONDS | show | quit";
+        private const string Usage = "usage: tap NAME | submit NAME | key KEYCODE | type NAME TEXT | wait SECONDS | show | pause | resume | quit";
 
-        // Reads typed actions until `quit`, the end of input or Application.Quit().
+        // Reads typed actions until `quit`, the end of input (the player left the app: it pauses) or Application.Quit().
         public static void Run(TextReader input)
         {
             if (frameCount == 0)
             {
                 Frame();
             }
-            string line;
+            string line = null;
             while (!Application.quitting && (line = input.ReadLine()) != null)
             {
                 if (!Execute(line))
                 {
                     break;
                 }
+            }
+            if (line == null && !Application.quitting)
+            {
+                Pause(true);
             }
             SendApplicationQuit();
         }
@@ -78,6 +82,10 @@ namespace UnityEngine
                     break;
                 case "show":
                     Console.Out.Write(Show());
+                    break;
+                case "pause":
+                case "resume":
+                    Pause(verb == "pause");
                     break;
                 case "quit":
                     return false;

@@ -34,6 +34,17 @@ public class ScreensTest : Stage
         });
     }
 
+    // The Earth mission is open and the view starts on its star.
+    static void SavedGameBeforeEarth()
+    {
+        SavedGameWithFinds(player =>
+        {
+            player.collectionInfos[(int)EnumMissionLevel.M5]["M5_1"] = new List<CollectionInfo>();
+            player.missions[(int)EnumMissionLevel.M5].Add(new MissionInfo { starId = EarthStar, missionId = ConstValue.EARTH_MISSIONID });
+            player.lastStarId = EarthStar;
+        });
+    }
+
     // Boots the saved game and continues into the room.
     void IntoTheRoom()
     {
@@ -281,15 +292,31 @@ public class ScreensTest : Stage
         hint.isProcess = true;
         hint.startTicks = DateTime.Now.Ticks;
 
-        PlayerLoop.Pause(true);
+        Play("pause");
         var data = TSRootBehaviour<GameDataController>.Instance;
         var alarms = AndroidJavaObject.Scheduled.Select(a => a.Seconds + " " + a.SubTitle).ToList();
         Assert.Contains((int)data.notificationTimeState1 + " The ship is waiting for you.", alarms);
         Assert.Contains((int)data.notificationTimeState2 + " The stars are still out there.", alarms);
         Assert.Contains((int)data.foundStarIntervalSec + " The robot is waiting for your next order.", alarms);
 
-        PlayerLoop.Pause(false);
+        Assert.Contains("AndroidJava: alarm set in " + (int)data.foundStarIntervalSec + " s: OPUS / The robot is waiting for your next order.", output.ToString());
+
+        Play("resume");
         Assert.Empty(AndroidJavaObject.Scheduled);
+    }
+
+    [Fact]
+    public void TheResultsTotalTimeCountsTheEarlierRunsThePlayerLeft()
+    {
+        SavedGameBeforeEarth();
+        IntoTheRoom();
+        // two minutes more, then the player leaves the app: the end of input
+        PlayerLoop.Run(new System.IO.StringReader("wait 120"));
+
+        PlayerLoop.Reset();
+        IntoTheRoom();
+        Play("tap goToSpaceBtn", "wait 5", "tap scanBtn", "wait 4", "tap reportCloseBtn", "wait 6");
+        Assert.Contains("totalTime: 3 minutes", PlayerLoop.Show());
     }
 
     [Fact]
@@ -313,13 +340,7 @@ public class ScreensTest : Stage
     [Fact]
     public void ScanningEarthEndsTheStoryWithResultsThenFollowUsThenTheMenuOffersTalk()
     {
-        // the Earth mission is open and the view starts on its star
-        SavedGameWithFinds(player =>
-        {
-            player.collectionInfos[(int)EnumMissionLevel.M5]["M5_1"] = new List<CollectionInfo>();
-            player.missions[(int)EnumMissionLevel.M5].Add(new MissionInfo { starId = EarthStar, missionId = ConstValue.EARTH_MISSIONID });
-            player.lastStarId = EarthStar;
-        });
+        SavedGameBeforeEarth();
         IntoTheRoom();
         Play("tap goToSpaceBtn", "wait 5", "tap scanBtn", "wait 4");
         Assert.Contains("planetNameInput: Earth", PlayerLoop.Show());
