@@ -60,21 +60,24 @@ namespace UnityEngine
         public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
         public static bool isPlaying => true;
 
+        // This machine's language by Unity's name, the language's English name ("French", "Norwegian" for Bokmål; Chinese by
+        // its script); English when the culture is invariant, Unknown when Unity has no such name.
         public static SystemLanguage systemLanguage
         {
             get
             {
-                string culture = CultureInfo.CurrentUICulture.Name;
+                CultureInfo ui = CultureInfo.CurrentUICulture;
+                string culture = ui.Name;
                 if (culture.StartsWith("zh"))
                 {
                     return culture == "zh-TW" || culture == "zh-HK" || culture == "zh-MO" || culture.StartsWith("zh-Hant")
                         ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
                 }
-                if (culture.StartsWith("ja"))
+                if (culture.Length == 0)
                 {
-                    return SystemLanguage.Japanese;
+                    return SystemLanguage.English;
                 }
-                return culture.StartsWith("ko") ? SystemLanguage.Korean : SystemLanguage.English;
+                return Enum.TryParse(ui.EnglishName.Split(' ')[0], out SystemLanguage language) ? language : SystemLanguage.Unknown;
             }
         }
 

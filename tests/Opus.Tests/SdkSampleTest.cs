@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using PELTARO;
@@ -54,6 +55,23 @@ public class SdkSampleTest : Stage
         PlayerLoop.Wait(1f);
         Assert.NotNull(config);
         Assert.Contains(PeltaroServer.Received, c => c.Path.Contains("generalconfig"));
+    }
+
+    [Fact]
+    public void LocaleInfoShowsTheSystemLanguageByUnitysName()
+    {
+        var culture = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
+        try
+        {
+            Boot.BuildScene("LocaleInfoTest");
+            Play("wait 1");
+            Assert.Contains("sysLanguage:French", PlayerLoop.Show());
+        }
+        finally
+        {
+            CultureInfo.CurrentUICulture = culture;
+        }
     }
 
     [Fact]
