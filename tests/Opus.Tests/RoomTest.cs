@@ -148,6 +148,19 @@ public class RoomTest : Stage
     }
 
     [Fact]
+    public void TheAboutUsPropOpensAboutUsAndItsCloseGivesTheRoomBack()
+    {
+        IntoTheRoom();
+        Play("tap Prop_AboutUs", "wait 1");
+        Assert.Contains("creditBtnText: Credits", PlayerLoop.Show());
+        Assert.False(Room().CanMoveCamera);
+
+        Play("tap closeBtn", "wait 1");
+        Assert.DoesNotContain("creditBtnText", PlayerLoop.Show());
+        Assert.True(Room().CanMoveCamera);
+    }
+
+    [Fact]
     public void EscapeInTheRoomAsksToGoBackToTheTitle()
     {
         IntoTheRoom();
@@ -181,6 +194,7 @@ public class RoomTest : Stage
     public void TheRoomsVoltageStatePicksTheAlertAndWeakStories()
     {
         IntoTheRoom(info => info.roomVoltageState = VoltageState.ALERT);
+        Assert.True(TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl.gameObject.activeInHierarchy);
         Play("tap Prop_Terminal", "wait 2");
         Assert.Contains("storyText: Warning: the reactor is overheating!", PlayerLoop.Show());
         TapThrough(1);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -56,6 +57,23 @@ public class SdkSampleTest : Stage
         PlayerLoop.Wait(1f);
         Assert.NotNull(config);
         Assert.Contains(PeltaroServer.Received, c => c.Path.Contains("generalconfig"));
+    }
+
+    [Fact]
+    public void LocaleInfoShowsTheSystemLanguageByUnitysName()
+    {
+        var culture = CultureInfo.CurrentUICulture;
+        CultureInfo.CurrentUICulture = new CultureInfo("fr-FR");
+        try
+        {
+            Boot.BuildScene("LocaleInfoTest");
+            Play("wait 1");
+            Assert.Contains("sysLanguage:French", PlayerLoop.Show());
+        }
+        finally
+        {
+            CultureInfo.CurrentUICulture = culture;
+        }
     }
 
     [Fact]
