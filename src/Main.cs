@@ -228,11 +228,15 @@ public static class Boot
         }
     }
 
+    // Unity calls these itself: no button is wired to them.
+    static readonly string[] UnityMessages = { "Awake", "OnEnable", "Start", "FixedUpdate", "Update", "LateUpdate", "OnGUI",
+        "OnDisable", "OnDestroy", "OnApplicationPause", "OnApplicationFocus", "OnApplicationQuit" };
+
     // A sample scene's canvas held a button for each of the sample's public actions: one named after each method.
     static void WireSampleButtons(Component sample)
     {
         var actions = sample.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
-            .Where(m => m.ReturnType == typeof(void) && m.GetParameters().Length == 0 && !m.IsSpecialName);
+            .Where(m => m.ReturnType == typeof(void) && m.GetParameters().Length == 0 && !m.IsSpecialName && !UnityMessages.Contains(m.Name));
         foreach (var action in actions)
         {
             var button = new GameObject(action.Name).AddComponent<Button>();

@@ -82,10 +82,8 @@ public class MainController : TSRootBehaviour<MainController>
         _InitServices();
 
         UIRootController uiRoot = TSRootBehaviour<UIRootController>.Instance;
-        _SetLocalText(uiRoot.HealthWarningController.gameObject, "UIHealthWarning_Text");
         uiRoot.HealthWarningController.Show(() =>
         {
-            _SetLocalText(uiRoot.headphonesCtrl.gameObject, "UIHeadphones_Text");
             uiRoot.headphonesCtrl.Show(() =>
             {
                 if (isFirstLaunch)
@@ -186,10 +184,6 @@ public class MainController : TSRootBehaviour<MainController>
         _isResetGame = false;
 
         MainMenuController mainMenu = TSRootBehaviour<UIRootController>.Instance.mainMenuController;
-        _SetLocalText(mainMenu.playText, "UIMainMenu_Play");
-        _SetLocalText(mainMenu.continueText, "UIMainMenu_Continue");
-        _SetLocalText(mainMenu.restartBtn, "UIMainMenu_Restart");
-        _SetLocalText(mainMenu.talkBtn, "UIMainMenu_Talk");
 
         TSRootBehaviour<AudioController>.Instance.PlayMainMenuBGM();
         Singleton<AnalyticManager>.Instance.ShowMainMenu();
@@ -269,12 +263,6 @@ public class MainController : TSRootBehaviour<MainController>
                 callback();
             }
         });
-
-        // each mode's button is named after its mode
-        foreach (UIModeBtnBase btn in modeController.btnGroup.GetComponentsInChildren<UIModeBtnBase>())
-        {
-            btn.name = "Mode_" + (EnumDifficultyMode)btn.mode;
-        }
     }
 
     private void _EnterRoom()
@@ -388,17 +376,5 @@ public class MainController : TSRootBehaviour<MainController>
         }
         double value;
         return double.TryParse(digits.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
-    }
-
-    /// <summary>
-    /// Puts a localized text in the label of a screen's object.
-    /// </summary>
-    private static void _SetLocalText(GameObject obj, string locKey)
-    {
-        Text text = obj.GetComponentInChildren<Text>(true);
-        if (null != text)
-        {
-            text.SetLocalText(locKey);
-        }
     }
 }

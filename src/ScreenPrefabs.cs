@@ -1,10 +1,12 @@
 // The screen prefabs that the Main scene's UIRootController referenced, with the values their prefabs held that the
 // stand-in's blank placeholders cannot give: the database's tab order, its tabs' icons and its zones' two columns, the
-// social view's tab icons, the space terminal's text, the about-us carousel of our games, the full-screen notification's labels on their buttons,
-// the space HUD's one filter object,
+// social view's tab icons, the space terminal's text, the about-us carousel of our games, the space HUD's one filter object,
 // the mission list's tabs and order of new missions, and its items' animator controller (the trigger that plays an item's completion).
+// The splashes' texts, the main menu's labels and the mode screen's button names come with them.
 // Everything else on them stays a blank placeholder.
 using System;
+using System.Reflection;
+using SolvoVik.Utilities;
 using SolvoVik.Utilities.ObjectPools;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,13 +26,69 @@ public static class ScreenPrefabs
         uiRoot.databasePrefab = DatabasePrefab(holder);
         uiRoot.missionDialogPrefab = MissionDialogPrefab(holder);
         uiRoot.aboutUsPrefab = AboutUsPrefab(holder);
-        uiRoot.notificationFullPrefab = NotificationFullPrefab(holder);
         uiRoot.spaceHUDPrefab = SpaceHUDPrefab(holder);
         uiRoot.spaceTermianlPrefab = Child(holder, "UISpaceTerminal");
         Child(uiRoot.spaceTermianlPrefab.transform, "Text").AddComponent<Text>();
 
+        MenuPrefabs(uiRoot, holder);
+
         UISocialView socialView = SRResources.Prefabs.UISocial.Load().AddComponent<UISocialView>();
         socialView.tabPrefab = TabPrefab<EnumUISocialTab>(holder, "UISocialTab", (tab, icons) => tab.AddComponent<UISocialTabBase>().icons = icons);
+    }
+
+    /// <summary>
+    /// A prefab's label: the text of its key, in the language of the moment it is shown.
+    /// </summary>
+    public class LocalizedLabel : MonoBehaviour
+    {
+        public string locKey;
+
+        void OnEnable()
+        {
+            GetComponent<Text>().SetLocalText(locKey);
+        }
+    }
+
+    /// <summary>
+    /// The mode screen's button, named after the mode it is given.
+    /// </summary>
+    public class ModeButtonName : MonoBehaviour
+    {
+        void Start()
+        {
+            name = "Mode_" + (EnumDifficultyMode)GetComponent<UIModeBtnBase>().mode;
+        }
+    }
+
+    // The splashes' texts, the main menu's labels and the mode screen's buttons.
+    private static void MenuPrefabs(UIRootController uiRoot, Transform holder)
+    {
+        GameObject healthWarning = Child(holder, "UIHealthWarning");
+        healthWarning.AddComponent<UIHealthWarningController>();
+        Label(healthWarning.transform, "text", "UIHealthWarning_Text");
+        typeof(UIRootController).GetField("_uiHealthWarningControllerPrefab", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(uiRoot, healthWarning);
+        Label(SRResources.Prefabs.UIHeadphones.Load().transform, "text", "UIHeadphones_Text");
+
+        MainMenuController menu = SRResources.Prefabs.UIMainMenu.Load().AddComponent<MainMenuController>();
+        menu.playText = Label(menu.transform, "playText", "UIMainMenu_Play");
+        menu.continueText = Label(menu.transform, "continueText", "UIMainMenu_Continue");
+        menu.restartBtn = Label(menu.transform, "restartBtn", "UIMainMenu_Restart");
+        menu.restartBtn.AddComponent<Button>();
+        menu.talkBtn = Label(menu.transform, "talkBtn", "UIMainMenu_Talk");
+        menu.talkBtn.AddComponent<Button>();
+
+        UIModeController mode = SRResources.Prefabs.UIMode.Load().AddComponent<UIModeController>();
+        mode.btnPrefab = Child(mode.transform, "btnPrefab");
+        mode.btnPrefab.AddComponent<UIModeBtnBase>();
+        mode.btnPrefab.AddComponent<ModeButtonName>();
+    }
+
+    private static GameObject Label(Transform parent, string name, string locKey)
+    {
+        GameObject label = Child(parent, name);
+        label.AddComponent<Text>();
+        label.AddComponent<LocalizedLabel>().locKey = locKey;
+        return label;
     }
 
     private static GameObject DatabasePrefab(Transform holder)
@@ -110,21 +168,6 @@ public static class ScreenPrefabs
             controller.ourgameLinks[i] = ConstValue.WEB_LINK + "games/" + ourGames[i].ToLowerInvariant();
         }
         return aboutUs;
-    }
-
-    // Each button's label sits on its button: the screen hides a button by its label's parent.
-    private static GameObject NotificationFullPrefab(Transform holder)
-    {
-        GameObject notification = Child(holder, "UINotificationFull");
-        notification.AddComponent<Animator>();
-        UINotificationFullController controller = notification.AddComponent<UINotificationFullController>();
-        controller.btnOk = Child(notification.transform, "btnOk");
-        controller.btnOk.AddComponent<Button>();
-        controller.okText = Child(controller.btnOk.transform, "okText").AddComponent<Text>();
-        controller.btnNo = Child(notification.transform, "btnNo");
-        controller.btnNo.AddComponent<Button>();
-        controller.noText = Child(controller.btnNo.transform, "noText").AddComponent<Text>();
-        return notification;
     }
 
     private static GameObject Child(Transform parent, string name)

@@ -27,7 +27,6 @@ namespace CinemaDirector
         private float runningTime;
         private CutsceneState state = CutsceneState.Inactive;
 
-        public event CutsceneHandler CutsceneStarted;
         public event CutsceneHandler CutsceneFinished;
 
         public float Duration
@@ -47,10 +46,6 @@ namespace CinemaDirector
             {
                 runningTime = 0f;
                 state = CutsceneState.Playing;
-                if (CutsceneStarted != null)
-                {
-                    CutsceneStarted(this, new CutsceneEventArgs());
-                }
             }
             else if (state == CutsceneState.Paused)
             {

@@ -23,7 +23,6 @@ namespace PeltaroServices
     //  redeem/...   redeem service (Redeem_URL): refuses (403)
     public static class PeltaroServer
     {
-        public const int Port = 18931;
         public const string BaseUrl = "http://127.0.0.1:18931/";
 
         public sealed class Call
@@ -79,18 +78,6 @@ namespace PeltaroServices
                 listener = l;
                 new Thread(() => Serve(l)) { IsBackground = true, Name = "PeltaroServer" }.Start();
                 return BaseUrl;
-            }
-        }
-
-        public static void Stop()
-        {
-            lock (sync)
-            {
-                if (listener != null)
-                {
-                    listener.Close();
-                    listener = null;
-                }
             }
         }
 

@@ -4,6 +4,5 @@ namespace Prime31
     public class GooglePurchase
     {
         public string productId;
-        public string orderId;
     }
 }

@@ -13,7 +13,7 @@ namespace UnityEngine
     // What the device answers:
     //  com.unity3d.player.UnityPlayer.currentActivity  the activity: runOnUiThread runs the runnable, getBaseContext gives a context,
     //                                                  StartAlipay answers unpaid (BuyItemFailed is sent to AlipaySDKMgr)
-    //  com.peltaro.android.PELTARONotifyAlarm          setAlarm/cancelAlarm are recorded in Scheduled/Cancelled and printed
+    //  com.peltaro.android.PELTARONotifyAlarm          setAlarm/cancelAlarm are recorded in Scheduled and printed
     //  com.peltaro.supplementary.PELTAROLocale         GetLocale: this machine's culture as JSON
     //  com.peltaro.supplementary.GoogleLicensingHelper CheckNow refuses: LicensingHandler("gotostore") is sent to GoogleLicensingHelper
     //  com.peltaro.supplementary.ImagePicker           BrowseImage: the picked file is the one OPUS_PICKED_IMAGE names
@@ -34,9 +34,8 @@ namespace UnityEngine
 
         private static AndroidJavaObject currentActivity;
 
-        // Stand-in hooks: alarms set and not cancelled, and how many times all alarms were cancelled.
+        // Stand-in hook: alarms set and not cancelled.
         public static readonly List<Alarm> Scheduled = new List<Alarm>();
-        public static int Cancelled { get; private set; }
 
         public sealed class Alarm
         {
@@ -61,7 +60,6 @@ namespace UnityEngine
         public static void ResetDevice()
         {
             Scheduled.Clear();
-            Cancelled = 0;
         }
 
         public IntPtr GetRawClass()
@@ -127,7 +125,6 @@ namespace UnityEngine
                 case NotifyAlarm + ".cancelAlarm":
                     Debug.Log("AndroidJava: alarms cancelled (" + Scheduled.Count + ")");
                     Scheduled.Clear();
-                    Cancelled++;
                     return null;
                 case Locale + ".GetLocale":
                     return LocaleJson();

@@ -377,7 +377,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
 
         public Material material
         {
@@ -542,6 +541,5 @@ namespace UnityEngine.Rendering
     public sealed class SortingGroup : Behaviour
     {
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
     }
 }

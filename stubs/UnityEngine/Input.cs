@@ -8,7 +8,7 @@ namespace UnityEngine
         private static readonly HashSet<KeyCode> pending = new HashSet<KeyCode>();
         private static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
 
-        // A typed key is pressed and released within the next frame: GetKey, GetKeyDown and GetKeyUp are true in it.
+        // A typed key is pressed and released within the next frame: GetKeyDown and GetKeyUp are true in it.
         internal static void Press(KeyCode key) => pending.Add(key);
 
         internal static void BeginFrame()
@@ -26,7 +26,6 @@ namespace UnityEngine
             pressed.Clear();
         }
 
-        public static bool GetKey(KeyCode key) => pressed.Contains(key);
         public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
         public static bool GetKeyUp(KeyCode key) => pressed.Contains(key);
 

@@ -28,7 +28,6 @@ namespace UnityEngine
             }
         }
 
-        public int GetInstanceID() => instanceId;
         public override string ToString() => name + " (" + GetType().FullName + ")";
         internal static bool IsAlive(Object o) => !ReferenceEquals(o, null) && !o.isDestroyed;
         public static implicit operator bool(Object o) => IsAlive(o);

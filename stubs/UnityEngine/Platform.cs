@@ -34,13 +34,11 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static readonly List<string> openedURLs = new List<string>();
         internal static bool quitting;
 
         internal static void Reset()
         {
             quitting = false;
-            openedURLs.Clear();
             targetFrameRate = -1;
         }
 
@@ -89,7 +87,6 @@ namespace UnityEngine
 
         public static void OpenURL(string url)
         {
-            openedURLs.Add(url);
             Console.Out.WriteLine("OpenURL: " + url);
         }
 

@@ -123,7 +123,6 @@ namespace UnityEngine.SocialPlatforms
     {
         string userName { get; }
         string id { get; }
-        bool isFriend { get; }
         UserState state { get; }
         Texture2D image { get; }
     }
@@ -149,7 +148,6 @@ namespace UnityEngine.SocialPlatforms
         string title { get; }
         Texture2D image { get; }
         string achievedDescription { get; }
-        string unachievedDescription { get; }
     }
 
     public interface IScore
@@ -192,7 +190,6 @@ namespace UnityEngine.SocialPlatforms
     {
         public string userName { get; } = Environment.UserName;
         public string id { get { return "local"; } }
-        public bool isFriend { get { return false; } }
         public UserState state { get { return UserState.Online; } }
         public Texture2D image { get { return null; } }
         public bool authenticated { get; private set; }
@@ -220,7 +217,6 @@ namespace UnityEngine.SocialPlatforms
         public string title { get { return id; } }
         public Texture2D image { get { return null; } }
         public string achievedDescription { get { return id; } }
-        public string unachievedDescription { get { return id; } }
     }
 
     internal sealed class LocalScore : IScore

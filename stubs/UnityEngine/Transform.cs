@@ -203,12 +203,6 @@ namespace UnityEngine
             set { localEulerAngles = parentTransform == null ? value : value - parentTransform.eulerAngles; }
         }
 
-        public Quaternion localRotation
-        {
-            get { return Quaternion.Euler(localEulerAngles); }
-            set { localEulerAngles = value.eulerAngles; }
-        }
-
         public Quaternion rotation
         {
             get { return Quaternion.Euler(eulerAngles); }

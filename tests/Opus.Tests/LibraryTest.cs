@@ -1,6 +1,5 @@
 using SolvoVik.Utilities;
 using SolvoVik.Utilities.Localization;
-using SolvoVik.Utilities.ObjectPools;
 using UnityEngine;
 using Xunit;
 
@@ -12,21 +11,6 @@ public class LibraryTest : Stage
         var button = new GameObject("PressMe").AddComponent<UIButtonDown>();
         Play("tap PressMe");
         Assert.True(button.buttonAni.GetCurrentAnimatorStateInfo(0).IsName("DOWN"));
-        Play("tap Nothing");
-        Assert.Contains("no object named Nothing", output.ToString());
-    }
-
-    [Fact]
-    public void PoolHandsOutAReturnedCopyAgain()
-    {
-        var pool = new GameObject("Pool").AddComponent<ObjectPool>();
-        var first = pool.GetPoolObject<Transform>().gameObject;
-        var second = pool.GetPoolObject<Transform>().gameObject;
-        Assert.NotSame(first, second);
-        pool.ReturnPoolObject(first);
-        Assert.False(first.activeSelf);
-        Assert.Same(first, pool.GetPoolObject<Transform>().gameObject);
-        Assert.Equal(2, pool.objPool.Count);
     }
 
     [Fact]

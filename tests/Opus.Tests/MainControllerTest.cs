@@ -25,23 +25,6 @@ public class MainControllerTest : Stage
         return PeltaroServer.GuestAccountId(Singleton<SaveInfoManager>.Instance.DeviceId);
     }
 
-    // A game saved by an earlier run: the language and mode chosen, a purchase, a room visited.
-    static void SavedGame(bool isFoundEarth)
-    {
-        var save = Singleton<SaveInfoManager>.Instance;
-        save.InitialDeviceId();
-        save.InitPlayerInfo();
-        save.AddProduct(EnumProduct.FULL_GAME);
-        save.AddRoom("Tile02_PlanetsRoom");
-        save.playerInfo.currentRoom = "Tile02_PlanetsRoom";
-        save.playerInfo.isFoundEarth = isFoundEarth;
-        save.SaveGame();
-        save.optionInfo.language = EnumLanguage.EN;
-        save.optionInfo.difficultyMode = EnumDifficultyMode.EASY;
-        save.SaveOptionInfo();
-        PlayerLoop.Reset();
-    }
-
     [Fact]
     public void FirstLaunchShowsTheSplashesTheLanguageChoiceAndTheLoaderThenTheMenu()
     {
@@ -127,7 +110,12 @@ public class MainControllerTest : Stage
     [Fact]
     public void RestartAsksToConfirmThenWipesTheProgressButKeepsThePurchases()
     {
-        SavedGame(false);
+        SavedGame(save =>
+        {
+            save.AddProduct(EnumProduct.FULL_GAME);
+            save.AddRoom("Tile02_PlanetsRoom");
+            save.playerInfo.currentRoom = "Tile02_PlanetsRoom";
+        });
         Boot.BuildScene();
         Play(BootTime, "tap restartBtn", "wait 1");
         Assert.Contains("confirmMsgText: Start over from the beginning?", PlayerLoop.Show());
@@ -153,7 +141,7 @@ public class MainControllerTest : Stage
     [Fact]
     public void EscapeOnTheMenuAsksToQuitAndConfirmingEndsTheProgram()
     {
-        SavedGame(false);
+        SavedGame(null);
         Boot.BuildScene();
         Play(BootTime, "key Escape", "wait 1");
         Assert.Contains("confirmMsgText: Quit the game?", PlayerLoop.Show());
@@ -164,7 +152,7 @@ public class MainControllerTest : Stage
     [Fact]
     public void TalkIsOfferedOnceEarthIsFound()
     {
-        SavedGame(true);
+        SavedGame(save => save.playerInfo.isFoundEarth = true);
         Boot.BuildScene();
         Play(BootTime);
         Assert.Contains("talkBtn: Talk", PlayerLoop.Show());

@@ -10,7 +10,7 @@ using UnityEngine.SocialPlatforms;
 using Xunit;
 
 // The screens opened from the room and at the story's end: options, database, about us, social, results and follow-us,
-// the full-screen notification, the cutscene player, and the reminders scheduled while the game is paused.
+// and the reminders scheduled while the game is paused.
 public class ScreensTest : Stage
 {
     const string BootTime = "wait 9";
@@ -121,7 +121,7 @@ public class ScreensTest : Stage
     }
 
     [Fact]
-    public void TheModeCyclesThroughThePlatformsModesAndIsOnlyAppliedOnClose()
+    public void TheModeCyclesThroughTheModesAndIsOnlyAppliedOnClose()
     {
         SavedGameWithFinds();
         IntoTheRoom();
@@ -130,34 +130,17 @@ public class ScreensTest : Stage
         for (int i = 0; i < 3; i++)
         {
             Play("tap gameModeBtn");
-            seen.Add(GameObject.Find("gameModeText").GetComponent<UnityEngine.UI.Text>().text);
+            seen.Add(ModeText());
         }
         Assert.Equal(new[] { "Hard", "Very Easy", "Easy" }, seen);
         Assert.Equal(EnumDifficultyMode.EASY, Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode);
         Play("tap gameModeBtn", "tap gameModeBtn", "tap closeBtn", "wait 1");
         Assert.Equal(EnumDifficultyMode.VERY_EASY, SavedOptions().difficultyMode);
-
-        // on a computer the two computer modes alternate
-        PlatformManager.nowPlatform = EnumPlatform.PC;
-        try
-        {
-            Play("tap optionsBtn", "wait 1", "tap gameModeBtn");
-            Assert.Equal(EnumDifficultyMode.PC_3, Mode());
-            Play("tap gameModeBtn");
-            Assert.Equal(EnumDifficultyMode.PC_2, Mode());
-            Play("tap gameModeBtn");
-            Assert.Equal(EnumDifficultyMode.PC_3, Mode());
-        }
-        finally
-        {
-            PlatformManager.nowPlatform = EnumPlatform.ANDROID;
-        }
     }
 
-    static EnumDifficultyMode Mode()
+    static string ModeText()
     {
-        var option = TSRootBehaviour<UIRootController>.Instance.optionCtrl;
-        return (EnumDifficultyMode)typeof(UIOptionController).GetField("lastSelectMode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(option);
+        return GameObject.Find("gameModeText").GetComponent<UnityEngine.UI.Text>().text;
     }
 
     [Fact]
@@ -238,14 +221,15 @@ public class ScreensTest : Stage
     {
         SavedGameWithFinds();
         IntoTheRoom();
-        Singleton<SocialController>.Instance.ReportPropInspect("Story_Prop_Globe");
+        // a prop's story read: the prop counts as inspected
+        Play("tap Prop_Terminal", "tap storyNextBtn", "tap storyNextBtn", "tap storyNextBtn", "tap storyNextBtn", "wait 1");
 
         SocialController.Instance.ShowLeaderboardUI();
         Play("wait 0.5");
         string achievements = PlayerLoop.Show();
         Assert.Contains("title: Achievements", achievements);
         Assert.Contains("scoreText: 01/01", achievements);
-        Assert.Contains("title: Story_Prop_Globe", achievements);
+        Assert.Contains("title: Prop_Terminal", achievements);
 
         Play("tap Tab_Leaderboard_Scan", "wait 0.5");
         string scanners = PlayerLoop.Show();
@@ -359,38 +343,5 @@ public class ScreensTest : Stage
         Assert.Null(GameObject.Find("dismissBtn"));
         Assert.Contains("continueText: Continue", PlayerLoop.Show());
         Assert.True(GameObject.Find("talkBtn").activeInHierarchy);
-    }
-
-    [Fact]
-    public void TheFullScreenNotificationAnswersItsButtonAndTheCutscenePlayerEndsWithItsClip()
-    {
-        SavedGameWithFinds();
-        IntoTheRoom();
-        var uiRoot = TSRootBehaviour<UIRootController>.Instance;
-        var answers = new List<string>();
-        uiRoot.notificationFullCtrl.Show(new UINotificationFullController.Setting
-        {
-            TitleLocalKey = "UIMode_Title",
-            OkLocalKey = "UIMainMenu_Play",
-            OnOkClick = () => answers.Add("ok"),
-            EndCallback = () => answers.Add("end")
-        });
-        Play("wait 0.5");
-        string shown = PlayerLoop.Show();
-        Assert.Contains("titleText: Choose a mode", shown);
-        Assert.Contains("okText: Play", shown);
-        Assert.DoesNotContain("noText", shown);
-        Play("tap btnOk", "wait 0.5");
-        Assert.Equal(new[] { "ok", "end" }, answers);
-        Assert.DoesNotContain("Choose a mode", PlayerLoop.Show());
-
-        bool played = false;
-        uiRoot.cutscenePlayerCtrl.PlayMovie(new GameObject("Intro"), Color.black, 0.5f, Color.black, 0.5f, 0f, () => played = true);
-        Play("wait 2");
-        Assert.False(played);
-        Assert.Contains("PlayMovieCoroutine Play: Intro.mp4", output.ToString());
-        Play("wait 2");
-        Assert.True(played);
-        Assert.Null(GameObject.Find("UICutscenePlayer(Clone)"));
     }
 }

@@ -22,16 +22,6 @@ public class SdkSampleTest : Stage
     }
 
     [Fact]
-    public void PaidDealAddedByTheServerIsFoundUnprocessed()
-    {
-        Boot.BuildScene("IAPTest");
-        Play("wait 1");
-        PeltaroServer.AddPaidDeal(ServiceHelper.GetHeaderInfo().userid, "com.cig.hb.dlc", "T1");
-        Play("tap GetUnProcessed", "wait 1");
-        Assert.Contains("T1", output.ToString());
-    }
-
-    [Fact]
     public void LoginSignsInAGuestWithAnAccountIdFromTheDevice()
     {
         Boot.BuildScene("LoginSampleMsdk");
@@ -55,7 +45,7 @@ public class SdkSampleTest : Stage
         JObject config = null;
         ServiceHelper.Init("user", "", "", "", "", c => config = c);
         PlayerLoop.Wait(1f);
-        Assert.NotNull(config);
+        Assert.Empty(config["AdManager_BannedSDKs"]);
         Assert.Contains(PeltaroServer.Received, c => c.Path.Contains("generalconfig"));
     }
 

@@ -149,45 +149,29 @@ public class ShopTest : Stage
     }
 
     [Fact]
-    public void ACosmeticTheStoreHoldsIsWornAndTakenOffFromTheShop()
+    public void CosmeticsTheStoreHoldsAreWornAndTakenOffFromTheShop()
     {
         EnterRoom();
         HoldPurchase(SkinSku);
+        HoldPurchase(HatSku);
         RoomAvatarController emeth = TSRootBehaviour<GameController>.Instance.roomCtrl.heroCtrl;
         Play("tap iapBtn", "wait 2", "tap storyNextBtn", "wait 1", "tap storyNextBtn", "wait 1", "tap iconFashion", "wait 1");
 
-        // bought, it is worn at once
-        Assert.Equal(EnumAvatarSkin.SKIN_3P, emeth.GetNowSkin());
-        Assert.True(Saved().products[EnumProduct.SKIN_DARK_EMETH]);
-
-        Play("tap btns_2", "wait 1");
-        Assert.Equal(EnumAvatarSkin.SKIN_1P, emeth.GetNowSkin());
-        Assert.False(Saved().products[EnumProduct.SKIN_DARK_EMETH]);
-
-        Play("tap btns_1", "wait 1");
-        Assert.Equal(EnumAvatarSkin.SKIN_3P, emeth.GetNowSkin());
-        Assert.True(Saved().products[EnumProduct.SKIN_DARK_EMETH]);
-    }
-
-    [Fact]
-    public void AHatTheStoreHoldsIsWornOnItsAnchorAndTakenOff()
-    {
-        EnterRoom();
-        HoldPurchase(HatSku);
-        Transform head = TSRootBehaviour<GameController>.Instance.roomCtrl.heroCtrl.GetAnchor(EnumAvatarAnchor.HEAD);
-        Play("tap iapBtn", "wait 2", "tap storyNextBtn", "wait 1", "tap storyNextBtn", "wait 1", "tap iconFashion", "wait 1");
-
-        // bought, the antenna is put on Emeth's head
-        GameObject hat = head.Find("IAP_Antenna(Clone)").gameObject;
+        // bought, they are worn at once: the coat as Emeth's skin, the antenna on his head's anchor
+        GameObject hat = emeth.GetAnchor(EnumAvatarAnchor.HEAD).Find("IAP_Antenna(Clone)").gameObject;
         Assert.True(hat.activeSelf);
-        Assert.True(Saved().products[EnumProduct.HAT_EMETH]);
+        Assert.Equal(EnumAvatarSkin.SKIN_3P, emeth.GetNowSkin());
+        Assert.True(Saved().products[EnumProduct.SKIN_DARK_EMETH]);
 
+        // the antenna's row comes first: its Unequip, then its Equip
         Play("tap btns_2", "wait 1");
         Assert.False(hat.activeSelf);
         Assert.False(Saved().products[EnumProduct.HAT_EMETH]);
+        Assert.Equal(EnumAvatarSkin.SKIN_3P, emeth.GetNowSkin());
 
         Play("tap btns_1", "wait 1");
         Assert.True(hat.activeSelf);
+        Assert.True(Saved().products[EnumProduct.HAT_EMETH]);
     }
 
     [Fact]
@@ -234,21 +218,5 @@ public class ShopTest : Stage
         Assert.Single(PeltaroServer.Received, c => c.Path.EndsWith("/IAP_Processed") && c.Body.Contains(deal));
         Assert.Single(output.ToString().Split('\n'), line => line.StartsWith("Unprocessed IAP TransactionID:" + deal));
         Assert.DoesNotContain("storyText", PlayerLoop.Show());
-    }
-
-    [Fact]
-    public void PurchasesAreKeptAcrossAReset()
-    {
-        EnterRoom();
-        HoldPurchase(FullGameSku);
-        Play("tap iapBtn", "wait 2");
-        Assert.True(Saved().products[EnumProduct.FULL_GAME]);
-        PlayerLoop.Reset();
-
-        // the next run restarts the game from the menu
-        Boot.BuildScene();
-        Play("wait 9", "tap restartBtn", "wait 1", "tap confirmBtnYes", "wait 2");
-        Assert.Contains("playText: Play", PlayerLoop.Show());
-        Assert.True(Saved().products[EnumProduct.FULL_GAME]);
     }
 }

@@ -26,20 +26,7 @@ public class SpaceTest : Stage
         return Singleton<SaveHelper>.Instance.LoadFile<PlayerInfo>(SaveInfoManager.playInfoKey);
     }
 
-    // A new game in the given mode (a first tap selects it, a second confirms), from the start into the room, then up
-    // the terminal into space.
-    void NewGameInSpace(string mode = "Mode_EASY")
-    {
-        Boot.BuildScene();
-        Play("wait 4.5", "tap Language_EN", "wait 9", "tap playBtn", "wait 1", "tap freeBtn", "wait 1", "tap " + mode);
-        if (PlayerLoop.Show().Contains(mode))
-        {
-            Play("tap " + mode);
-        }
-        GoToSpaceFromTheRoom();
-    }
-
-    // Waits for the room (the new game's intro takes its time), then takes the terminal up.
+    // Waits for the room, then takes the terminal up.
     void GoToSpaceFromTheRoom()
     {
         var roomHud = TSRootBehaviour<UIRootController>.Instance.roomHUDCtrl;
@@ -74,7 +61,7 @@ public class SpaceTest : Stage
     [Fact]
     public void KeysMoveTheViewAndTheDialRepositionReturnsItAndBackReturnsToTheRoom()
     {
-        NewGameInSpace();
+        SavedGameInSpace(null);
         string hud = PlayerLoop.Show();
         Assert.Contains("navDialCtrl/areaName: Orion Section", hud);
         Assert.Contains("navDialCtrl/axisX: 20", hud);
@@ -100,7 +87,7 @@ public class SpaceTest : Stage
     [Fact]
     public void ScanShowsTheDetectedStarsReportAndSavesTheNamedPlanet()
     {
-        NewGameInSpace();
+        SavedGameInSpace(null);
         Assert.Contains("starNamePool/prefab(Clone): Ariel Potato", PlayerLoop.Show());
 
         Play("tap scanBtn", "wait 1");
@@ -132,7 +119,7 @@ public class SpaceTest : Stage
     [Fact]
     public void ScanningWithNothingInRangeTellsThePlayerThereIsNoTarget()
     {
-        NewGameInSpace();
+        SavedGameInSpace(null);
         Play(Enumerable.Repeat("key UpArrow", 30).Concat(new[] { "wait 2" }).ToArray());
         Assert.DoesNotContain("starNamePool/prefab(Clone)", PlayerLoop.Show());
 
@@ -144,7 +131,7 @@ public class SpaceTest : Stage
     [Fact]
     public void TheDetectorFindsTheNearestStarWithinItsDistance()
     {
-        NewGameInSpace();
+        SavedGameInSpace(null);
         float detectorDis = Mathf.Sqrt(TSRootBehaviour<GameDataController>.Instance.sqrDetectorDis);
 
         MoveViewBy(0f, detectorDis - 0.5f);
@@ -162,7 +149,7 @@ public class SpaceTest : Stage
     [Fact]
     public void AMissionsYesSetsTheGuideWhoseStagesAdvanceOverTime()
     {
-        NewGameInSpace();
+        SavedGameInSpace(null);
         // the first opening brings in the new missions, one by one, and lists them; an item opens its content
         Play("tap missionInfoCollider", "wait 8");
         var missions = SavedPlayer().missions[0];
@@ -206,7 +193,8 @@ public class SpaceTest : Stage
     [Fact]
     public void HintStagesComeSoonerInVeryEasyLaterInHardAndWaitWhileInTheRoom()
     {
-        NewGameInSpace("Mode_VERY_EASY");
+        SavedGameInSpace(null);
+        Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode = EnumDifficultyMode.VERY_EASY;
         var data = TSRootBehaviour<GameDataController>.Instance;
         float veryEasyStage1 = StageTime(data.veryEasyHintV2Setting, EnumHintV2State.STATE_1);
         float hardStage1 = StageTime(data.hardHintV2Setting, EnumHintV2State.STATE_1);
