@@ -312,12 +312,12 @@ public class ScreensTest : Stage
         Singleton<HintV2Manager>.Instance.hintV2Info.startTicks = DateTime.Now.Ticks;
         Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode = EnumDifficultyMode.VERY_EASY;
 
-        PlayerLoop.Pause(true);
+        Play("pause");
         Assert.Equal(new[] { "The ship is waiting for you.", "The stars are still out there." }, AndroidJavaObject.Scheduled.Select(a => a.SubTitle));
-        PlayerLoop.Pause(false);
+        Play("resume");
 
         Singleton<SaveInfoManager>.Instance.playerInfo.isFoundEarth = true;
-        PlayerLoop.Pause(true);
+        Play("pause");
         Assert.Empty(AndroidJavaObject.Scheduled);
     }
 
