@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using SolvoVik.Utilities;
 using SolvoVik.Utilities.Save;
 using PELTARO;

@@ -32,15 +32,6 @@ public class RoomTest : Stage
         ContinueIntoTheRoom();
     }
 
-    // Taps through a story's lines: the first tap shows the whole line, the next one goes on.
-    void TapThrough(int lines)
-    {
-        for (int i = 0; i < lines; i++)
-        {
-            Play("tap storyNextBtn", "tap storyNextBtn");
-        }
-    }
-
     [Fact]
     public void ANewGameLandsInTheRoomAfterTheIntroAndAPropsStorySavesTheProgressItAdvances()
     {

@@ -222,7 +222,9 @@ public class ScreensTest : Stage
         SavedGameWithFinds();
         IntoTheRoom();
         // a prop's story read: the prop counts as inspected
-        Play("tap Prop_Terminal", "tap storyNextBtn", "tap storyNextBtn", "tap storyNextBtn", "tap storyNextBtn", "wait 1");
+        Play("tap Prop_Terminal");
+        TapThrough(2);
+        Play("wait 1");
 
         SocialController.Instance.ShowLeaderboardUI();
         Play("wait 0.5");

@@ -268,10 +268,7 @@ public class SpaceTest : Stage
         SavedGame(null);
         ContinueIntoTheRoom();
         Play("tap " + prop);
-        for (int i = 0; i < lines; i++)
-        {
-            Play("tap storyNextBtn", "tap storyNextBtn");
-        }
+        TapThrough(lines);
         GoToSpaceFromTheRoom();
     }
 

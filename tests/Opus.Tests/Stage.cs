@@ -31,6 +31,15 @@ public abstract class Stage : IDisposable
         }
     }
 
+    // Taps through a story's lines: the first tap shows the whole line, the next one goes on.
+    protected void TapThrough(int lines)
+    {
+        for (int i = 0; i < lines; i++)
+        {
+            Play("tap storyNextBtn", "tap storyNextBtn");
+        }
+    }
+
     // A game saved by an earlier run, past the intro, in English on Easy; the scene is built afresh after it.
     protected static void SavedGame(Action<SaveInfoManager> prepare)
     {
