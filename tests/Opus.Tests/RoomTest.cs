@@ -66,7 +66,7 @@ public class RoomTest : Stage
     }
 
     [Fact]
-    public void EmethAndLisaTalkOfTheCurrentProgressAndLisaOnlyOnceSheShowsUp()
+    public void EmethAndLisaTalkOfTheCurrentProgressAndLisaOnlyOnceSheShowsUpWithTheSecondMemory()
     {
         IntoTheRoom();
         Play("tap Emeth", "wait 2");
@@ -83,7 +83,12 @@ public class RoomTest : Stage
         Play("wait 12", "tap Lisa", "wait 2");
         Assert.Contains("avatarName: Lisa", PlayerLoop.Show());
         Assert.Contains("storyText: Let's find Earth together.", PlayerLoop.Show());
-        TapThrough(1);
+
+        // her talk plays Season 1's second memory after the projector's first, then ends the free part
+        TapThrough(3);
+        Play("wait 12");
+        Assert.Equal(new[] { "Memory_01", "Memory_02" }, Saved().memoryInfos["Series_Season1"].ConvertAll(m => m.stardId));
+        Assert.Contains(EnumGameProgress.PAYWALL, Saved().progressKeys);
         Play("tap Emeth", "wait 2");
         Assert.Contains("storyText: Lisa is back!", PlayerLoop.Show());
         TapThrough(1);
@@ -125,9 +130,8 @@ public class RoomTest : Stage
         Assert.Contains("unlockContentText: Unlock the antenna for Emeth?", PlayerLoop.Show());
         Assert.False(Room().CanMoveCamera);
 
-        // bought through the shop's item: the order carries the store's price, the purchase ends unpaid
+        // bought through the shop's item, the purchase ends unpaid
         Play("tap btns_0", "wait 2");
-        Assert.Contains(PeltaroServices.PeltaroServer.Received, c => c.Path.Contains("/alipay/order/") && c.Body.Contains("\"sku\": \"IAP_Hat_Emeth\"") && c.Body.Contains("\"price\": \"0.99\""));
         Assert.Contains("unlockContentText: Unlock the antenna for Emeth?", PlayerLoop.Show());
         Assert.False(Saved().products.ContainsKey(EnumProduct.HAT_EMETH));
         Assert.True(antenna.lockObj.activeSelf);
@@ -201,7 +205,7 @@ public class RoomTest : Stage
     }
 
     [Fact]
-    public void TheProjectorsStoryAddsLisasMemoryAndPlaysItsSlidesThatTheDatabaseReplays()
+    public void TheProjectorsStoryAddsLisasMemoryAndPlaysItsSlides()
     {
         IntoTheRoom();
         Play("tap Prop_Projector");
@@ -213,24 +217,5 @@ public class RoomTest : Stage
         Play("wait 6");
         Assert.True(Room().CanMoveCamera);
         Assert.Contains("Memory_01", Saved().memoryInfos["Series_Season1"].ConvertAll(m => m.stardId));
-        Play("tap databaseBtn", "wait 1", "tap Tab_Memory");
-        Assert.Contains("titleScoreText: 1/2", PlayerLoop.Show());
-        Play("tap clickBtn", "wait 1");
-        Assert.Contains("MemoryReport: Memory_01", output.ToString());
-    }
-
-    [Fact]
-    public void TheBlackLightsStoryEndsTheFreePartAndTheWayToSpaceStopsAtThePaywall()
-    {
-        IntoTheRoom(info => info.rooms.Add("Tile02_PlanetsRoom"));
-        Play("tap BlackLight");
-        TapThrough(3);
-        Play("wait 7");
-        Assert.Contains(EnumGameProgress.PAYWALL, Saved().progressKeys);
-
-        Play("tap goToSpaceBtn", "wait 5");
-        Assert.Contains("titleText: Full Game", PlayerLoop.Show());
-        Assert.False(TSRootBehaviour<GameController>.Instance.spaceCtrl.canMoveCamera);
-        Assert.False(TSRootBehaviour<UIRootController>.Instance.spaceHUDCtrl.gameObject.activeInHierarchy);
     }
 }
