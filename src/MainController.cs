@@ -297,17 +297,16 @@ public class MainController : TSRootBehaviour<MainController>
             yield return null;
         }
 
+        foreach (UIOptionController option in uiRoot.GetComponentsInChildren<UIOptionController>())
+        {
+            // its changes are kept: its own close applies and saves them, then ends it
+            option.gameObject.BroadcastMessage("OnCloseClick", option.closeBtn);
+        }
         uiRoot.MainMenuEnd();
         TSRootBehaviour<GameController>.Instance.EndGame();
         uiRoot.roomHUDCtrl.cacheGameObj.SetActive(false);
         uiRoot.spaceHUDCtrl.cacheGameObj.SetActive(false);
         uiRoot.notificationCtrl.cacheGameObj.SetActive(false);
-        foreach (UIOptionController option in uiRoot.GetComponentsInChildren<UIOptionController>())
-        {
-            // its changes are kept, as its close keeps them
-            Singleton<SaveInfoManager>.Instance.SaveOptionInfo();
-            Destroy(option.gameObject);
-        }
 
         // the old menu is gone at the end of this frame
         yield return null;

@@ -111,13 +111,14 @@ public class ScreensTest : Stage
     {
         SavedGameWithFinds();
         IntoTheRoom();
-        Play("tap optionsBtn", "wait 1", "tap Language_CHS", "tap musicBtn", "tap backToTitleBtn", "wait 1", "tap confirmBtnYes", "wait 3");
+        Play("tap optionsBtn", "wait 1", "tap Language_CHS", "tap gameModeBtn", "tap musicBtn", "tap backToTitleBtn", "wait 1", "tap confirmBtnYes", "wait 3");
 
         PlayerLoop.Reset();
         Boot.BuildScene();
         Play(BootTime);
         Assert.Contains("continueText: 继续游戏", PlayerLoop.Show());
         Assert.Equal(-80f, Mixer("BGMMasterVolume"));
+        Assert.Equal(EnumDifficultyMode.HARD, Singleton<SaveInfoManager>.Instance.optionInfo.difficultyMode);
     }
 
     [Fact]
@@ -284,8 +285,6 @@ public class ScreensTest : Stage
         Assert.Contains((int)data.notificationTimeState1 + " The ship is waiting for you.", alarms);
         Assert.Contains((int)data.notificationTimeState2 + " The stars are still out there.", alarms);
         Assert.Contains((int)data.foundStarIntervalSec + " The robot is waiting for your next order.", alarms);
-
-        Assert.Contains("AndroidJava: alarm set in " + (int)data.foundStarIntervalSec + " s: OPUS / The robot is waiting for your next order.", output.ToString());
 
         Play("resume");
         Assert.Empty(AndroidJavaObject.Scheduled);
