@@ -78,7 +78,7 @@ public static class ScreenPrefabs
         menu.talkBtn.AddComponent<Button>();
 
         UIModeController mode = SRResources.Prefabs.UIMode.Load().AddComponent<UIModeController>();
-        mode.btnPrefab = Child(mode.transform, "btnPrefab");
+        mode.btnPrefab = Child(holder, "UIModeBtn");
         mode.btnPrefab.AddComponent<UIModeBtnBase>();
         mode.btnPrefab.AddComponent<ModeButtonName>();
     }

@@ -65,6 +65,7 @@ public class MainControllerTest : Stage
         Assert.Contains("Mode_VERY_EASY/title: Very Easy", modes);
         Assert.Contains("Mode_EASY/title: Easy", modes);
         Assert.Contains("Mode_HARD/title: Hard", modes);
+        Assert.Null(GameObject.Find("Mode_NONE"));
 
         // a mode's first tap selects it, the second confirms it
         Play("tap Mode_HARD");

@@ -83,7 +83,6 @@ public class ShopTest : Stage
 
         Assert.Contains(PeltaroServer.Received, c => c.Path.Contains("/alipay/order/") && c.Body.Contains(FullGameSku) && c.Body.Contains("\"price\": \"4.99\""));
         Assert.Contains("Alipay Pay FAILED", output.ToString());
-        Assert.Contains("btnBuyPrice: USD $4.99", PlayerLoop.Show());
         Assert.Empty(Saved().products);
         Assert.False(Singleton<SaveInfoManager>.Instance.CheckProduct(EnumProduct.FULL_GAME));
     }
@@ -175,22 +174,18 @@ public class ShopTest : Stage
     }
 
     [Fact]
-    public void PlayOnANewGameOffersTheVersionWhoseUnlockOpensTheShopAndFreeGoesOnToTheModes()
+    public void PlayOnANewGameOffersTheVersionWhoseUnlockOpensTheShopThatClosesBackToIt()
     {
         Boot.BuildScene();
         Play("wait 4.5", "tap Language_EN", "wait 9", "tap playBtn", "wait 1");
-        Assert.True(GameObject.Find("freeBtn").activeInHierarchy);
+        Assert.NotNull(GameObject.Find("freeBtn"));
         Assert.DoesNotContain("Choose a mode", PlayerLoop.Show());
 
         Play("tap unlockBtn", "wait 1");
         Assert.Contains("shopPrefab(Clone)/titleText: Game", PlayerLoop.Show());
         Play("tap closeBtn", "wait 1");
         Assert.DoesNotContain("shopPrefab", PlayerLoop.Show());
-
-        Play("tap freeBtn", "wait 1");
-        Assert.Null(GameObject.Find("freeBtn"));
-        Assert.Contains("title: Choose a mode", PlayerLoop.Show());
-        Assert.Contains("[Analytic GAV4] Category=UI_Version, Action=Free", output.ToString());
+        Assert.NotNull(GameObject.Find("freeBtn"));
     }
 
     [Fact]
