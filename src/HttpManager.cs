@@ -12,7 +12,7 @@ public class HttpManager : Singleton<HttpManager>
 
     IEnumerator HandleWWW(WWW request, System.Action<int, string> callback)
     {
-        while (!request.isDone)
+        do
         {
             yield return request;
             if (request.responseHeaders.ContainsKey("STATUS"))
@@ -24,14 +24,14 @@ public class HttpManager : Singleton<HttpManager>
             {
                 callback(0, string.Empty);
             }
-        }
+        } while (!request.isDone);
     }
 
     static int ParseResponseCode(string statusLine)
     {
         int responseCode = 0;
         string[] components = statusLine.Split(' ');
-        if (components.Length < 3)
+        if (components.Length < 2)
         {
             Debug.LogError("invalid response status: " + statusLine);
         }

@@ -73,7 +73,7 @@ public class RoomLayerBase : TSBaseBehaviour
         {
             this.CleanVelocity();
 
-            this.cacheTrans.position = new Vector3(0f, Mathf.Lerp(this.cacheTrans.position.y, this.upperEdgePos.y, 0.1f), 0f);
+            this.cacheTrans.position = new Vector3(0f, Mathf.Lerp(this.cacheTrans.position.y, -this.upperEdgePos.y, 0.1f), 0f);
         }
         else if (-this.cacheTrans.position.y <this.bottomEdgePos.y)
         {

@@ -12,6 +12,7 @@ public class RoomPropAboutUs : MonoBehaviour
 
     private void OnPropDown(GameObject obj)
     {
+        transform.DOKill(true);
         var scale = transform.localScale;
         var scaleTarget = scale * touchScaleRate;
         transform.DOScale(scaleTarget, 0.15f).From();

@@ -36,6 +36,7 @@ public class RoomPropBase : MonoBehaviour
             return;
         }
 
+        transform.DOKill(true);
         var scale = transform.localScale;
 
         var scaleTarget = scale * touchScaleRate;

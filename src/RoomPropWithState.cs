@@ -7,15 +7,16 @@ public class RoomPropWithState : RoomPropBase {
     protected override void OnPropClick(GameObject obj)
     {
         List<StoryReportData> dataList;
+        string storyId = this.storyId;
         if (Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState == VoltageState.ALERT)
         {
-            this.storyId = this.name + "_Alert";
+            storyId = this.name + "_Alert";
 
-            dataList = GoogleDataLinker.Instance.storyReportDataView.GetDatas(this.storyId);
+            dataList = GoogleDataLinker.Instance.storyReportDataView.GetDatas(storyId);
         }
         else
         {
-            dataList = GoogleDataLinker.Instance.storyReportDataView.GetDatas(this.storyId);
+            dataList = GoogleDataLinker.Instance.storyReportDataView.GetDatas(storyId);
         }
 
         // 目標不存在，則不繼續往下
@@ -26,16 +27,16 @@ public class RoomPropWithState : RoomPropBase {
 
         DoneRoomPropTutorial();
 
-        Singleton<AnalyticManager>.Instance.SendRoomProp(this.storyId);
+        Singleton<AnalyticManager>.Instance.SendRoomProp(storyId);
         GameController.Instance.SetRoomInteractionActive(false);
 
 
-        GameController.Instance.CheckStoryProgress(this.storyId, () =>
+        GameController.Instance.CheckStoryProgress(storyId, () =>
         {
             GameController.Instance.SetRoomInteractionActive(true);
 
             // 回報已查看物件
-            Singleton<SocialController>.Instance.ReportPropInspect(this.storyId);
+            Singleton<SocialController>.Instance.ReportPropInspect(storyId);
 
         }, false);
     }

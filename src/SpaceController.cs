@@ -524,6 +524,7 @@ public class SpaceController : TSBaseBehaviour
             detectorCtrl.ShowDetector(state);
         }
         detectorCtrl.targetRectTransform.position = detectStar.transform.position;
+        starNameText.transform.position = detectStar.transform.position;
 
         if (nearSqrDis <= gameData.sqrLockDis)
         {

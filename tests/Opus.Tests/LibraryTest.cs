@@ -14,6 +14,18 @@ public class LibraryTest : Stage
     }
 
     [Fact]
+    public void ARequestAnsweredBeforeItsHandlerRunsStillReachesItsCallback()
+    {
+        var request = new WWW("http://127.0.0.1:18931/redeem/register?device=1");
+        Assert.False(request.keepWaiting);
+        Play("wait 0.1");
+        int status = -1;
+        Singleton<HttpManager>.Instance.SendRequest(request, (code, text) => status = code);
+        Play("wait 0.1");
+        Assert.Equal(403, status);
+    }
+
+    [Fact]
     public void LocalizedStringComesFromTheRowOfTheLanguageAndChsIsSimplified()
     {
         Boot.BuildScene();

@@ -118,6 +118,28 @@ public class RoomTest : Stage
     }
 
     [Fact]
+    public void ALayerPastItsUpperEdgeComesBackToWhereItsFirstTileIsAtTheTop()
+    {
+        IntoTheRoom();
+        RoomLayerBase layer = Room().roomLayers[0];
+        layer.tiles[0].transform.localPosition = new Vector3(0f, -2f, 0f);
+        layer.ResetLayer();
+        Play("wait 3");
+        Assert.Equal(2f, layer.transform.position.y, 1);
+    }
+
+    [Fact]
+    public void APropPressedAgainWhileItsPressPlaysComesBackToItsSize()
+    {
+        IntoTheRoom();
+        Play("tap Prop_AboutUs", "tap Prop_AboutUs", "wait 1", "tap closeBtn", "wait 1");
+        Assert.Equal(1f, GameObject.Find("Prop_AboutUs").transform.localScale.x, 3);
+
+        Play("tap Prop_Terminal", "tap Prop_Terminal", "wait 1");
+        Assert.Equal(1f, GameObject.Find("Prop_Terminal").transform.localScale.x, 3);
+    }
+
+    [Fact]
     public void ALockedIAPPropOffersItsUnlockAndStaysLockedWhenThePurchaseEndsUnpaid()
     {
         IntoTheRoom();
@@ -202,6 +224,12 @@ public class RoomTest : Stage
         Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState = VoltageState.WEAK;
         Play("tap BlackLight", "wait 2");
         Assert.Contains("storyText: The lights flicker: the power is weak.", PlayerLoop.Show());
+        TapThrough(1);
+
+        // out of the alert, the terminal tells its own story again
+        Singleton<SaveInfoManager>.Instance.playerInfo.roomVoltageState = VoltageState.UNSTABLE;
+        Play("tap Prop_Terminal", "wait 2");
+        Assert.Contains("storyText: Power restored to the ship.", PlayerLoop.Show());
     }
 
     [Fact]

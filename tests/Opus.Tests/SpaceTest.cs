@@ -138,6 +138,11 @@ public class SpaceTest : Stage
         Assert.Equal(StartStar, Space.GetDetectStar().starGoogleData.starId);
         Assert.Equal(1, Hud.detectorCtrl.GetComponent<Animator>().GetInteger("State"));
 
+        // its name follows it while the view moves on and it stays detected
+        MoveViewBy(0.3f, 0f);
+        Text name = Object.FindObjectsOfType<Text>().Single(text => text.text == "Ariel Potato");
+        Assert.Equal(Space.GetDetectStar().transform.position, name.transform.position);
+
         MoveViewBy(0f, 1f);
         Assert.Null(Space.GetDetectStar());
 

@@ -6,17 +6,25 @@ namespace SolvoVik.Utilities.GoogleData
 {
     /// <summary>
     /// Rows exported from a Google sheet. The rows of a view class are read from Resources/GoogleData/&lt;ViewClass&gt;.json,
-    /// a JSON array of row objects whose keys are the row class's field names; they are there before the view's Awake.
+    /// a JSON array of row objects whose keys are the row class's field names, when they are first asked for (the view's
+    /// Awake at the earliest, as Unity loads no resource in a constructor).
     /// </summary>
     public class GoogleDataBase<T> : MonoBehaviour
     {
         private const string resourceFolder = "GoogleData/";
 
-        public List<T> datas;
+        private List<T> _datas;
 
-        protected GoogleDataBase()
+        public List<T> datas
         {
-            datas = LoadRows(resourceFolder + GetType().Name);
+            get
+            {
+                if (null == _datas)
+                {
+                    _datas = LoadRows(resourceFolder + GetType().Name);
+                }
+                return _datas;
+            }
         }
 
         private static List<T> LoadRows(string path)
