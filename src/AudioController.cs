@@ -148,7 +148,7 @@ public class AudioController : TSRootBehaviour<AudioController>
 
     public void ChangeSnapsht_MainMenuToLoading()
     {
-        ChangeSnapshot(EnumAudioSnapShot.Silent, this.snapshot_MMSilentToRoom);
+        ChangeSnapshot(EnumAudioSnapShot.Silent, this.snapshot_MMToSilent);
     }
 
     public void ChangeAudio_LoadingToRoom()

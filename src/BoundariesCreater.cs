@@ -56,7 +56,7 @@ public class BoundariesCreater : MonoBehaviour
             {
                 lineRenders[i].material = materialForLines;
                 lineRenders[i].SetWidth(lineWidth, lineWidth);
-                colorLine = new Color(1, 1, 1, colorAlpha);
+                colorLine = new Color(1, 1, 1, colorAlpha / 255f);
                 lineRenders[i].SetColors(colorLine, colorLine);
                 lineRenders[i].GetComponent<coordinatesLineBase>().PlayAnimation();
             }

@@ -10,9 +10,11 @@ public class EasyTraformRotater : MonoBehaviour
     public float timeToFinalPosition;
 
     private Sequence ColorTweenSequence;
+    private float startTargetAngle;
 
     private void Start()
     {
+        startTargetAngle = defaultTargetAngle;
         Play();
     }
 
@@ -24,7 +26,7 @@ public class EasyTraformRotater : MonoBehaviour
         }
 
         defaultRotationAngle *= Random.Range(1, 2);
-        defaultTargetAngle *= Random.Range(0, 2);
+        defaultTargetAngle = startTargetAngle * Random.Range(0, 2);
 
         ColorTweenSequence = DOTween.Sequence();
         ColorTweenSequence.Append(transform.DORotate(new Vector3(0, 0, defaultRotationAngle), timeToFinalPosition));

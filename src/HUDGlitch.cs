@@ -50,8 +50,6 @@ public class HUDGlitch : MonoBehaviour
     {
         if (isExecute)
         {
-            StartGlitch();
-
             if (SaveInfoManager.Instance.playerInfo.storyReportIds.Contains(ConstValue.GLITCH_TURBO_STORYID))
             {
                 glitchTurbo = true;
@@ -60,6 +58,8 @@ public class HUDGlitch : MonoBehaviour
             {
                 glitchTurbo = false;
             }
+
+            StartGlitch();
         }
         else
         {

@@ -109,7 +109,7 @@ public class HintV2Manager : Singleton<HintV2Manager>
             TSRootBehaviour<MainController>.Instance.notificationCtrl.CleanGuideNotification();
             //檢查不發通知時間
             var ts = new TimeSpan(System.DateTime.Now.Ticks - hintV2Info.startTicks);
-            if (hintV2Info.isProcess && ts.TotalSeconds >= TSRootBehaviour<GameDataController>.Instance.foundStarIntervalSec)
+            if (hintV2Info.isProcess && hintV2Info.nowState != EnumHintV2State.STATE_3 && ts.TotalSeconds >= TSRootBehaviour<GameDataController>.Instance.foundStarIntervalSec)
             {
                 Singleton<AnalyticManager>.Instance.SendHintV2NotificationState3(hintV2Info.nowStarId);
                 JumpToFinalState();

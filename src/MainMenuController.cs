@@ -200,10 +200,9 @@ public class MainMenuController : MonoBehaviour
         PlayerPrefs.DeleteAll();
 
         // RESET
-        optionInfo.difficultyMode = EnumDifficultyMode.NONE;
-
         if (optionInfo != null)
         {
+            optionInfo.difficultyMode = EnumDifficultyMode.NONE;
             SaveInfoManager.Instance.SaveOptionInfo();
         }
 

@@ -268,7 +268,7 @@ public sealed partial class SRResources
         TypeSafe.TypeSafeUtil.UnloadAll(SRResources.GetContents());
     }
 
-    void UnloadAllRecursive()
+    public static void UnloadAllRecursive()
     {
         TypeSafe.TypeSafeUtil.UnloadAll(SRResources.GetContentsRecursive());
     }

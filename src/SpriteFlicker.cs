@@ -28,6 +28,11 @@ public class SpriteFlicker : MonoBehaviour
 		flicker ();
 	}
 
+	void OnDestroy ()
+	{
+		FlickSeq.Kill ();
+	}
+
 	void flicker ()
 	{
 		float flickTime = UnityEngine.Random.Range (flickTimeMin, flickTimeMax);

@@ -21,6 +21,11 @@ public class SpriteShimmer : MonoBehaviour
 	{
 		shimmer ();
 	}
+
+	void OnDestroy ()
+	{
+		shimSeq.Kill ();
+	}
 	
 	void shimmer ()
 	{
