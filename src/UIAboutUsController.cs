@@ -228,6 +228,7 @@ public class UIAboutUsController : MonoBehaviour
 
 	private void linkBtnClick(GameObject obj, string website)
 	{
+		obj.transform.DOKill(true);
 		obj.transform.DOScale(0.95f, 0.2f).From();
 		Application.OpenURL(website);
 	}
