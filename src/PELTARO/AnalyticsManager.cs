@@ -671,7 +671,7 @@ namespace PELTARO
                 var c = category;
                 var l = label;
                 var v = (long)value;
-                gaScript.LogEvent(new EventHitBuilder().SetEventCategory(c).SetEventAction(a).SetEventLabel(l).SetEventValue(0).SetCustomDimension(1, ServiceHelper.GetChannelName()));
+                gaScript.LogEvent(new EventHitBuilder().SetEventCategory(c).SetEventAction(a).SetEventLabel(l).SetEventValue(v).SetCustomDimension(1, ServiceHelper.GetChannelName()));
             }
         }
 

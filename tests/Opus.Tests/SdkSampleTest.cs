@@ -50,6 +50,14 @@ public class SdkSampleTest : Stage
     }
 
     [Fact]
+    public void AnalyticsEventIsSentWithItsValue()
+    {
+        AnalyticsManager.instance.Init();
+        AnalyticsManager.instance.LogEventWithData("Shop", "Buy", "IAP_FullGame", 3);
+        Assert.Contains("GA: event category=Shop action=Buy label=IAP_FullGame value=3", output.ToString());
+    }
+
+    [Fact]
     public void LocaleInfoShowsTheSystemLanguageByUnitysName()
     {
         var culture = CultureInfo.CurrentUICulture;
