@@ -730,8 +730,6 @@ namespace PELTARO
             var info = GetSDKInfo(GASDKEnum.UMengGASDKInfo) as UMengGASDKInfo;
             if (string.IsNullOrEmpty(info.appid_Android)) info.appid_Android = "default";
             if (string.IsNullOrEmpty(info.channelid)) info.channelid = "Android";
-            UmengConfigure.Init(info.appid_Android, info.channelid);
-            Umeng.Analytics.StartWithAppKeyAndChannelId(info.appid_Android, ServiceHelper.GetHeaderInfo().channelversion);
             if (args != null)
             {
                 if (args.ContainsKey("channel") && !string.IsNullOrEmpty(args["channel"] as string))
@@ -743,6 +741,8 @@ namespace PELTARO
                     Umeng.GA.ProfileSignIn((string)args["userid"]);
                 }
             }
+            UmengConfigure.Init(info.appid_Android, info.channelid);
+            Umeng.Analytics.StartWithAppKeyAndChannelId(info.appid_Android, ServiceHelper.GetHeaderInfo().channelversion);
             if (args != null)
             {
                 if (args.ContainsKey("channel") && !string.IsNullOrEmpty(args["channel"] as string))
