@@ -74,6 +74,8 @@ namespace PELTARO
                     if (bannedSDK.Contains(provider.SDKInfoName))
                     {
                         provider.SetVideoEnable(false);
+                        provider.InterstitialEnable = false;
+                        provider.WallEnable = false;
                     }
                 }
             }
@@ -134,7 +136,7 @@ namespace PELTARO
         public bool IsVideoReady(out string info, string placement = null)
         {
             info = string.Empty;
-            if (mIsVideoReady)
+            if (mIsVideoReady && mVideoEnabe)
                 return true;
 
             if (!mVideoEnabe)
@@ -205,6 +207,7 @@ namespace PELTARO
                 {
                     mIsInterstitialReady = true;
                     AdManager.instance.OnInterstitialLoaded();
+                    break;
                 }
             }
 
@@ -321,7 +324,7 @@ namespace PELTARO
         {
             played = true;
             string info = string.Empty;
-            if (!instance.IsVideoReady(out info, null))
+            if (!instance.IsVideoReady(out info, placement))
             {
                 played = false;
                 return info;
@@ -548,6 +551,14 @@ namespace PELTARO
 
         public bool IsWallReady(string placement = null)
         {
+            if (!mWallEnable)
+            {
+                return false;
+            }
+
+            if (mIsWallReady)
+                return true;
+
             if (mAdProvider == null)
             {
                 return false;
@@ -567,6 +578,7 @@ namespace PELTARO
                 {
                     mIsWallReady = true;
                     AdManager.instance.OnWallLoaded();
+                    break;
                 }
             }
             if (mIsWallReady)
