@@ -127,6 +127,7 @@ namespace PELTARO
             }
             catch (Exception e)
             {
+                PELTAROFramework.ReportException("AdManager ProcessConfig Exception", e);
             	return;
             }
 
@@ -409,7 +410,7 @@ namespace PELTARO
         public void OnVideoFinish(AdFinishResult res)
         {
             SingletonMonoBehaviourClass<AdDispatcher>.instance.IsShowing = false;
-            AdManagerDebugTool.OnAdStart(res.AdType);
+            AdManagerDebugTool.OnAdFinish(res.AdType);
             EventVideoFinish(res);
             SingletonMonoBehaviourClass<AdDispatcher>.instance.CancelInvoke("_playVideoTimeout");
         }
