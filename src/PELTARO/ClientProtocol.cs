@@ -84,8 +84,16 @@ namespace PELTARO
             ClientAPI.HttpPost(this, "signin", body, (int code, Dictionary<string, string> info, Hashtable ret) =>
             {
                 var retdic = ret;
-                var sessionKey = retdic["sessionKey"] as string;
-                Debug.Log("session key:" + sessionKey);
+                if (code == 0)
+                {
+                    var sessionKey = retdic["sessionKey"] as string;
+                    Debug.Log("session key:" + sessionKey);
+                    cb(0, new Dictionary<string, string>() { { "sessionKey", sessionKey } });
+                }
+                else
+                {
+                    cb(code, null);
+                }
 
             }, null, null);
         }

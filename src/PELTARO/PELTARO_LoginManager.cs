@@ -405,6 +405,11 @@ namespace PELTARO
                             m_logincallback = null;
                         }
                     }
+                    else if (m_logincallback != null)
+                    {
+                        m_logincallback(this, ResultEnum.Failed, null);
+                        m_logincallback = null;
+                    }
                 });
             }
             else

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -29,6 +31,33 @@ public class SdkSampleTest : Stage
         var account = PeltaroServer.GuestAccountId(DeviceID.GetDeviceID());
         Assert.Contains("onLogin callback 0 " + account, output.ToString());
         Assert.Equal(account, LoginManager.instance.AccountID);
+    }
+
+    // An SMS login screen where the player types the code he got and confirms it.
+    class CodeTypedUI : ILoginCustomUI
+    {
+        public event Action<Action<List<string>>> GetCountryCode;
+        public event Action<string, string, Action<int>> RequestToken;
+        public event Action Close;
+        public event Action<string, string, string> Verify;
+        public void Open() => Verify?.Invoke("86", "13800138000", "123456");
+    }
+
+    [Fact]
+    public void SignInsReportTheServersAnswer()
+    {
+        Boot.BuildScene("LoginSampleSMS");
+        Play("wait 1");
+        int login = -1, transcode = -1;
+        LoginManager.instance.OnLogin += (code, info, data) => login = code;
+        LoginManager.instance.SDKsetOption(LoginSDKEnum.SMSLoginSDKInfo, new Hashtable { { "CUSTOM_UI", new CodeTypedUI() } });
+        LoginManager.instance.Login(LoginSDKEnum.SMSLoginSDKInfo, null);
+        ClientProtocol.Instance.API_SigninTranscode(DeviceID.GetDeviceID(), "transfer-1", (code, dic) => transcode = code);
+        Play("wait 1");
+        // the stand-in signs in guests only
+        Assert.Equal(8500, login);
+        Assert.Equal(8500, transcode);
+        Assert.Contains(PeltaroServer.Received, c => c.Path == "/account/signin" && c.Body.Contains("123456"));
     }
 
     [Fact]
