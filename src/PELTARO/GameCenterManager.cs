@@ -74,7 +74,7 @@ namespace PELTARO
 
         public void Active(Action<bool> authcallback)
         {
-            m_targetSDKInfo.Active(authcallback);
+            m_targetSDKInfo.Active((bool success) => { m_authSuccess = success; authcallback(success); });
         }
 
         public void GetAchievements(Action<IAchievement[]> callback)

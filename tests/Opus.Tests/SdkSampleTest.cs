@@ -8,6 +8,7 @@ using Newtonsoft.Json.Linq;
 using PELTARO;
 using PeltaroServices;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using Xunit;
 
 // The SDK sample scenes, started as `dotnet run --project src -- <Sample>` starts them, and the framework's jobs.
@@ -93,6 +94,16 @@ public class SdkSampleTest : Stage
         {
             CultureInfo.CurrentUICulture = culture;
         }
+    }
+
+    [Fact]
+    public void AchievementsLoadAfterTheGameCenterSignIn()
+    {
+        Boot.BuildScene("PELTAROGameCenterManagerSample");
+        Play("wait 1", "tap Init Dummy GameCenter", "tap Active", "wait 1");
+        IAchievement[] achievements = null;
+        SingletonMonoBehaviourClass<GameCenterManager>.instance.GetAchievements(a => achievements = a);
+        Assert.NotNull(achievements);
     }
 
     [Fact]
