@@ -115,6 +115,10 @@ namespace PELTARO{
 						m_obj = null;
 						callback(null);
 					}
+					else if(m_obj != null)
+					{
+						PlayerPrefs.SetString(PREF_KEY_NEW_CACHE, m_obj.ToString()); // keep the cached config for the next time
+					}
 				}
 			});
 		}

@@ -53,7 +53,7 @@ namespace PELTARO
 		{
 			if (_signalDic.ContainsKey(type))
 			{
-				foreach (Action<string, string> act in _signalDic[type])
+				foreach (Action<string, string> act in _signalDic[type].ToArray())
 				{
 					try
 					{

@@ -80,14 +80,14 @@ namespace PELTARO
         }
 
         public static bool ContainKey(string categoryName, string keyName){
-            if (RuntimeCommonConfig.ContainsKey (categoryName)) {
+            if (RuntimeCommonConfig != null && RuntimeCommonConfig.ContainsKey (categoryName)) {
                 return RuntimeCommonConfig [categoryName].ContainsKey (keyName);
             }
             return false;
         }
 
         public static bool ContainCategory(string categoryName){
-            return RuntimeCommonConfig.ContainsKey (categoryName);
+            return RuntimeCommonConfig != null && RuntimeCommonConfig.ContainsKey (categoryName);
         }
 
         // strongly typed method.

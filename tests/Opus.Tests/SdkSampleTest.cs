@@ -80,6 +80,33 @@ public class SdkSampleTest : Stage
     }
 
     [Fact]
+    public void CachedConfigOutlivesARefreshThatFails()
+    {
+        ServiceHelper.Init("user", "", "", "", "");
+        PlayerLoop.Wait(1f);
+        ConfigureService.Init("http://127.0.0.1:1/api/"); // the portal is out of reach from the next launch on
+        JObject config = null;
+        for (int launch = 0; launch < 2; launch++)
+        {
+            new FrameworkConfigLoader("PELTARO.FrameworkConfig", ConfigureEnum.FrameworkConfig).Init(c => config = c);
+            PlayerLoop.Wait(1f);
+        }
+        Assert.NotNull(config);
+    }
+
+    [Fact]
+    public void SignalReachesEveryListenerWhenOneLeavesOnHearingIt()
+    {
+        bool heard = false;
+        Action<string, string> once = null;
+        once = (sender, message) => Messenger.UnregisterListener("PELTARO_FrameworkConfig", once);
+        Messenger.RegisterListener("PELTARO_FrameworkConfig", once);
+        Messenger.RegisterListener("PELTARO_FrameworkConfig", (sender, message) => heard = true);
+        Messenger.SendSignal("PELTARO_FrameworkConfig", "PELTARO_Support", "{}");
+        Assert.True(heard);
+    }
+
+    [Fact]
     public void LocaleInfoShowsTheSystemLanguageByUnitysName()
     {
         var culture = CultureInfo.CurrentUICulture;
