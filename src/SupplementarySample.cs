@@ -26,6 +26,7 @@ public class SupplementarySample : MonoBehaviour
                     byte[] fileData = System.IO.File.ReadAllBytes(message);
                     inputimg.LoadImage(fileData); 
                     qrscantext.text = SingletonMonoBehaviourClass<SupplementaryManager>.instance.DecodeQR(inputimg);
+                    Destroy(inputimg);
                 }
             }
             else

@@ -19,7 +19,7 @@ namespace PELTARO{
 
 		public void Add (string key, string value)
 		{
-			if(_checkDicCapacity()){
+			if(_checkDicCapacity(key)){
 				_types[key] = TypeTag.String;
 				_internal[key] = value;
 			}
@@ -27,7 +27,7 @@ namespace PELTARO{
 
 		public void Add (string key, int value)
 		{
-			if(_checkDicCapacity()){
+			if(_checkDicCapacity(key)){
 				_types[key] = TypeTag.Int;
 				_internal[key] = value;
 			}
@@ -35,7 +35,7 @@ namespace PELTARO{
 
 		public void Add (string key, double value)
 		{
-			if(_checkDicCapacity()){
+			if(_checkDicCapacity(key)){
 				_types[key] = TypeTag.Double;
 				_internal[key] = value;
 			}
@@ -43,15 +43,15 @@ namespace PELTARO{
 
 		public void Add (string key, bool value)
 		{
-			if(_checkDicCapacity()){
+			if(_checkDicCapacity(key)){
 				_types[key] = TypeTag.Bool;
 				_internal[key] = value;
 			}
 		}
 
-		bool _checkDicCapacity()
+		bool _checkDicCapacity(string key)
 		{
-			if(_internal.Keys.Count < 9){
+			if(_internal.Keys.Count < 9 || _internal.ContainsKey(key)){
 				return true;
 			}
 
@@ -63,6 +63,7 @@ namespace PELTARO{
 		public void Clear()
 		{
 			_internal.Clear();
+			_types.Clear();
 		}
 
 		public Dictionary<string, object> GetDicCopy()

@@ -29,7 +29,7 @@ namespace PELTARO
 
             public static implicit operator int(CVal v)
             {
-                return (int)v.val;
+                return (int)(v.val ?? 0);
             }
 
             public static implicit operator CVal(int v)
@@ -39,7 +39,7 @@ namespace PELTARO
 
             public static implicit operator float(CVal v)
             {
-                return (float)v.val;
+                return Convert.ToSingle(v.val);
             }
 
             public static implicit operator CVal(float v)

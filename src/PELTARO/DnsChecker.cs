@@ -125,7 +125,7 @@ namespace PELTARO
         }
 
         void Update(){
-            _escapedtime += Time.fixedDeltaTime;
+            _escapedtime += Time.deltaTime;
             if(_escapedtime >= _timeIntervel && _dld == null){
                 _dld = new DnsLocationDetector();
                 StartCoroutine(_dld.Start());

@@ -37,7 +37,7 @@ namespace PELTARO
         public static void SendMissedLogInfo ()
         {
             try {
-                string jsonstr = PrefHelper.GetString ("HttpRequestLogInfo", "{}");
+                string jsonstr = PrefHelper.GetString ("HttpRequestLogInfo", "[]");
                 Debug.Log ("SendPELTAROHttpReqeustMissedLogInfo:" + jsonstr);
                 HashSet<HttpRequestLogInfo> cachedloginfo = JsonConvert.DeserializeObject<HashSet<HttpRequestLogInfo>> (jsonstr);
 
@@ -49,7 +49,7 @@ namespace PELTARO
                     Delegater.LogEventPlusExtra("PELTAROHttpReq", "Lost", info.requestname, 0, extrainfo);
                 }
                 
-                PrefHelper.SetString("HttpRequestLogInfo","{}");
+                PrefHelper.SetString("HttpRequestLogInfo","[]");
             } catch (Exception) {
                 
             }

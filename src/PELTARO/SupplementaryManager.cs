@@ -168,6 +168,7 @@ namespace PELTARO
                 camTexture.Stop();
                 if (destroy)
                 {
+                    Destroy(camTexture);
                     camTexture = null;
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text;
 
 namespace PELTARO
@@ -35,7 +36,7 @@ namespace PELTARO
             this.Version = version;
             this.Date = date;
             this.Description = description;
-            this.RelatedType = relatedtypes;
+            this.RelatedType = relatedtype == null ? relatedtypes : new Type[] { relatedtype }.Concat(relatedtypes).ToArray();
 
             DescriptionFull = Description;
         }

@@ -13,6 +13,11 @@ namespace PELTARO
             SingletonMonoBehaviourClass<CISQRcodeHandler>.instance.Init();
         }
 
+        private void OnDestroy()
+        {
+            SingletonMonoBehaviourClass<CISQRcodeHandler>.instance.onReceiveQRcodeString -= Instance_onReceiveQRcodeString;
+        }
+
         private void Instance_onReceiveQRcodeString(string obj)
         {
             info = obj;
