@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -6,6 +8,7 @@ using Newtonsoft.Json.Linq;
 using PELTARO;
 using PeltaroServices;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using Xunit;
 
 // The SDK sample scenes, started as `dotnet run --project src -- <Sample>` starts them, and the framework's jobs.
@@ -29,6 +32,33 @@ public class SdkSampleTest : Stage
         var account = PeltaroServer.GuestAccountId(DeviceID.GetDeviceID());
         Assert.Contains("onLogin callback 0 " + account, output.ToString());
         Assert.Equal(account, LoginManager.instance.AccountID);
+    }
+
+    // An SMS login screen where the player types the code he got and confirms it.
+    class CodeTypedUI : ILoginCustomUI
+    {
+        public event Action<Action<List<string>>> GetCountryCode;
+        public event Action<string, string, Action<int>> RequestToken;
+        public event Action Close;
+        public event Action<string, string, string> Verify;
+        public void Open() => Verify?.Invoke("86", "13800138000", "123456");
+    }
+
+    [Fact]
+    public void SignInsReportTheServersAnswer()
+    {
+        Boot.BuildScene("LoginSampleSMS");
+        Play("wait 1");
+        int login = -1, transcode = -1;
+        LoginManager.instance.OnLogin += (code, info, data) => login = code;
+        LoginManager.instance.SDKsetOption(LoginSDKEnum.SMSLoginSDKInfo, new Hashtable { { "CUSTOM_UI", new CodeTypedUI() } });
+        LoginManager.instance.Login(LoginSDKEnum.SMSLoginSDKInfo, null);
+        ClientProtocol.Instance.API_SigninTranscode(DeviceID.GetDeviceID(), "transfer-1", (code, dic) => transcode = code);
+        Play("wait 1");
+        // the stand-in signs in guests only
+        Assert.Equal(8500, login);
+        Assert.Equal(8500, transcode);
+        Assert.Contains(PeltaroServer.Received, c => c.Path == "/account/signin" && c.Body.Contains("123456"));
     }
 
     [Fact]
@@ -58,6 +88,33 @@ public class SdkSampleTest : Stage
     }
 
     [Fact]
+    public void CachedConfigOutlivesARefreshThatFails()
+    {
+        ServiceHelper.Init("user", "", "", "", "");
+        PlayerLoop.Wait(1f);
+        ConfigureService.Init("http://127.0.0.1:1/api/"); // the portal is out of reach from the next launch on
+        JObject config = null;
+        for (int launch = 0; launch < 2; launch++)
+        {
+            new FrameworkConfigLoader("PELTARO.FrameworkConfig", ConfigureEnum.FrameworkConfig).Init(c => config = c);
+            PlayerLoop.Wait(1f);
+        }
+        Assert.NotNull(config);
+    }
+
+    [Fact]
+    public void SignalReachesEveryListenerWhenOneLeavesOnHearingIt()
+    {
+        bool heard = false;
+        Action<string, string> once = null;
+        once = (sender, message) => Messenger.UnregisterListener("PELTARO_FrameworkConfig", once);
+        Messenger.RegisterListener("PELTARO_FrameworkConfig", once);
+        Messenger.RegisterListener("PELTARO_FrameworkConfig", (sender, message) => heard = true);
+        Messenger.SendSignal("PELTARO_FrameworkConfig", "PELTARO_Support", "{}");
+        Assert.True(heard);
+    }
+
+    [Fact]
     public void LocaleInfoShowsTheSystemLanguageByUnitysName()
     {
         var culture = CultureInfo.CurrentUICulture;
@@ -72,6 +129,16 @@ public class SdkSampleTest : Stage
         {
             CultureInfo.CurrentUICulture = culture;
         }
+    }
+
+    [Fact]
+    public void AchievementsLoadAfterTheGameCenterSignIn()
+    {
+        Boot.BuildScene("PELTAROGameCenterManagerSample");
+        Play("wait 1", "tap Init Dummy GameCenter", "tap Active", "wait 1");
+        IAchievement[] achievements = null;
+        SingletonMonoBehaviourClass<GameCenterManager>.instance.GetAchievements(a => achievements = a);
+        Assert.NotNull(achievements);
     }
 
     [Fact]
