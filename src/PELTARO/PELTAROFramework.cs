@@ -148,8 +148,10 @@ namespace PELTARO
                     foreach (var sdk in m_frameworkdata.sdk)
                     {
                         var sdkname = sdk.package;
-                        var clazz = new UnityEngine.AndroidJavaClass(sdkname);
-                        var ptr = clazz.GetRawClass();
+                        using (var clazz = new UnityEngine.AndroidJavaClass(sdkname))
+                        {
+                            var ptr = clazz.GetRawClass();
+                        }
                     }
                 }
                 catch (System.Exception)

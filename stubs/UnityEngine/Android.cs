@@ -21,7 +21,7 @@ namespace UnityEngine
     //  com.peltaro.supplementry.QRLaunchActivity       InitQRLaunch: the launch intent's data is OPUS_QR_LAUNCH
     //                                                  (UrlHandler(data) is sent to CISQRcodeHandler; no callback when none is set)
     // Anything else prints "AndroidJava: unknown <class>.<method>" and answers default.
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         private const string UnityPlayer = "com.unity3d.player.UnityPlayer";
         private const string Activity = "com.unity3d.player.UnityPlayerActivity";
@@ -54,6 +54,11 @@ namespace UnityEngine
         public AndroidJavaObject(string className, params object[] args)
         {
             this.className = className;
+        }
+
+        // No Java reference is held here, so there is nothing to release.
+        public void Dispose()
+        {
         }
 
         // Stand-in hook: clears the recorded alarms (PlayerLoop.Reset calls it).
