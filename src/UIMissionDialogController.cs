@@ -279,7 +279,10 @@ public class UIMissionDialogController : TSBaseBehaviour
         if (!targetStarId.Equals(string.Empty))
         {
             missionInfo = SaveInfoManager.Instance.GetMissionInfo(targetStarId);
-            missionData = GoogleDataLinker.Instance.missionDataView.GetMissionData(missionInfo.missionId);
+            if (null != missionInfo)
+            {
+                missionData = GoogleDataLinker.Instance.missionDataView.GetMissionData(missionInfo.missionId);
+            }
             if (null != missionData && null != missionInfo)
             {
                 gotoShowContent = true;

@@ -191,6 +191,16 @@ public class SpaceTest : Stage
     }
 
     [Fact]
+    public void MissionsAskedForAStarWithoutAMissionOpenOnTheirList()
+    {
+        SavedGameInSpace(null);
+        TSRootBehaviour<GameController>.Instance.CheckMission(false, null, "M5_Earth");
+        Play("wait 8");
+        var listed = Object.FindObjectsOfType<UIMissionItemBase>().Where(i => i.gameObject.activeInHierarchy);
+        Assert.Equal(new[] { StartStar, KeplerStar }, listed.Select(i => i.missionInfo.starId));
+    }
+
+    [Fact]
     public void HintStagesComeSoonerInVeryEasyLaterInHardAndWaitWhileInTheRoom()
     {
         SavedGameInSpace(null);
