@@ -22,6 +22,10 @@ public class UIMissionImageBase : MonoBehaviour
         {
             coordinateY.text = coordiY;
         }
+        if (null != image)
+        {
+            image.sprite = sprite;
+        }
     }
     #endregion
 

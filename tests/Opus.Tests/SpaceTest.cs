@@ -201,6 +201,15 @@ public class SpaceTest : Stage
     }
 
     [Fact]
+    public void AMissionImageShowsTheSpriteItIsGiven()
+    {
+        var missionImage = new GameObject("missionImage").AddComponent<UIMissionImageBase>();
+        var sprite = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
+        missionImage.Init("Orion Section", "35", "20", sprite);
+        Assert.Same(sprite, missionImage.image.sprite);
+    }
+
+    [Fact]
     public void HintStagesComeSoonerInVeryEasyLaterInHardAndWaitWhileInTheRoom()
     {
         SavedGameInSpace(null);
