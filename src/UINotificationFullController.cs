@@ -196,7 +196,8 @@ public class UINotificationFullController : MonoBehaviour
 	private void OnBtnOkClick(GameObject obj)
 	{
 		TSRootBehaviour<AudioController>.Instance.PlayAudioNotification(AudioNotification.AudioCallType.Confirm_BtnYes);
-		okCallback();
+		if (null != okCallback)
+			okCallback();
 		End();
 	}
 
@@ -207,7 +208,8 @@ public class UINotificationFullController : MonoBehaviour
 	private void OnBtnNoClick(GameObject obj)
 	{
 		TSRootBehaviour<AudioController>.Instance.PlayAudioNotification(AudioNotification.AudioCallType.Confirm_BtnNo);
-		noCallback();
+		if (null != noCallback)
+			noCallback();
 		End();
 	}
 

@@ -10,7 +10,7 @@ using UnityEngine.SocialPlatforms;
 using Xunit;
 
 // The screens opened from the room and at the story's end: options, database, about us, social, results and follow-us,
-// and the reminders scheduled while the game is paused.
+// the notification dialogs, and the reminders scheduled while the game is paused.
 public class ScreensTest : Stage
 {
     const string BootTime = "wait 9";
@@ -267,6 +267,30 @@ public class ScreensTest : Stage
         string scanners = PlayerLoop.Show();
         Assert.Contains("title: Top Scanners", scanners);
         Assert.DoesNotContain("rankText", scanners);
+    }
+
+    // No prefab is built for the full notification: its labels are put in their buttons.
+    static UINotificationFullController FullNotification()
+    {
+        var full = TSRootBehaviour<UIRootController>.Instance.notificationFullCtrl;
+        full.okText.transform.SetParent(full.btnOk.transform);
+        full.noText.transform.SetParent(full.btnNo.transform);
+        return full;
+    }
+
+    [Fact]
+    public void AFullNotificationWithOneButtonClosesOnTheOtherKeyToo()
+    {
+        Boot.BuildScene();
+        Play(BootTime);
+        int ends = 0;
+        FullNotification().Show(new UINotificationFullController.Setting { OkLocalKey = "OK", EnableLocalKey = false, EndCallback = () => ends++ });
+        Play("key Backspace", "wait 0.5");
+        Assert.Equal(1, ends);
+        FullNotification().Show(new UINotificationFullController.Setting { NoLocalKey = "No", EnableLocalKey = false, EndCallback = () => ends++ });
+        Play("key Return", "wait 0.5");
+        Assert.Equal(2, ends);
+        Assert.Null(GameObject.Find("btnNo"));
     }
 
     [Fact]
