@@ -541,6 +541,7 @@ public class UINotificationController : TSBaseBehaviour
         confirmInputObj.SetActive(true);
         FixUnityAnimatorBug.SkipAnimatorFirstFrame(confirmInputObj.GetComponent<Animator>());
         inputCallback = callback;
+        confirmCallback = null;
 
         Image iconImg = confirmInputAvatarImg;
         Text iconName = confirmInputAvatarName;

@@ -294,6 +294,21 @@ public class ScreensTest : Stage
     }
 
     [Fact]
+    public void AnInputDialogOverAnUnansweredConfirmHandsTheTypedTextToItsOwnCallback()
+    {
+        Boot.BuildScene();
+        Play(BootTime);
+        var notification = TSRootBehaviour<UIRootController>.Instance.notificationCtrl;
+        bool? confirmed = null;
+        string typed = null;
+        notification.ShowConfirm(ConstValue.LOCKEY_EXITMAIN, ConstValue.SYSTEM_AVATAR_IMG, ConstValue.SYSTEM_AVATAR_NAME_LOCKEY, isYes => confirmed = isYes);
+        notification.ShowConfirmInput(ConstValue.SYSTEM_AVATAR_IMG, ConstValue.SYSTEM_AVATAR_NAME_LOCKEY, ConstValue.LOCKEY_INPUT_REDEEM, (isYes, text) => typed = text);
+        Play("wait 0.5", "type confirmInputValue ABCD", "tap confirmInputBtnYes", "wait 0.5");
+        Assert.Equal("ABCD", typed);
+        Assert.Null(confirmed);
+    }
+
+    [Fact]
     public void PausingSchedulesTheRemindersAtTheGamesDelaysAndResumingClearsThem()
     {
         SavedGameWithFinds();
