@@ -21,10 +21,21 @@ namespace UnityEngine
         {
             platform = new LocalSocialPlatform();
             StandInLeaderboardsNeverAnswer = false;
+            heldLeaderboardAnswers.Clear();
         }
 
-        // Stand-in hook for tests: the platform's server never answers a leaderboard's scores.
+        // Stand-in hook for tests: the platform's server does not answer a leaderboard's scores; it holds them.
         public static bool StandInLeaderboardsNeverAnswer;
+
+        internal static readonly List<Action<bool>> heldLeaderboardAnswers = new List<Action<bool>>();
+
+        // Stand-in hook for tests: the server at last answers the leaderboards it held.
+        public static void StandInAnswerHeldLeaderboards()
+        {
+            List<Action<bool>> held = heldLeaderboardAnswers.ToList();
+            heldLeaderboardAnswers.Clear();
+            held.ForEach(answer => answer?.Invoke(true));
+        }
 
         public static ISocialPlatform Active
         {
@@ -258,6 +269,7 @@ namespace UnityEngine.SocialPlatforms
             // the platform's server answers in a later frame
             if (Social.StandInLeaderboardsNeverAnswer)
             {
+                Social.heldLeaderboardAnswers.Add(callback);
                 return;
             }
             Action answer = null;

@@ -267,6 +267,13 @@ public class ScreensTest : Stage
         string scanners = PlayerLoop.Show();
         Assert.Contains("title: Top Scanners", scanners);
         Assert.DoesNotContain("rankText", scanners);
+
+        // its answer comes after the screen is closed
+        Play("key Backspace");
+        Social.StandInAnswerHeldLeaderboards();
+        Play("wait 0.5");
+        Assert.DoesNotContain("Top Scanners", PlayerLoop.Show());
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 
     // No prefab is built for the full notification: its labels are put in their buttons.
