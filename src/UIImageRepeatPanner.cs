@@ -17,6 +17,11 @@ public class UIImageRepeatPanner : MonoBehaviour {
     void OnEnable()
     {
 		myRect = gameObject.GetComponent<RectTransform>();
+		if (null != this.panSeq)
+		{
+			this.panSeq.Kill();
+			myRect.localPosition = panStart;
+		}
 		panStart = myRect.localPosition;
         ImagePan();
     }

@@ -18,6 +18,7 @@ public class UIStarScanStatusText : MonoBehaviour {
 
 	public void ResetText()
 	{
+		sequence.Kill();
 		changeTxt.color = Color.white;
 		changeTxt.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[0]);
 	}
@@ -26,6 +27,7 @@ public class UIStarScanStatusText : MonoBehaviour {
 	{
 		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[1]);
 
+		sequence.Kill();
 		sequence = DOTween.Sequence();
 
 		sequence.AppendInterval(0.4f);
@@ -36,6 +38,7 @@ public class UIStarScanStatusText : MonoBehaviour {
 	{
 		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[2]);
 
+		sequence.Kill();
 		sequence = DOTween.Sequence();
 
 
@@ -46,6 +49,7 @@ public class UIStarScanStatusText : MonoBehaviour {
 	{
 		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[3]);
 
+		sequence.Kill();
 		sequence = DOTween.Sequence();
 
 		sequence.Append(changeTxt.DOText(TextKey, 0.3f));
