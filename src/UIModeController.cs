@@ -134,7 +134,7 @@ public class UIModeController : MonoBehaviour
 
     void _RestoreUiSelectionIfNone()
     {
-        if (Singleton<PlatformControllerManager>.Instance.eventSystem.currentSelectedGameObject == null)
+        if (Singleton<PlatformControllerManager>.Instance.eventSystem.currentSelectedGameObject == null && btns.Count > 0)
         {
             Singleton<PlatformControllerManager>.Instance.SetSelectObject(btns[0].gameObject);
         }
