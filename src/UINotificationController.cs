@@ -247,6 +247,10 @@ public class UINotificationController : TSBaseBehaviour
         {
             return confirmInputBtnNo;
         }
+        if (closeBtn.activeInHierarchy)
+        {
+            return closeBtn;
+        }
         return null;
     }
 
@@ -256,10 +260,7 @@ public class UINotificationController : TSBaseBehaviour
         {
             Singleton<PlatformControllerManager>.Instance.onAnyUiNavigationKeyDown -= _RestoreUiSelectionIfNone;
             Singleton<PlatformControllerManager>.Instance.DeregisterOnBackDown(OnBackDown);
-            if (Singleton<PlatformControllerManager>.Instance.nowControl != EnumPlatformControl.JOYSTICK)
-            {
-                Singleton<PlatformControllerManager>.Instance.DeregisterOnSubmit(OnEnterDown);
-            }
+            Singleton<PlatformControllerManager>.Instance.DeregisterOnSubmit(OnEnterDown);
         }
     }
 
@@ -593,11 +594,11 @@ public class UINotificationController : TSBaseBehaviour
         }
 
         TSRootBehaviour<AudioController>.Instance.PlayAudioNotification(AudioCallType.Confirm_BtnNo);
-        JoystickEnd();
         if (isTutorial == true)
         {
             return;
         }
+        JoystickEnd();
         enablePlayCtrl = false;
         TSRootBehaviour<MainController>.Instance.StartWaitForEndOfFrame(() =>
         {
