@@ -600,10 +600,10 @@ public class UIOptionController : MonoBehaviour
                     ConstValue.SYSTEM_AVATAR_NAME_LOCKEY,
                     (isYes) =>
                     {
+                        Singleton<PlatformControllerManager>.Instance.RegisterOnBackDown(OnBack);
                         if (!isYes)
                         {
                             // Cancel back to mouse
-                            Singleton<PlatformControllerManager>.Instance.RegisterOnBackDown(OnBack);
                             Singleton<AnalyticManager>.Instance.SendOptionSelectPadCancel();
                             Singleton<PlatformControllerManager>.Instance.nowControl = EnumPlatformControl.MOUSE_KEYBOARD;
                         }
