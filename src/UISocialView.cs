@@ -335,10 +335,10 @@ public class UISocialView : MonoBehaviour {
     {
         model.LoadAchievementDesc(achiDescs =>
         {
-            if (null == model) return;
+            if (null == model || model.tab != EnumUISocialTab.Achievement) return;
             model.LoadAchievements(achis =>
             {
-                if (null == model) return;
+                if (null == model || model.tab != EnumUISocialTab.Achievement) return;
                 scoreText.text = string.Format("{0:00}/{1:00}", achis.Length, achiDescs.Length);
 
                 GameObject selectItem = null;
@@ -391,7 +391,7 @@ public class UISocialView : MonoBehaviour {
         }
         ILeaderboard lb = null;
         lb = model.LoadLeaderboard(leaderboardId, range, userScope, success => {
-            if (null == model) return;
+            if (null == model || model.tab != tab || model.userScope != userScope) return;
             if (success)
             {
                 if (null == lb)
@@ -422,7 +422,7 @@ public class UISocialView : MonoBehaviour {
                 }
 
                 model.LoadUsers(userIds.ToArray(), (userProfiles) => {
-                    if (null == model) return;
+                    if (null == model || model.tab != tab || model.userScope != userScope) return;
                     foreach (var score in lb.scores)
                     {
                         foreach (var user in userProfiles)
