@@ -63,7 +63,7 @@ public class UIResultsEntry : MonoBehaviour
 
 		runText.AppendCallback( () => {initText(txtEarth);} );
 		runText.Append( txtEarth.DOText(string.Empty, textTime, true, ScrambleMode.None).From() );
-		GetComponent<AudioSource>().PlayOneShot( foundsfx );
+		runText.InsertCallback( textTime, () => {GetComponent<AudioSource>().PlayOneShot( foundsfx );} );
 
 		runText.AppendInterval( waitTime );
 		runText.AppendCallback( ()=>{
