@@ -196,6 +196,25 @@ public class SpaceTest : Stage
     }
 
     [Fact]
+    public void MissionsAskedForAStarWithoutAMissionOpenOnTheirList()
+    {
+        SavedGameInSpace(null);
+        TSRootBehaviour<GameController>.Instance.CheckMission(false, null, "M5_Earth");
+        Play("wait 8");
+        var listed = Object.FindObjectsOfType<UIMissionItemBase>().Where(i => i.gameObject.activeInHierarchy);
+        Assert.Equal(new[] { StartStar, KeplerStar }, listed.Select(i => i.missionInfo.starId));
+    }
+
+    [Fact]
+    public void AMissionImageShowsTheSpriteItIsGiven()
+    {
+        var missionImage = new GameObject("missionImage").AddComponent<UIMissionImageBase>();
+        var sprite = Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero);
+        missionImage.Init("Orion Section", "35", "20", sprite);
+        Assert.Same(sprite, missionImage.image.sprite);
+    }
+
+    [Fact]
     public void HintStagesComeSoonerInVeryEasyLaterInHardAndWaitWhileInTheRoom()
     {
         SavedGameInSpace(null);
