@@ -66,7 +66,7 @@ public class ResourceManager : Singleton<ResourceManager>
 	{
 		if (null == cacheItemImgs)
 		{
-			cacheItemImgs = new Sprite[3][];
+			cacheItemImgs = new Sprite[itemImgCount][];
 		}
 
 		for (int jx = 0; jx < cacheItemImgs.Length; ++jx)
