@@ -17,11 +17,9 @@ public class CollectionDataView : GoogleDataBase<CollectionData> {
 	}
 
 	public CollectionData GetCollectionData(string id) {
-		CollectionData returnParameters = datas.Find(t => {
+		return datas.Find(t => {
 			return t.id == id;
 		});
-
-        return returnParameters;
 	}
 }
 

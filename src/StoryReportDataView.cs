@@ -4,13 +4,11 @@ public class StoryReportDataView : SolvoVik.Utilities.GoogleData.GoogleDataBase<
 {
     public bool ContainsData(string storyId)
     {
-        var temp = datas.Find(t => t.storyId.Equals(storyId));
-        return temp != null;
+        return datas.Find(t => t.storyId.Equals(storyId)) != null;
     }
 
     public List<StoryReportData> GetDatas(string storyId)
     {
-        var temp = datas.FindAll(t => t.storyId.Equals(storyId));
-        return temp;
+        return datas.FindAll(t => t.storyId.Equals(storyId));
     }
 }
