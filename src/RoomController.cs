@@ -751,7 +751,7 @@ public class RoomController : TSBaseBehaviour
     /// </summary>
     public void ResetIAPProduct()
     {
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < (int)EnumProduct.MAX; i++)
         {
             try
             {
