@@ -771,7 +771,7 @@ public class RoomController : TSBaseBehaviour
     private void CreateIAPProduct(EnumProduct product)
     {
         GameObject iapPrefab = null;
-        RoomAvatarController uploadCtrl = null;
+        RoomAvatarController avatarCtrl = null;
         switch (product)
         {
             case EnumProduct.HAT_EMETH:
@@ -781,7 +781,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Antenna.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.HAT_ROCKET_EMETH:
                 if (null != iapEmethHat)
@@ -790,7 +790,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Rocket.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.HEAD_ARMOR_EMETH:
                 if (null != iapEmethHat)
@@ -799,7 +799,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_RobotHead.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.BODY_ARMOR_EMETH:
                 if (null != iapEmethBody)
@@ -808,7 +808,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Robot.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.HAT_LISA:
                 if (null != iapLisaSpecial)
@@ -817,7 +817,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Projector.Load();
-                uploadCtrl = heroineCtrl;
+                avatarCtrl = heroineCtrl;
                 break;
             case EnumProduct.HAT_STARS_LISA:
                 if (null != iapLisaSpecial)
@@ -826,7 +826,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Stars.Load();
-                uploadCtrl = heroineCtrl;
+                avatarCtrl = heroineCtrl;
                 break;
             default:
                 break;
@@ -837,13 +837,13 @@ public class RoomController : TSBaseBehaviour
             Debug.LogError("CreateIAPProduct prefab null: " + product.ToString());
             return;
         }
-        if (null == uploadCtrl)
+        if (null == avatarCtrl)
         {
             Debug.LogError("CreateIAPProduct avatarCtrl null: " + product.ToString());
             return;
         }
         var iapBase = iapPrefab.GetComponent<RoomAvatarIAPBase>();
-        var anchor = uploadCtrl.GetAnchor(iapBase.equipAnchor);
+        var anchor = avatarCtrl.GetAnchor(iapBase.equipAnchor);
         if (null == anchor)
         {
             Debug.LogError(string.Format("CreateIAPProduct [{0}] cant find anchor: {1}", product.ToString(), iapBase.equipAnchor.ToString()));
