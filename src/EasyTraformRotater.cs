@@ -9,7 +9,7 @@ public class EasyTraformRotater : MonoBehaviour
     public float timeToDefaultPosition;
     public float timeToFinalPosition;
 
-    private Sequence ColorTweenSequence;
+    private Sequence rotateSequence;
     private float startTargetAngle;
 
     private void Start()
@@ -20,18 +20,18 @@ public class EasyTraformRotater : MonoBehaviour
 
     void Play()
     {
-        if (ColorTweenSequence != null)
+        if (rotateSequence != null)
         {
-            ColorTweenSequence.Kill();
+            rotateSequence.Kill();
         }
 
         defaultRotationAngle *= Random.Range(1, 2);
         defaultTargetAngle = startTargetAngle * Random.Range(0, 2);
 
-        ColorTweenSequence = DOTween.Sequence();
-        ColorTweenSequence.Append(transform.DORotate(new Vector3(0, 0, defaultRotationAngle), timeToFinalPosition));
-        ColorTweenSequence.Append(transform.DORotate(new Vector3(0, 0, defaultTargetAngle), timeToDefaultPosition));
-        ColorTweenSequence.OnComplete(()=> 
+        rotateSequence = DOTween.Sequence();
+        rotateSequence.Append(transform.DORotate(new Vector3(0, 0, defaultRotationAngle), timeToFinalPosition));
+        rotateSequence.Append(transform.DORotate(new Vector3(0, 0, defaultTargetAngle), timeToDefaultPosition));
+        rotateSequence.OnComplete(()=> 
         {
             Play();
         });

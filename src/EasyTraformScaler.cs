@@ -9,7 +9,7 @@ public class EasyTraformScaler : MonoBehaviour
     public float timeToDefaultScale;
     public float timeToFinalScale;
 
-    private Sequence ColorTweenSequence;
+    private Sequence scaleSequence;
 
     private void Start()
     {
@@ -20,19 +20,19 @@ public class EasyTraformScaler : MonoBehaviour
 
     void Play()
     {
-        if (ColorTweenSequence != null)
+        if (scaleSequence != null)
         {
-            ColorTweenSequence.Kill();
+            scaleSequence.Kill();
         }
 
         defaultScale *= Random.Range(1, 2);
         targetScale *= Random.Range(1, 2);
 
-        ColorTweenSequence = DOTween.Sequence();
-        ColorTweenSequence.Append(transform.DOScaleY(targetScale, timeToFinalScale));
-        ColorTweenSequence.Append(transform.DOScaleY(defaultScale, timeToDefaultScale));
+        scaleSequence = DOTween.Sequence();
+        scaleSequence.Append(transform.DOScaleY(targetScale, timeToFinalScale));
+        scaleSequence.Append(transform.DOScaleY(defaultScale, timeToDefaultScale));
 
-        ColorTweenSequence.OnComplete(() =>
+        scaleSequence.OnComplete(() =>
         {
             Play();
         });

@@ -32,11 +32,11 @@ public class PetController : TSBaseBehaviour
     {
         EventTriggerListener.Get(cacheGameObj).onClick = OnPetClick;
 
-        var render = cacheGameObj.GetComponentsInChildren<SortingGroup>();
+        var sortingGroups = cacheGameObj.GetComponentsInChildren<SortingGroup>();
 
-        for (int i = 0; i < render.Length; ++i)
+        for (int i = 0; i < sortingGroups.Length; ++i)
         {
-            render[i].enabled = false;
+            sortingGroups[i].enabled = false;
         }
     }
 

@@ -650,32 +650,32 @@ public class RoomController : TSBaseBehaviour
             {
                 bool hasFind = false;
                 //从随机房间开始找一个已开启的其他房间
-                int findTime = UnityEngine.Random.Range(0, showRooms.Count);
+                int roomIdx = UnityEngine.Random.Range(0, showRooms.Count);
                 for (int o = 0; o < showRooms.Count; o++)
                 {
-                    if (findTime != i && showRooms[findTime].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[findTime].name))
+                    if (roomIdx != i && showRooms[roomIdx].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[roomIdx].name))
                     {
-                        Debug.Log("dogRoom Set " + showRooms[findTime].name);
-                        RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                        Debug.Log("dogRoom Set " + showRooms[roomIdx].name);
+                        RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                         SetDogStayRoom(avatarBase);
                         hasFind = true;
                         break;
                     }
                     else
                     {
-                        findTime++;
-                        if (findTime >= showRooms.Count)
+                        roomIdx++;
+                        if (roomIdx >= showRooms.Count)
                         {
-                            findTime = 0;
+                            roomIdx = 0;
                         }
                     }
                 }
 
                 if (!hasFind)
                 {
-                    findTime = 0;
-                    Debug.Log("dogRoom No Find Set FirstRoom " + showRooms[findTime].name);
-                    RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                    roomIdx = 0;
+                    Debug.Log("dogRoom No Find Set FirstRoom " + showRooms[roomIdx].name);
+                    RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                     SetDogStayRoom(avatarBase);
                 }
                 break;
@@ -704,32 +704,32 @@ public class RoomController : TSBaseBehaviour
             {
                 bool hasFind = false;
                 //从随机房间开始找一个已开启的其他房间
-                int findTime = UnityEngine.Random.Range(0, showRooms.Count);
+                int roomIdx = UnityEngine.Random.Range(0, showRooms.Count);
                 for (int o = 0; o < showRooms.Count; o++)
                 {
-                    if(findTime != i && showRooms[findTime].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[findTime].name))
+                    if(roomIdx != i && showRooms[roomIdx].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[roomIdx].name))
                     {
-                        Debug.Log("catRoom Set " + showRooms[findTime].name);
-                        RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                        Debug.Log("catRoom Set " + showRooms[roomIdx].name);
+                        RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                         SetCatStayRoom(avatarBase);
                         hasFind = true;
                         break;
                     }
                     else
                     {
-                        findTime++;
-                        if (findTime >= showRooms.Count)
+                        roomIdx++;
+                        if (roomIdx >= showRooms.Count)
                         {
-                            findTime = 0;
+                            roomIdx = 0;
                         }
                     }
                 }
 
                 if (!hasFind)
                 {
-                    findTime = 0;
-                    Debug.Log("catRoom No Find Set FirstRoom " + showRooms[findTime].name);
-                    RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                    roomIdx = 0;
+                    Debug.Log("catRoom No Find Set FirstRoom " + showRooms[roomIdx].name);
+                    RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                     SetCatStayRoom(avatarBase);
                 }
                 break;

@@ -28,11 +28,11 @@ public class RoomSpaceTerminalController : MonoBehaviour
 
     public void SpaceTerminalUp(Action callback)
     {
-        var cameraTran = TSRootBehaviour<CameraGroupController>.Instance.cacheMainCam;
-        var uiRoomHUDObj = TSRootBehaviour<UIRootController>.Instance.spaceTerminalObj;
+        var mainCam = TSRootBehaviour<CameraGroupController>.Instance.cacheMainCam;
+        var spaceTerminalObj = TSRootBehaviour<UIRootController>.Instance.spaceTerminalObj;
 
-        var uiRoomText = TSRootBehaviour<UIRootController>.Instance.spaceTerminalText;
-        uiRoomText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(spaceTerminalStringKeys[0]);
+        var spaceTerminalText = TSRootBehaviour<UIRootController>.Instance.spaceTerminalText;
+        spaceTerminalText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(spaceTerminalStringKeys[0]);
 
         var enableCamShaker=TSRootBehaviour<CameraGroupController>.Instance.mainCamShaker.CheckCameraShake();
         TSRootBehaviour<CameraGroupController>.Instance.mainCamShaker.PauseCameraShake();
@@ -40,11 +40,11 @@ public class RoomSpaceTerminalController : MonoBehaviour
         var ss = DOTween.Sequence();
         ss.AppendCallback(delegate { spaceTerminalAnimator.SetTrigger("TerminalSend"); });
         ss.AppendCallback(delegate { spaceGearAnimator.SetTrigger("WALK"); });
-        ss.AppendCallback(delegate { uiRoomHUDObj.SetActive(true); });
+        ss.AppendCallback(delegate { spaceTerminalObj.SetActive(true); });
         ss.AppendInterval(1.0f);
-        ss.AppendCallback(delegate { uiRoomHUDObj.SetActive(false); });
-        ss.AppendCallback(delegate { DOTween.Kill(cameraTran); });
-        ss.Append(cameraTran.transform.DOMoveY(backRoomCameraY, 1.2f).SetEase(curve).OnUpdate(CallSetCameraMotionBlur));
+        ss.AppendCallback(delegate { spaceTerminalObj.SetActive(false); });
+        ss.AppendCallback(delegate { DOTween.Kill(mainCam); });
+        ss.Append(mainCam.transform.DOMoveY(backRoomCameraY, 1.2f).SetEase(curve).OnUpdate(CallSetCameraMotionBlur));
         ss.InsertCallback(1.5f,delegate
             {
                 TSRootBehaviour<UIRootController>.Instance.FadeToBlack(true, 0.7f, callback);
@@ -61,12 +61,12 @@ public class RoomSpaceTerminalController : MonoBehaviour
 
     public void SpaceTerminalReceive(Action callback)
     {
-        var uiRoomHUDObj = TSRootBehaviour<UIRootController>.Instance.spaceTerminalObj;
+        var spaceTerminalObj = TSRootBehaviour<UIRootController>.Instance.spaceTerminalObj;
 
-        var uiRoomText = TSRootBehaviour<UIRootController>.Instance.spaceTerminalText;
-        uiRoomText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(spaceTerminalStringKeys[1]);
+        var spaceTerminalText = TSRootBehaviour<UIRootController>.Instance.spaceTerminalText;
+        spaceTerminalText.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(spaceTerminalStringKeys[1]);
         
-        uiRoomHUDObj.SetActive(true);
+        spaceTerminalObj.SetActive(true);
         spaceTerminalAnimator.SetTrigger("TerminalReceive");
         spaceGearAnimator.SetTrigger("WALK");
 
@@ -74,17 +74,17 @@ public class RoomSpaceTerminalController : MonoBehaviour
             TSUtil.WaitForSeconds(1.8f,
                 delegate
                 {
-                    uiRoomHUDObj.SetActive(false);
+                    spaceTerminalObj.SetActive(false);
                     if (callback != null) callback();
                 }));
     }
 
     public void SpaceTerminalDown(Action callback)
     {
-        var cameraTran = TSRootBehaviour<CameraGroupController>.Instance.cacheMainCam;
+        var mainCam = TSRootBehaviour<CameraGroupController>.Instance.cacheMainCam;
 
         var ss = DOTween.Sequence();
-        ss.Append(cameraTran.transform.DOMoveY(backRoomCameraY,1.2f).From().SetEase(curve).OnUpdate(CallSetCameraMotionBlur));
+        ss.Append(mainCam.transform.DOMoveY(backRoomCameraY,1.2f).From().SetEase(curve).OnUpdate(CallSetCameraMotionBlur));
         ss.InsertCallback(0f,delegate
             {
                 TSRootBehaviour<UIRootController>.Instance.FadeToBlack(false, 0.7f);
