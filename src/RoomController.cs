@@ -650,32 +650,32 @@ public class RoomController : TSBaseBehaviour
             {
                 bool hasFind = false;
                 //从随机房间开始找一个已开启的其他房间
-                int findTime = UnityEngine.Random.Range(0, showRooms.Count);
+                int roomIdx = UnityEngine.Random.Range(0, showRooms.Count);
                 for (int o = 0; o < showRooms.Count; o++)
                 {
-                    if (findTime != i && showRooms[findTime].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[findTime].name))
+                    if (roomIdx != i && showRooms[roomIdx].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[roomIdx].name))
                     {
-                        Debug.Log("dogRoom Set " + showRooms[findTime].name);
-                        RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                        Debug.Log("dogRoom Set " + showRooms[roomIdx].name);
+                        RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                         SetDogStayRoom(avatarBase);
                         hasFind = true;
                         break;
                     }
                     else
                     {
-                        findTime++;
-                        if (findTime >= showRooms.Count)
+                        roomIdx++;
+                        if (roomIdx >= showRooms.Count)
                         {
-                            findTime = 0;
+                            roomIdx = 0;
                         }
                     }
                 }
 
                 if (!hasFind)
                 {
-                    findTime = 0;
-                    Debug.Log("dogRoom No Find Set FirstRoom " + showRooms[findTime].name);
-                    RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                    roomIdx = 0;
+                    Debug.Log("dogRoom No Find Set FirstRoom " + showRooms[roomIdx].name);
+                    RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                     SetDogStayRoom(avatarBase);
                 }
                 break;
@@ -704,32 +704,32 @@ public class RoomController : TSBaseBehaviour
             {
                 bool hasFind = false;
                 //从随机房间开始找一个已开启的其他房间
-                int findTime = UnityEngine.Random.Range(0, showRooms.Count);
+                int roomIdx = UnityEngine.Random.Range(0, showRooms.Count);
                 for (int o = 0; o < showRooms.Count; o++)
                 {
-                    if(findTime != i && showRooms[findTime].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[findTime].name))
+                    if(roomIdx != i && showRooms[roomIdx].name != ConstValue.LASTROOM_NAME && Singleton<SaveInfoManager>.Instance.CheckRoom(showRooms[roomIdx].name))
                     {
-                        Debug.Log("catRoom Set " + showRooms[findTime].name);
-                        RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                        Debug.Log("catRoom Set " + showRooms[roomIdx].name);
+                        RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                         SetCatStayRoom(avatarBase);
                         hasFind = true;
                         break;
                     }
                     else
                     {
-                        findTime++;
-                        if (findTime >= showRooms.Count)
+                        roomIdx++;
+                        if (roomIdx >= showRooms.Count)
                         {
-                            findTime = 0;
+                            roomIdx = 0;
                         }
                     }
                 }
 
                 if (!hasFind)
                 {
-                    findTime = 0;
-                    Debug.Log("catRoom No Find Set FirstRoom " + showRooms[findTime].name);
-                    RoomAvatarBase avatarBase = showRooms[findTime].GetComponent<RoomAvatarBase>();
+                    roomIdx = 0;
+                    Debug.Log("catRoom No Find Set FirstRoom " + showRooms[roomIdx].name);
+                    RoomAvatarBase avatarBase = showRooms[roomIdx].GetComponent<RoomAvatarBase>();
                     SetCatStayRoom(avatarBase);
                 }
                 break;
@@ -751,7 +751,7 @@ public class RoomController : TSBaseBehaviour
     /// </summary>
     public void ResetIAPProduct()
     {
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < (int)EnumProduct.MAX; i++)
         {
             try
             {
@@ -771,7 +771,7 @@ public class RoomController : TSBaseBehaviour
     private void CreateIAPProduct(EnumProduct product)
     {
         GameObject iapPrefab = null;
-        RoomAvatarController uploadCtrl = null;
+        RoomAvatarController avatarCtrl = null;
         switch (product)
         {
             case EnumProduct.HAT_EMETH:
@@ -781,7 +781,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Antenna.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.HAT_ROCKET_EMETH:
                 if (null != iapEmethHat)
@@ -790,7 +790,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Rocket.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.HEAD_ARMOR_EMETH:
                 if (null != iapEmethHat)
@@ -799,7 +799,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_RobotHead.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.BODY_ARMOR_EMETH:
                 if (null != iapEmethBody)
@@ -808,7 +808,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Robot.Load();
-                uploadCtrl = heroCtrl;
+                avatarCtrl = heroCtrl;
                 break;
             case EnumProduct.HAT_LISA:
                 if (null != iapLisaSpecial)
@@ -817,7 +817,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Projector.Load();
-                uploadCtrl = heroineCtrl;
+                avatarCtrl = heroineCtrl;
                 break;
             case EnumProduct.HAT_STARS_LISA:
                 if (null != iapLisaSpecial)
@@ -826,7 +826,7 @@ public class RoomController : TSBaseBehaviour
                     return;
                 }
                 iapPrefab = SRResources.IAPAvatar.IAP_Stars.Load();
-                uploadCtrl = heroineCtrl;
+                avatarCtrl = heroineCtrl;
                 break;
             default:
                 break;
@@ -837,13 +837,13 @@ public class RoomController : TSBaseBehaviour
             Debug.LogError("CreateIAPProduct prefab null: " + product.ToString());
             return;
         }
-        if (null == uploadCtrl)
+        if (null == avatarCtrl)
         {
             Debug.LogError("CreateIAPProduct avatarCtrl null: " + product.ToString());
             return;
         }
         var iapBase = iapPrefab.GetComponent<RoomAvatarIAPBase>();
-        var anchor = uploadCtrl.GetAnchor(iapBase.equipAnchor);
+        var anchor = avatarCtrl.GetAnchor(iapBase.equipAnchor);
         if (null == anchor)
         {
             Debug.LogError(string.Format("CreateIAPProduct [{0}] cant find anchor: {1}", product.ToString(), iapBase.equipAnchor.ToString()));
