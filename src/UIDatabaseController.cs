@@ -91,8 +91,8 @@ public class UIDatabaseController : MonoBehaviour
     private void _OnPreviousTab(bool isDown)
     {
         int index = _GetCurrentTabIndex();
-        int nextIndex = TSUtil.GetPreviousIndexWrap(index, tabs.Count);
-        SetTab(tabs[nextIndex]);
+        int previousIndex = TSUtil.GetPreviousIndexWrap(index, tabs.Count);
+        SetTab(tabs[previousIndex]);
         StartCoroutine(_ScrollAfterOneFrameProcess());
     }
 

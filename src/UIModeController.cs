@@ -215,14 +215,14 @@ public class UIModeController : MonoBehaviour
         };
         if (null != onPreModeCheck)
         {
-            Action<bool> failureAction = (bool isCheckOk) =>
+            Action<bool> checkResultAction = (bool isCheckOk) =>
             {
                 if (isCheckOk)
                 {
                     btnClickAct();
                 }
             };
-            onPreModeCheck(mode, failureAction);
+            onPreModeCheck(mode, checkResultAction);
         }
         else
         {
