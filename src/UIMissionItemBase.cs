@@ -188,8 +188,8 @@ public class UIMissionItemBase : TSBaseBehaviour
         StarGoogleData star = Singleton<GoogleDataLinker>.Instance.starGoogleDataView.GetData(missionInfo.starId);
         if (null != star)
         {
-            int remain = (int)(star.planetScore * 100f);
-            if (remain == 0)
+            int percent = (int)(star.planetScore * 100f);
+            if (percent == 0)
             {
                 return string.Format("{0}", titleStr);
             }
