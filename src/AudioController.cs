@@ -130,7 +130,7 @@ public class AudioController : TSRootBehaviour<AudioController>
     [ContextMenu("InitSnapshots")]
     void InitSnapshots()//=====init
     {
-        this.snapShots = new AudioMixerSnapshot[4];
+        this.snapShots = new AudioMixerSnapshot[(int)EnumAudioSnapShot.MAX];
 
         for (int i = 0; i < snapShots.Length; i++)
         {
