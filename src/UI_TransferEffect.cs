@@ -45,19 +45,19 @@ public class UITransferRing : MonoBehaviour
         Image centerImg = Center.GetComponent<Image>();
         Image ringImg = Ring.GetComponent<Image>();
 
-        Color ringOn = new Color(1f, 1f, 1f, 0.3f);
-        Color centerOn = new Color(1f, 1f, 1f, 0.14f);
+        Color onColor = new Color(1f, 1f, 1f, 0.3f);
+        Color offColor = new Color(1f, 1f, 1f, 0.14f);
 
         if (!this.centerOn)
         {
-            centerImg.color = ringOn;
-            ringImg.color = centerOn;
+            centerImg.color = onColor;
+            ringImg.color = offColor;
             this.centerOn = true;
         }
         else
         {
-            centerImg.color = centerOn;
-            ringImg.color = ringOn;
+            centerImg.color = offColor;
+            ringImg.color = onColor;
             this.centerOn = false;
         }
     }
