@@ -177,8 +177,8 @@ public class UISpaceDialogueController : TSBaseBehaviour {
 			}
 		}
 
-        var avatarIdx = ConstValue.LOCKEY_AVATAR + msgData.dialoguer;
-        this.avatarName.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(avatarIdx);
+        var avatarNameLocKey = ConstValue.LOCKEY_AVATAR + msgData.dialoguer;
+        this.avatarName.text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(avatarNameLocKey);
         var text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(msgData.locKey);
         var secOfLine = text.Length * charTime;
 
