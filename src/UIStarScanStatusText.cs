@@ -25,34 +25,34 @@ public class UIStarScanStatusText : MonoBehaviour {
 
 	public void effectBad()
 	{
-		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[1]);
+		string text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[1]);
 
 		sequence.Kill();
 		sequence = DOTween.Sequence();
 
 		sequence.AppendInterval(0.4f);
-		sequence.Append(changeTxt.DOText(TextKey, 0.3f));
+		sequence.Append(changeTxt.DOText(text, 0.3f));
 	}
 
 	public void effectGood()
 	{
-		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[2]);
+		string text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[2]);
 
 		sequence.Kill();
 		sequence = DOTween.Sequence();
 
 
-		sequence.Append(changeTxt.DOText(TextKey, 0.3f));
+		sequence.Append(changeTxt.DOText(text, 0.3f));
 	}
 
 	public void effectBest()
 	{
-		string TextKey = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[3]);
+		string text = TSSingleton<LocalizationManager>.Instance.GetLocalizationString(stringKeys[3]);
 
 		sequence.Kill();
 		sequence = DOTween.Sequence();
 
-		sequence.Append(changeTxt.DOText(TextKey, 0.3f));
+		sequence.Append(changeTxt.DOText(text, 0.3f));
 	}
 
 }
