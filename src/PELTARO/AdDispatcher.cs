@@ -234,34 +234,34 @@ namespace PELTARO
         {
             int total = 0;
 
-            var items205 = new List<U>();
-            var weightArr205 = new List<int>();
+            var items = new List<U>();
+            var weightArr = new List<int>();
 
-            weightArr205.Add(0);
+            weightArr.Add(0);
             foreach (var item in avail)
             {
                 var key = mapping(item);
                 if (dic.ContainsKey(mapping(item)))
                 {
                     total += dic[key];
-                    weightArr205.Add(total);
-                    items205.Add(item);
+                    weightArr.Add(total);
+                    items.Add(item);
                 }
             }
 
             if (total == 0)
                 return null;
 
-            if (items205.Count == 1)
-                return items205[0];
+            if (items.Count == 1)
+                return items[0];
 
             // Roll
             float roll = UnityEngine.Random.Range(0, (float) (total));
-            for (int i = 0; i < weightArr205.Count - 1; i++)
+            for (int i = 0; i < weightArr.Count - 1; i++)
             {
-                if (roll >= weightArr205[i] && roll < weightArr205[i + 1])
+                if (roll >= weightArr[i] && roll < weightArr[i + 1])
                 {
-                    return items205[i];
+                    return items[i];
                 }
             }
             return null;
