@@ -381,14 +381,14 @@ namespace PELTARO
                 weightArr.Add(0);
                 int total = 0;
 
-                foreach (var insprovider in availProviders)
+                foreach (var videoprovider in availProviders)
                 {
-                    if (insprovider.VideoOrder.ContainsKey(i))
+                    if (videoprovider.VideoOrder.ContainsKey(i))
                     {
-                        int val = insprovider.VideoOrder[i];
+                        int val = videoprovider.VideoOrder[i];
                         if (val > 0)
                         {
-                            cache.Add(insprovider);
+                            cache.Add(videoprovider);
                             total += val;
                             weightArr.Add(total);
                         }
@@ -571,10 +571,10 @@ namespace PELTARO
                     continue;
                 }
 
-                var insAdProvider = adprovider as IAdProviderWall;
-                if (insAdProvider == null)
+                var wallAdProvider = adprovider as IAdProviderWall;
+                if (wallAdProvider == null)
                     continue;
-                if (insAdProvider.IsWallReady(placement))
+                if (wallAdProvider.IsWallReady(placement))
                 {
                     mIsWallReady = true;
                     AdManager.instance.OnWallLoaded();
@@ -594,18 +594,18 @@ namespace PELTARO
                 return string.Empty;
             }
 
-            List<AdProvider> availInterstitialProviders = new List<AdProvider>();
+            List<AdProvider> availWallProviders = new List<AdProvider>();
 
             foreach (var adprovider in mAdProvider)
             {
                 if (!adprovider.WallEnable)
                     continue;
-                var insprovider = adprovider as IAdProviderWall;
-                if (insprovider == null)
+                var wallprovider = adprovider as IAdProviderWall;
+                if (wallprovider == null)
                     continue;
-                if (insprovider.IsWallReady(placement))
+                if (wallprovider.IsWallReady(placement))
                 {
-                    availInterstitialProviders.Add(adprovider);
+                    availWallProviders.Add(adprovider);
                 }
             }
             for (int i = 0; i < mWallLayer; ++i)
@@ -616,14 +616,14 @@ namespace PELTARO
                 weightArr.Add(0);
                 int total = 0;
 
-                foreach (var insprovider in availInterstitialProviders)
+                foreach (var wallprovider in availWallProviders)
                 {
-                    if (insprovider.WallOrder.ContainsKey(i))
+                    if (wallprovider.WallOrder.ContainsKey(i))
                     {
-                        int val = insprovider.WallOrder[i];
+                        int val = wallprovider.WallOrder[i];
                         if (val > 0)
                         {
-                            cache.Add(insprovider);
+                            cache.Add(wallprovider);
                             total += val;
                             weightArr.Add(total);
                         }
@@ -657,16 +657,16 @@ namespace PELTARO
                 }
             }
 
-            if (availInterstitialProviders.Count == 0)
+            if (availWallProviders.Count == 0)
             {
                 return string.Empty;
             }
 
             {
-                int index = UnityEngine.Random.Range(0, availInterstitialProviders.Count);
-                var provider = availInterstitialProviders[index] as IAdProviderWall;
+                int index = UnityEngine.Random.Range(0, availWallProviders.Count);
+                var provider = availWallProviders[index] as IAdProviderWall;
                 _showWall(provider, placement);
-                return availInterstitialProviders[index].ProviderName;
+                return availWallProviders[index].ProviderName;
             }
         }
 
