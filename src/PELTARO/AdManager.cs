@@ -48,8 +48,8 @@ namespace PELTARO
             {
                 var ret = FrameworkConfig.GetFrameworkConfig();
                 ProcessLegacyConfig(ret);
-                var cretret = FrameworkConfig.GetAdMediationConfig();
-                ProcessConfig(cretret);
+                var mediationConfig = FrameworkConfig.GetAdMediationConfig();
+                ProcessConfig(mediationConfig);
             }
             catch (Exception e)
             {
@@ -170,9 +170,9 @@ namespace PELTARO
 
                         if (chinaconfig != null)
                         {
-                            SingletonMonoBehaviourClass<DnsChecker>.instance.MakeCheck((result2)=>
+                            SingletonMonoBehaviourClass<DnsChecker>.instance.MakeCheck((checkResult)=>
                             {
-                                if (result2 == DnsLocationDetector.ResultEnum.China)
+                                if (checkResult == DnsLocationDetector.ResultEnum.China)
                                 {
                                     AdAnalysis.EventUseConfig("china", adconfig.ADConfigID);
                                     SingletonMonoBehaviourClass<AdDispatcher>.instance.ApplyConfig(chinaconfig.FirstImpression, chinaconfig.FirstImpressionTiers, null, chinaconfig.PriorityOrder, "china", adconfig.ADConfigID);
@@ -286,7 +286,7 @@ namespace PELTARO
             }
 
             m_pullConfigTimer = new AdTimer(m_pullConfigInterval, false);
-            t = Time.time;
+            m_videoReadyCheckTime = Time.time;
 
             InitManager();
 
@@ -385,9 +385,9 @@ namespace PELTARO
                 m_eventVideoLoadedFlag = false;
             }
 
-            if (Time.time - t > 5f)
+            if (Time.time - m_videoReadyCheckTime > 5f)
             {
-                t += 5f;
+                m_videoReadyCheckTime += 5f;
                 if (!SingletonMonoBehaviourClass<AdDispatcher>.instance.IsShowing)
                 {
                     SingletonMonoBehaviourClass<AdDispatcher>.instance.IsVideoReady();
@@ -400,7 +400,7 @@ namespace PELTARO
             }
         }
 
-        private float t;
+        private float m_videoReadyCheckTime;
         private bool m_eventVideoLoadedFlag;
         public void OnVideoLoaded()
         {
