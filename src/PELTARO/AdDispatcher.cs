@@ -105,8 +105,7 @@ namespace PELTARO
                 foreach (var order in m_priorityOrder)
                 {
                     var adTier = new Dictionary<string, int>();
-                    var tmp = order.Priority;
-                    foreach (var pair in tmp)
+                    foreach (var pair in order.Priority)
                     {
                         if (pair.Value > 0)
                         {

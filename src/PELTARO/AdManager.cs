@@ -123,7 +123,7 @@ namespace PELTARO
                 {
                     return;
                 }
-                adconfig = ((JToken)config).ToObject<ADConfig>();
+                adconfig = config.ToObject<ADConfig>();
             }
             catch (Exception e)
             {
@@ -303,8 +303,7 @@ namespace PELTARO
             {
                 return false;
             }
-            bool ret = SingletonMonoBehaviourClass<AdDispatcher>.instance.IsVideoReady(placement);
-            return ret;
+            return SingletonMonoBehaviourClass<AdDispatcher>.instance.IsVideoReady(placement);
         }
 
         public bool IsInterstitialReady(string placement = null)
@@ -313,8 +312,7 @@ namespace PELTARO
             {
                 return false;
             }
-            bool ret = SingletonMonoBehaviourClass<AdDispatcher>.instance.IsInterstitialReady(placement);
-            return ret;
+            return SingletonMonoBehaviourClass<AdDispatcher>.instance.IsInterstitialReady(placement);
         }
 
         /// <summary>

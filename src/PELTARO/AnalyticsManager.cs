@@ -574,7 +574,7 @@ namespace PELTARO
                 ga.bundleVersion = Application.version;
                 ga.dispatchPeriod = Mathf.Clamp(ggi.dispatchPeriod, 0, 3600);
                 if (ga.dispatchPeriod == 0) ga.dispatchPeriod = 5;
-                ga.sampleFrequency = Mathf.Clamp((int)ggi.sampleFrequency, 0, 100);
+                ga.sampleFrequency = Mathf.Clamp(ggi.sampleFrequency, 0, 100);
                 if (ga.sampleFrequency == 0) ga.sampleFrequency = 100;
                 
                 switch (ggi.logLevel)
@@ -667,11 +667,7 @@ namespace PELTARO
             var info = GetSDKInfo(GASDKEnum.GoogleGASDKInfo);
             if (gaScript != null && info != null && info.IsActive)
             {
-                var a = action;
-                var c = category;
-                var l = label;
-                var v = (long)value;
-                gaScript.LogEvent(new EventHitBuilder().SetEventCategory(c).SetEventAction(a).SetEventLabel(l).SetEventValue(v).SetCustomDimension(1, ServiceHelper.GetChannelName()));
+                gaScript.LogEvent(new EventHitBuilder().SetEventCategory(category).SetEventAction(action).SetEventLabel(label).SetEventValue(value).SetCustomDimension(1, ServiceHelper.GetChannelName()));
             }
         }
 
