@@ -28,7 +28,7 @@ namespace PELTARO
 
         internal static void EventVideoClick(string provider)
         {
-            Delegater.LogEvent("Ad", "VideoAdClick", provider, 0);
+            Delegater.LogEvent(CATEGORY, "VideoAdClick", provider, 0);
         }
     }
 }
