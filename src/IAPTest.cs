@@ -84,7 +84,7 @@ public class IAPTest : MonoBehaviour
                         trans.Add(it.TransactionID);
                     }
 
-                    IAPManager.instance.MakePurchaseProcessed(trans, (a, bi) =>
+                    IAPManager.instance.MakePurchaseProcessed(trans, (processResult, processUserid) =>
                     {
                     });
                 }
