@@ -105,8 +105,7 @@ namespace PELTARO
                 foreach (var order in m_priorityOrder)
                 {
                     var adTier = new Dictionary<string, int>();
-                    var tmp = order.Priority;
-                    foreach (var pair in tmp)
+                    foreach (var pair in order.Priority)
                     {
                         if (pair.Value > 0)
                         {
@@ -234,34 +233,34 @@ namespace PELTARO
         {
             int total = 0;
 
-            var items205 = new List<U>();
-            var weightArr205 = new List<int>();
+            var items = new List<U>();
+            var weightArr = new List<int>();
 
-            weightArr205.Add(0);
+            weightArr.Add(0);
             foreach (var item in avail)
             {
                 var key = mapping(item);
                 if (dic.ContainsKey(mapping(item)))
                 {
                     total += dic[key];
-                    weightArr205.Add(total);
-                    items205.Add(item);
+                    weightArr.Add(total);
+                    items.Add(item);
                 }
             }
 
             if (total == 0)
                 return null;
 
-            if (items205.Count == 1)
-                return items205[0];
+            if (items.Count == 1)
+                return items[0];
 
             // Roll
             float roll = UnityEngine.Random.Range(0, (float) (total));
-            for (int i = 0; i < weightArr205.Count - 1; i++)
+            for (int i = 0; i < weightArr.Count - 1; i++)
             {
-                if (roll >= weightArr205[i] && roll < weightArr205[i + 1])
+                if (roll >= weightArr[i] && roll < weightArr[i + 1])
                 {
-                    return items205[i];
+                    return items[i];
                 }
             }
             return null;
@@ -381,14 +380,14 @@ namespace PELTARO
                 weightArr.Add(0);
                 int total = 0;
 
-                foreach (var insprovider in availProviders)
+                foreach (var videoprovider in availProviders)
                 {
-                    if (insprovider.VideoOrder.ContainsKey(i))
+                    if (videoprovider.VideoOrder.ContainsKey(i))
                     {
-                        int val = insprovider.VideoOrder[i];
+                        int val = videoprovider.VideoOrder[i];
                         if (val > 0)
                         {
-                            cache.Add(insprovider);
+                            cache.Add(videoprovider);
                             total += val;
                             weightArr.Add(total);
                         }
@@ -571,10 +570,10 @@ namespace PELTARO
                     continue;
                 }
 
-                var insAdProvider = adprovider as IAdProviderWall;
-                if (insAdProvider == null)
+                var wallAdProvider = adprovider as IAdProviderWall;
+                if (wallAdProvider == null)
                     continue;
-                if (insAdProvider.IsWallReady(placement))
+                if (wallAdProvider.IsWallReady(placement))
                 {
                     mIsWallReady = true;
                     AdManager.instance.OnWallLoaded();
@@ -594,18 +593,18 @@ namespace PELTARO
                 return string.Empty;
             }
 
-            List<AdProvider> availInterstitialProviders = new List<AdProvider>();
+            List<AdProvider> availWallProviders = new List<AdProvider>();
 
             foreach (var adprovider in mAdProvider)
             {
                 if (!adprovider.WallEnable)
                     continue;
-                var insprovider = adprovider as IAdProviderWall;
-                if (insprovider == null)
+                var wallprovider = adprovider as IAdProviderWall;
+                if (wallprovider == null)
                     continue;
-                if (insprovider.IsWallReady(placement))
+                if (wallprovider.IsWallReady(placement))
                 {
-                    availInterstitialProviders.Add(adprovider);
+                    availWallProviders.Add(adprovider);
                 }
             }
             for (int i = 0; i < mWallLayer; ++i)
@@ -616,14 +615,14 @@ namespace PELTARO
                 weightArr.Add(0);
                 int total = 0;
 
-                foreach (var insprovider in availInterstitialProviders)
+                foreach (var wallprovider in availWallProviders)
                 {
-                    if (insprovider.WallOrder.ContainsKey(i))
+                    if (wallprovider.WallOrder.ContainsKey(i))
                     {
-                        int val = insprovider.WallOrder[i];
+                        int val = wallprovider.WallOrder[i];
                         if (val > 0)
                         {
-                            cache.Add(insprovider);
+                            cache.Add(wallprovider);
                             total += val;
                             weightArr.Add(total);
                         }
@@ -657,16 +656,16 @@ namespace PELTARO
                 }
             }
 
-            if (availInterstitialProviders.Count == 0)
+            if (availWallProviders.Count == 0)
             {
                 return string.Empty;
             }
 
             {
-                int index = UnityEngine.Random.Range(0, availInterstitialProviders.Count);
-                var provider = availInterstitialProviders[index] as IAdProviderWall;
+                int index = UnityEngine.Random.Range(0, availWallProviders.Count);
+                var provider = availWallProviders[index] as IAdProviderWall;
                 _showWall(provider, placement);
-                return availInterstitialProviders[index].ProviderName;
+                return availWallProviders[index].ProviderName;
             }
         }
 
