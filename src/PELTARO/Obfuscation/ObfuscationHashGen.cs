@@ -16,7 +16,7 @@ namespace PELTARO.Obfuscation
 
         public static ObfuscationHashGen Instance;
 
-        public static readonly int[] int_1 = new int[] { 0x21, 0x23, 0x24, 0x25, 0x26, 0x2f, 0x5c, 0x5f, 0x2e, 0x0 };
+        public static readonly int[] SkippedCharCodes = new int[] { 0x21, 0x23, 0x24, 0x25, 0x26, 0x2f, 0x5c, 0x5f, 0x2e, 0x0 };
 
         public ObfuscationHashGen(string seed, int numberOfHashBitsToUse, int unicodeStartInDecimal, int numberOfDifferentCharactersAsPowerOfTwo)
         {
@@ -25,8 +25,7 @@ namespace PELTARO.Obfuscation
             m_hashBytesToUse = Mathf.Max(6, Mathf.Min(20, numberOfHashBitsToUse));
             m_seed = seed;
             m_unicodeStart = (char)(unicodeStartInDecimal);
-            int num = numberOfDifferentCharactersAsPowerOfTwo;
-            m_characterCount = (int)Mathf.Pow(2f, (float)num);
+            m_characterCount = (int)Mathf.Pow(2f, (float)numberOfDifferentCharactersAsPowerOfTwo);
         }
 
         static bool m_inited = false;
@@ -109,13 +108,13 @@ namespace PELTARO.Obfuscation
 
         protected char ToHashChar(int value)
         {
-            return ObfuscationHashGen.smethod_0(value, this.m_unicodeStart);
+            return ObfuscationHashGen.ToCharSkippingCodes(value, this.m_unicodeStart);
         }
 
-        public static char smethod_0(int value, int start)
+        public static char ToCharSkippingCodes(int value, int start)
         {
             int offset = 0;
-            foreach (int skipped in int_1)
+            foreach (int skipped in SkippedCharCodes)
             {
                 if (((value + offset) >= skipped) && (start <= skipped))
                 {
