@@ -106,8 +106,8 @@ namespace PELTARO
         {
             var data = FrameworkConfig.GetFrameworkConfig();
             if (data == null) return;
-            string bankedsdk_key = (typeof(TManager).ToString() + "_BannedSDKs").Replace("PELTARO.", string.Empty);
-            var prop = data.Property(bankedsdk_key);
+            string bannedsdk_key = (typeof(TManager).ToString() + "_BannedSDKs").Replace("PELTARO.", string.Empty);
+            var prop = data.Property(bannedsdk_key);
             if (prop == null) return;
 
             List<String> banned_sdks = JsonConvert.DeserializeObject<List<String>>(prop.Value.ToString());
@@ -124,7 +124,7 @@ namespace PELTARO
             }
         }
 
-        public TSDKInfo GetSDKInfo(TSDKEnum adsdkenum)
+        public TSDKInfo GetSDKInfo(TSDKEnum sdkenum)
         {
             if (SDKs == null)
             {
@@ -137,12 +137,12 @@ namespace PELTARO
             List<TSDKInfo> data = SDKs[Platform];
             foreach (TSDKInfo info in data)
             {
-                if (info.Name == Enum.GetName(typeof(TSDKEnum), (TSDKEnum)adsdkenum))
+                if (info.Name == Enum.GetName(typeof(TSDKEnum), (TSDKEnum)sdkenum))
                 {
                     return info;
                 }
             }
-            Debug.LogError("can't find sdkInfo:" + adsdkenum);
+            Debug.LogError("can't find sdkInfo:" + sdkenum);
             return null;
         }
 

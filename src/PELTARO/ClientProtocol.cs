@@ -309,7 +309,7 @@ namespace PELTARO
         }
         public void API_Unbind(string type, string uid, Action<int, Dictionary<string, string>,string> cb, string transtoken = null)
         {
-            Hashtable auth1 = new Hashtable()
+            Hashtable data = new Hashtable()
             {
                 {"auth",new Hashtable(){
                                 {"type",type},
@@ -318,9 +318,9 @@ namespace PELTARO
             };
             if (!string.IsNullOrEmpty(transtoken))
             {
-                auth1.Add("transtoken", transtoken);
+                data.Add("transtoken", transtoken);
             }
-            string body = JsonConvert.SerializeObject(auth1);
+            string body = JsonConvert.SerializeObject(data);
             ClientAPI.HttpPost(this, "accounts/me/bindings/unbind", body, (int code, Dictionary<string, string> info, Hashtable ret) =>
             {
                 if (code == 0)

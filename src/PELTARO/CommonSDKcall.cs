@@ -9,7 +9,7 @@ namespace PELTARO
 		bool m_isDone = false;
 
 		private Action<LoginSDKInfo, ResultEnum, Hashtable> callback;
-		private Action<string, Hashtable> callback1;
+		private Action<string, Hashtable> stringCallback;
 		public CommonSDKcall(Action<Hashtable,Action<LoginSDKInfo,ResultEnum,Hashtable>> func,Hashtable para = null,Action<LoginSDKInfo,ResultEnum,Hashtable> cb = null)
 		{
 			this.m_isDone = false;
@@ -21,8 +21,8 @@ namespace PELTARO
 		public CommonSDKcall(Action<string,Action<string,Hashtable>> func,string para,Action<string,Hashtable> cb = null)
 		{
 			this.m_isDone = false;
-			callback1 = cb;
-			func (para, InternalCallback1);
+			stringCallback = cb;
+			func (para, InternalStringCallback);
 		}
 		
 		public bool IsDone
@@ -36,11 +36,11 @@ namespace PELTARO
 				callback (info, res, data);
 			}
 		}
-		void InternalCallback1(string info,Hashtable data)
+		void InternalStringCallback(string info,Hashtable data)
 		{
 			m_isDone = true;
-			if (callback1 != null) {
-				callback1 (info, data);
+			if (stringCallback != null) {
+				stringCallback (info, data);
 			}
 		}
 	}
