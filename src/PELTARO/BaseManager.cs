@@ -137,7 +137,7 @@ namespace PELTARO
             List<TSDKInfo> data = SDKs[Platform];
             foreach (TSDKInfo info in data)
             {
-                if (info.Name == Enum.GetName(typeof(TSDKEnum), (TSDKEnum)sdkenum))
+                if (info.Name == Enum.GetName(typeof(TSDKEnum), sdkenum))
                 {
                     return info;
                 }
@@ -163,11 +163,10 @@ namespace PELTARO
             }
             if (text != null)
             {
-                SaveHelper o = JsonConvert.DeserializeObject<SaveHelper>(text, new JsonSerializerSettings
+                return JsonConvert.DeserializeObject<SaveHelper>(text, new JsonSerializerSettings
                 {
                     TypeNameHandling = TypeNameHandling.All,
                 });
-                return o;
             }
             return null;
         }
@@ -223,12 +222,10 @@ namespace PELTARO
             {
                 return null;
             }
-            string text = JsonConvert.SerializeObject(SDKs, Formatting.Indented, new JsonSerializerSettings
+            return JsonConvert.SerializeObject(SDKs, Formatting.Indented, new JsonSerializerSettings
             {
                 TypeNameHandling = TypeNameHandling.All,
             });
-
-            return text;
         }
 
         public void SetAllSDKInfo(string infostring)

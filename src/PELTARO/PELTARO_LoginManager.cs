@@ -431,9 +431,7 @@ namespace PELTARO
 
             _table.Add("token", m_transtoken);
 
-            string _d = JsonConvert.SerializeObject(_table);
-
-            return _d;
+            return JsonConvert.SerializeObject(_table);
         }
         public override bool VerifyLoginData(LoginData data, Hashtable token = null)
         {
