@@ -298,7 +298,7 @@ namespace PELTARO
                     catch (Exception e)
                     {
                         Debug.LogError(e.Message + string.Empty + e.StackTrace);
-                        cb(8000, null, e.Message);
+                        cb(RetCode.InternalError, null, e.Message);
                     }
                 }
                 else
@@ -354,7 +354,7 @@ namespace PELTARO
                     catch (Exception e)
                     {
                         Debug.LogError(e.Message + " " + e.StackTrace);
-                        cb(8000, null, e.Message);
+                        cb(RetCode.InternalError, null, e.Message);
                     }
                 }
                 else

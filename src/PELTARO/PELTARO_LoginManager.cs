@@ -181,8 +181,8 @@ namespace PELTARO
 
         public HuaWeiLoginSDKInfo() : base(LoginSDKEnum.HuaWeiLoginSDKInfo, false)
         {
-            AvailablePlatform = 2;
-            AvailableType = 1;
+            AvailablePlatform = (int)PlatformEnum.Android;
+            AvailableType = SDKTypeEnum.Release;
         }
 
         public override string PTYPE
@@ -260,8 +260,8 @@ namespace PELTARO
     {
         public DouYuLoginSDKInfo() : base(LoginSDKEnum.DouYuLoginSDKInfo, false)
         {
-            AvailablePlatform = 2;
-            AvailableType = 1;
+            AvailablePlatform = (int)PlatformEnum.Android;
+            AvailableType = SDKTypeEnum.Release;
         }
 
         public override string PTYPE
@@ -317,7 +317,7 @@ namespace PELTARO
         {
             AvailablePlatform = 3;
 
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
 
         public override string PTYPE

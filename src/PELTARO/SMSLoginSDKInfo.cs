@@ -19,7 +19,7 @@ namespace PELTARO
         {
             AvailablePlatform = 3;
 
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
 
         public override string PTYPE

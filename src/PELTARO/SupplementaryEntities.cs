@@ -31,7 +31,7 @@ namespace PELTARO
             : base(SupplementarySDKEnum.DummySupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
@@ -42,7 +42,7 @@ namespace PELTARO
             : base(SupplementarySDKEnum.LocaleInfoSupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
@@ -53,7 +53,7 @@ namespace PELTARO
             : base(SupplementarySDKEnum.ImagePickerSupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
@@ -64,7 +64,7 @@ namespace PELTARO
             : base(SupplementarySDKEnum.LocalNotificationSupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
@@ -74,7 +74,7 @@ namespace PELTARO
         public QRScanLiteSupplementarySDKInfo() : base(SupplementarySDKEnum.QRScanLiteSupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
@@ -88,7 +88,7 @@ namespace PELTARO
             : base(SupplementarySDKEnum.UGUIDialogBoxSupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
@@ -98,7 +98,7 @@ namespace PELTARO
         public SaveImageSupplementarySDKInfo() : base(SupplementarySDKEnum.SaveImageSupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
@@ -113,7 +113,7 @@ namespace PELTARO
         public TapjoySupplementarySDKInfo() : base(SupplementarySDKEnum.TapjoySupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 }

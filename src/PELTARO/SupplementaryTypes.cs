@@ -28,7 +28,7 @@ namespace PELTARO
             : base(SupplementarySDKEnum.QRLaunchSupplementarySDKInfo, false)
         {
             AvailablePlatform = 3;
-            AvailableType = 1;
+            AvailableType = SDKTypeEnum.Release;
         }
     }
 
